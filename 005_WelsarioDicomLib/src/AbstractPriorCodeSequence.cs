@@ -1,0 +1,17 @@
+namespace Welsario.Dicom.Lib
+{
+    using DicomLib;
+
+    /// <summary>
+    /// Kept only as a named sequence type; it maps no elements of its own.
+    /// </summary>
+    [DicomSequence("AbstractPriorCodeSequence")]
+    public class AbstractPriorCodeSequence: DicomSequence
+    {
+        #region Constructors
+        public AbstractPriorCodeSequence() { }
+
+        public AbstractPriorCodeSequence(DicomDataSet dataset) : base(dataset) { }
+        #endregion // Constructors
+    }
+}

@@ -1,0 +1,17 @@
+namespace Welsario.Dicom.Lib
+{
+    using DicomLib;
+
+    /// <summary>
+    /// Kept only as a named sequence type; it maps no elements of its own.
+    /// </summary>
+    [DicomSequence("AcquisitionContextSequence")]
+    public class AcquisitionContextSequence: DicomSequence
+    {
+        #region Constructors
+        public AcquisitionContextSequence() { }
+
+        public AcquisitionContextSequence(DicomDataSet dataset) : base(dataset) { }
+        #endregion // Constructors
+    }
+}

@@ -1,0 +1,17 @@
+namespace Welsario.Dicom.Lib
+{
+    using DicomLib;
+
+    /// <summary>
+    /// Kept only as a named sequence type; it maps no elements of its own.
+    /// </summary>
+    [DicomSequence("AcquisitionDeviceTypeCodeSequence")]
+    public class AcquisitionDeviceTypeCodeSequence: DicomSequence
+    {
+        #region Constructors
+        public AcquisitionDeviceTypeCodeSequence() { }
+
+        public AcquisitionDeviceTypeCodeSequence(DicomDataSet dataset) : base(dataset) { }
+        #endregion
+    }
+}

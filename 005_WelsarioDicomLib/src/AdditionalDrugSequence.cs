@@ -1,0 +1,17 @@
+namespace Welsario.Dicom.Lib
+{
+    using DicomLib;
+
+    [DicomSequence("AdditionalDrugSequence")]
+    public class AdditionalDrugSequence: DicomSequence
+    {
+        #region Constructors
+        /// <summary>
+        /// Kept only as a named sequence type; it maps no elements of its own.
+        /// </summary>
+        public AdditionalDrugSequence() { }
+
+        public AdditionalDrugSequence(DicomDataSet dataset) : base(dataset) { }
+        #endregion
+    }
+}

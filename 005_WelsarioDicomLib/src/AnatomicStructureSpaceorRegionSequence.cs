@@ -1,0 +1,19 @@
+namespace Welsario.Dicom.Lib
+{
+    using DicomLib;
+
+    //(0008 2228) Anatomic Structure Space or Region Sequence IGNORED
+
+    [DicomSequence("AnatomicStructureSpaceorRegionSequence")]
+    public class AnatomicStructureSpaceorRegionSequence: DicomSequence
+    {
+        #region Constructors
+        /// <summary>
+        /// Declares no elements, so none of this sequence's content is mapped to fields.
+        /// </summary>
+        public AnatomicStructureSpaceorRegionSequence() { }
+
+        public AnatomicStructureSpaceorRegionSequence(DicomDataSet dataset) : base(dataset) { }
+        #endregion
+    }
+}

@@ -1,0 +1,17 @@
+namespace Welsario.Dicom.Lib
+{
+    using DicomLib;
+
+    [DicomSequence("ApplicationSetupSequence")]
+    public class ApplicationSetupSequence: DicomSequence
+    {
+        #region Constructors
+        /// <summary>
+        /// Kept only as a named sequence type; it maps no elements of its own.
+        /// </summary>
+        public ApplicationSetupSequence() { }
+
+        public ApplicationSetupSequence(DicomDataSet dataset) : base(dataset) { }
+        #endregion
+    }
+}

@@ -1,0 +1,17 @@
+namespace Welsario.Dicom.Lib
+{
+    using DicomLib;
+
+    [DicomSequence("BillingProcedureStepSequence")]
+    public class BillingProcedureStepSequence: DicomSequence
+    {
+        #region Constructors
+        /// <summary>
+        /// Kept only as a named sequence type; it maps no elements of its own.
+        /// </summary>
+        public BillingProcedureStepSequence() { }
+
+        public BillingProcedureStepSequence(DicomDataSet dataset) : base(dataset) { }
+        #endregion
+    }
+}

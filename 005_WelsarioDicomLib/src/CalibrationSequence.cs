@@ -1,0 +1,17 @@
+namespace Welsario.Dicom.Lib
+{
+    using DicomLib;
+
+    [DicomSequence("CalibrationSequence")]
+    public class CalibrationSequence: DicomSequence
+    {
+        #region Constructors
+        /// <summary>
+        /// Kept only as a named sequence type; it maps no elements of its own.
+        /// </summary>
+        public CalibrationSequence() { }
+
+        public CalibrationSequence(DicomDataSet dataset) : base(dataset) { }
+        #endregion
+    }
+}

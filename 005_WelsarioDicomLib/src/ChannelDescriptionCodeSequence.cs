@@ -1,0 +1,17 @@
+namespace Welsario.Dicom.Lib
+{
+    using DicomLib;
+
+    [DicomSequence("ChannelDescriptionCodeSequence")]
+    public class ChannelDescriptionCodeSequence: DicomSequence
+    {
+        #region Constructors
+        /// <summary>
+        /// Kept only as a named sequence type; it maps no elements of its own.
+        /// </summary>
+        public ChannelDescriptionCodeSequence() { }
+
+        public ChannelDescriptionCodeSequence(DicomDataSet dataset) : base(dataset) { }
+        #endregion
+    }
+}

@@ -1,0 +1,17 @@
+namespace Welsario.Dicom.Lib
+{
+    using DicomLib;
+
+    [DicomSequence("ChannelSensitivityUnitsSequence")]
+    public class ChannelSensitivityUnitsSequence: DicomSequence
+    {
+        #region Constructors
+        /// <summary>
+        /// Kept only as a named sequence type; it maps no elements of its own.
+        /// </summary>
+        public ChannelSensitivityUnitsSequence() { }
+
+        public ChannelSensitivityUnitsSequence(DicomDataSet dataset) : base(dataset) { }
+        #endregion
+    }
+}

@@ -1,0 +1,17 @@
+namespace Welsario.Dicom.Lib
+{
+    using DicomLib;
+
+    [DicomSequence("ChannelSequence")]
+    public class ChannelSequence: DicomSequence
+    {
+        #region Constructors
+        /// <summary>
+        /// Kept only as a named sequence type; no elements of its own.
+        /// </summary>
+        public ChannelSequence() { }
+
+        public ChannelSequence(DicomDataSet dataset) : base(dataset) { }
+        #endregion
+    }
+}

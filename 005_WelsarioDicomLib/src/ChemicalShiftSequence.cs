@@ -1,0 +1,17 @@
+namespace Welsario.Dicom.Lib
+{
+    using DicomLib;
+
+    [DicomSequence("ChemicalShiftSequence")]
+    public class ChemicalShiftSequence: DicomSequence
+    {
+        #region Constructors
+        /// <summary>
+        /// Kept only as a named sequence type; it maps no elements of its own.
+        /// </summary>
+        public ChemicalShiftSequence() { }
+
+        public ChemicalShiftSequence(DicomDataSet dataset) : base(dataset) { }
+        #endregion
+    }
+}

@@ -1,0 +1,5 @@
+namespace Welsario.Dicom.Lib
+{
+    public static partial class DicomLib {
+    }
+}

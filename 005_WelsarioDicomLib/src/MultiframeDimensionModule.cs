@@ -1,0 +1,22 @@
+using DicomLib;
+
+namespace Welsario.Dicom.Lib
+{
+    /// <summary>
+    /// Rank 1000 is repeated in both constructors below; the attribute and the base calls must
+    /// agree.
+    /// </summary>
+    [DicomModule("MultiframeDimension", 1000)]
+    public class MultiframeDimensionModule : DicomModule
+    {
+        public MultiframeDimensionModule()
+            : base(1000)
+        {
+            SetDefaults(null);
+        }
+
+        public MultiframeDimensionModule(DicomDataSet dataset)
+            : base(dataset, 1000)
+        { }
+    }
+}

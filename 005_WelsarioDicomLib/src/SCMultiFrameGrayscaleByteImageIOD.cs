@@ -1,0 +1,36 @@
+using System;
+
+namespace Welsario.Dicom.Lib
+{
+    /// <summary>
+    /// Multi-frame grayscale secondary capture image with byte samples.
+    /// </summary>
+    [DicomIOD
+    ("SCMultiFrameGrayscaleByteImage",
+    "Secondary Capture Multi-Frame Grayscale Byte Image",
+    "1.2.840.10008.5.1.4.1.1.7.2")]
+    public class SCMultiFrameGrayscaleByteImageIOD : SCMultiFrameBaseImageIOD
+    {
+        /// <summary>
+        /// Constructs default instance of the IOD with only mandatory modules.
+        /// </summary>
+        public SCMultiFrameGrayscaleByteImageIOD() : this(true) { }
+        /// <summary>
+        /// Constructs default instance of the IOD.
+        /// </summary>
+        /// <param name="requiredOnly">Flag specifies whether set requred modules or not.</param>
+        public SCMultiFrameGrayscaleByteImageIOD(bool requaredOnly) : base(requaredOnly)
+        {
+            // Replaces the base UID so written files carry this IOD's SOP Class.
+            this.SOPCommon.SOPClassUID = "1.2.840.10008.5.1.4.1.1.7.2";
+        }
+        /// <summary>
+        /// Constructs IOD and initialize properties from the dataset
+        /// </summary>
+        /// <param name="dataset"></param>
+        public SCMultiFrameGrayscaleByteImageIOD(DicomDataSet dataset)
+            : base(dataset)
+        {
+        }
+    }
+}

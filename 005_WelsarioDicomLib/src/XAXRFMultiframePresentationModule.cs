@@ -1,0 +1,22 @@
+using DicomLib;
+
+namespace Welsario.Dicom.Lib
+{
+    /// <summary>
+    /// Rank 1000 is repeated in both constructors below. Keep the attribute and both base calls
+    /// identical.
+    /// </summary>
+    [DicomModule("XAXRFMultiframePresentation", 1000)]
+    public class XAXRFMultiframePresentationModule : DicomModule
+    {
+        public XAXRFMultiframePresentationModule()
+            : base(1000)
+        {
+            SetDefaults(null);
+        }
+
+        public XAXRFMultiframePresentationModule(DicomDataSet dataset)
+            : base(dataset, 1000)
+        { }
+    }
+}

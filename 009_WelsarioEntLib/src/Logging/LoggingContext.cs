@@ -1,0 +1,38 @@
+using System;
+using Microsoft.Practices.Unity;
+using Welsario.Framework.Expand.Common;
+using Welsario.Framework.Expand.Unity;
+using Microsoft.Practices.EnterpriseLibrary.Logging;
+using System.Diagnostics.CodeAnalysis;
+
+namespace Welsario.EntLib.Logging
+{
+	public abstract class LoggingContext : IDisposable
+	{
+		private bool _disposed = false;
+
+		public DateTime CreationTime { get; protected set; }=DateTime.Now;
+
+        public abstract void LogOut(LogEntry logEntry);
+
+        protected abstract void Dispose(bool disposing);
+
+		public void Dispose()
+		{
+			// A second Dispose call throws instead of being ignored.
+			if (_disposed) {
+				throw new ObjectDisposedException(this.GetType().Name);
+			}
+
+			Dispose(true);
+			// Set only after Dispose(true) returns, so a throwing cleanup can be retried.
+			_disposed = true;
+			GC.SuppressFinalize(this);
+		}
+
+		~LoggingContext()
+		{
+			Dispose(false);
+		}
+	}
+}

@@ -1,0 +1,6 @@
+class BreakObject_C
+{
+    public BreakObject_C()
+    {
+    }
+}

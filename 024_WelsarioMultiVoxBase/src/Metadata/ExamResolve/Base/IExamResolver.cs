@@ -1,0 +1,13 @@
+using System.Xml.Serialization;
+using Welsario.MultiVox.Base.Helpers.Serialization;
+
+namespace Welsario.MultiVox.Base.Metadata.ExamResolve.Base
+{
+    /// <summary>
+    /// Finds the exam that belongs to a DICOM StudyInstanceUID.
+    /// </summary>
+    public interface IExamResolver
+    {
+        Info.Exam ResolveExam(string studyInstanceUID);
+    }
+}

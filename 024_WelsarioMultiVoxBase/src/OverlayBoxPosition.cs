@@ -1,0 +1,27 @@
+using System.Runtime.Serialization;
+namespace Welsario.MultiVox.Base
+{
+	/// <summary>
+	/// Eight positions around the box edges, going clockwise from LeftTop.
+	/// </summary>
+	[DataContract]
+	public enum OverlayBoxPosition
+	{
+		[EnumMember]
+		LeftTop,
+		[EnumMember]
+		Top,
+		[EnumMember]
+		RightTop,
+		[EnumMember]
+		Right,
+		[EnumMember]
+		RightBottom,
+		[EnumMember]
+		Bottom,
+		[EnumMember]
+		LeftBottom,
+		[EnumMember]
+		Left
+	}
+}

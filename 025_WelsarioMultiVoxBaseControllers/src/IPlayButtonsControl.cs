@@ -1,0 +1,13 @@
+using System.Windows.Forms;
+
+namespace Welsario.MultiVox.BaseControllers {
+	/// <summary>
+	/// Представляет кнопки для проигрывания.
+	/// </summary>
+	public interface IPlayButtonsControl {
+		/// <summary>
+		/// Событие требования проигрывания.
+		/// </summary>
+		event PlayButtonControlEventHandler PlayEvent;
+	}
+}

@@ -1,0 +1,9 @@
+namespace Welsario.MultiVox.BaseControllers.Mammo.Base {
+	/// <summary>
+	/// Mask planes produced by a segmentation method.
+	/// </summary>
+	public enum PlaneType {
+		Calcifications,
+		CalcificationClusters
+	}
+}

@@ -1,0 +1,14 @@
+namespace Welsario.MultiVox.Configuration
+{
+    /// <summary>
+    /// Panel layout used by the mode screens; the comments describe where lists and series are
+    /// placed.
+    /// </summary>
+    public enum ModePanelsType
+    {
+        CommonPanelStyle,
+        TwoPanelsType, //Списки слева, справа - серии
+        FullScreenPanelType,
+        TwoPanelsLeftDockType, //Списки слева, серии снизу
+    }
+}

@@ -1,0 +1,9 @@
+namespace Welsario.MultiVox.ExtendedMeasurements
+{
+    /// <summary>
+    /// Its type alone selects vertical label anchor, cursor, colour key and edit registration.
+    /// </summary>
+    public class VLinesShape : LinesShape
+    {
+    }
+}

@@ -1,0 +1,57 @@
+using System.Configuration;
+using System.Xml;
+
+namespace Welsario.Framework.Configuration
+{
+    public static class ApplicationSettingsHelper
+    {
+        /// <summary>
+        /// Flattens applicationSettings and userSettings: for each setting element under each
+        /// settings group, the first attribute is the key and the inner text is the value.
+        /// </summary>
+        public static KeyValueConfigurationCollection GetApplicationSettings(string configFilePath)
+        {
+            XmlDocument doc = new XmlDocument();
+            // A null resolver stops external DTDs and entities from being fetched while the file
+            // loads.
+            doc.XmlResolver = null;
+            doc.Load(configFilePath);
+
+            XmlNode node;
+
+            KeyValueConfigurationCollection settings = new KeyValueConfigurationCollection();
+            
+            string[] sectionStrings = new string[] { "applicationSettings", "userSettings" };
+
+            foreach (string sectionString in sectionStrings)
+            {
+                // The descendant axis matches the first such section at any depth under
+                // configuration.
+                node = doc.SelectSingleNode("//configuration//" + sectionString);
+                if (node != null)
+                {
+                    if (node.HasChildNodes)
+                    {
+                        foreach (XmlNode node1 in node.ChildNodes)
+                        {
+                            if (node1.HasChildNodes)
+                            {
+                                foreach (XmlNode node11 in node1.ChildNodes)
+                                {
+                                    if (node11 != null && node11.Attributes != null && node11.Attributes.Count > 0)
+                                    {
+                                        // Keys are not checked for duplicates; the same name in
+                                        // both sections or groups goes straight to Add, which
+                                        // handles the collision.
+                                        settings.Add(node11.Attributes[0].Value, node11.InnerText);
+                                    }
+                                }
+                            }
+                        }
+                    }
+                }
+            }
+            return settings;
+        }
+    }
+}
