@@ -1,7 +1,7 @@
 using NUnit.Framework;
 using Welsario.Framework.TypeExtensions;
 
-namespace Welsario.Tests.Framework
+namespace Welsario.Framework.Tests
 {
 	[TestFixture]
 	public class StringHelperTest
