@@ -35,7 +35,8 @@ namespace Welsario.Configuration
 			{
 				XmlDocument locatorDoc = new XmlDocument();
 				locatorDoc.XmlResolver = null;
-				locatorDoc.Load( "Welsario.DbConnection.Settings.xml" );
+				// The file lies beside the program, where Welsario.DbConnection.Settings writes it.
+				locatorDoc.Load( System.IO.Path.Combine( AppDomain.CurrentDomain.BaseDirectory, "Welsario.DbConnection.Settings.xml" ) );
 				return locatorDoc;
 			}
 		}	

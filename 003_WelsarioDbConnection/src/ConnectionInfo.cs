@@ -609,8 +609,8 @@ namespace Welsario.DbConnection
         connectionFactory.VirtualHost = SqlDatabase.Trim();
       }
 
-      // RabbitMQ expects milliseconds: the default 60 seconds becomes 60000.
-      connectionFactory.RequestedConnectionTimeout = 1000 * ConnectionTimeout;
+      // RabbitMQ.Client 6 takes the timeout as a TimeSpan (older clients took milliseconds).
+      connectionFactory.RequestedConnectionTimeout = TimeSpan.FromSeconds(ConnectionTimeout);
 
       // With Windows security the factory keeps its own default credentials.
       if (!UseWindowsSecurity)

@@ -90,7 +90,7 @@ namespace Welsario.DbConnection
 				Assembly asm = Assembly.GetEntryAssembly() ?? Assembly.GetCallingAssembly();
 				string path = null;
 				if (asm.CodeBase != null && asm.CodeBase.StartsWith("file:///"))
-					path = Path.GetDirectoryName(asm.CodeBase.Substring("file:///".Length));
+					path = Path.GetDirectoryName(new Uri(asm.CodeBase).LocalPath);
 				else
 					path = Path.GetDirectoryName(asm.Location);
 

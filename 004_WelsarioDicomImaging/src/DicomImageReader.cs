@@ -318,7 +318,7 @@ namespace Welsario.Dicom.Imaging
 			List<OverlayPlaneModule> bitPlaneSequences = new List<OverlayPlaneModule>();
 
 			foreach (OverlayPlaneModule overlayModule in OverlayPlaneModule.GetOverlayPlaneModules(dataSet)) {
-				if (overlayModule.OverlayStoreType == OverlayPlaneModule.OverlayStoreTypeEnum.PixelPaddingValue) {
+				if (overlayModule.OverlayStoreType == OverlayPlaneModule.OverlayStoreTypeEnum.GraphicsInPixels) {
 					binarySequences.Add(overlayModule);
 				} else {
 					bitPlaneSequences.Add(overlayModule);
@@ -490,7 +490,7 @@ namespace Welsario.Dicom.Imaging
 						if (jp2file) {
 							// A frame starting with the 12-byte signature box is a wrapped JP2
 							// file; anything else is decoded as a bare codestream.
-							Jpeg2000Decoder decoder = new Jpeg2000Decoder(Jpeg2000Decoder.StreamTypeEnum.Jp2File);
+							Jpeg2000Decoder decoder = new Jpeg2000Decoder(Jpeg2000Decoder.StreamTypeEnum.JP2);
 							decoder.GetImageBaseInfo(packedData.Data);
 							var buffer = decoder.Decode(packedData.Data, ibuffer);
 							if (pixelModule.PixelRepresentation == 1 && buffer.Format == PixelFormat.Y2) {
@@ -498,7 +498,7 @@ namespace Welsario.Dicom.Imaging
 							}
 							return buffer;
 						} else {
-							Jpeg2000Decoder decoder = new Jpeg2000Decoder(Jpeg2000Decoder.StreamTypeEnum.J2KFile);
+							Jpeg2000Decoder decoder = new Jpeg2000Decoder(Jpeg2000Decoder.StreamTypeEnum.J2K);
 							decoder.GetImageBaseInfo(packedData.Data);
 							var buffer = decoder.Decode(packedData.Data, ibuffer);
 							if (pixelModule.PixelRepresentation == 1 && buffer.Format == PixelFormat.Y2) {

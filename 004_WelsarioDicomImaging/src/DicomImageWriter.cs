@@ -1311,7 +1311,7 @@ namespace Welsario.Dicom.Imaging
 
             // The path is joined with a backslash, so the relative file ID from the indexed folder
             // may itself contain subfolders, which are created below.
-            string fileName = writerContext.DirInfo.FullName + @"\" + dicomDirRecFileName;
+            string fileName = writerContext.DirInfo.FullName + Path.DirectorySeparatorChar + dicomDirRecFileName;
             if (!new DirectoryInfo(Path.GetDirectoryName(fileName)).Exists)
             {
                 // Only the relative part of the file ID is created as a subfolder under DirInfo;
@@ -1325,7 +1325,7 @@ namespace Welsario.Dicom.Imaging
             // never overwritten; "a.dcm" becomes "a_.dcm", then "a__.dcm". A record already found
             // in the indexed folder therefore still gets a new file here.
             while (File.Exists(fileName))
-                fileName = Path.GetDirectoryName(fileName) + @"\" + Path.GetFileNameWithoutExtension(fileName) + "_" + Path.GetExtension(fileName);
+                fileName = Path.GetDirectoryName(fileName) + Path.DirectorySeparatorChar + Path.GetFileNameWithoutExtension(fileName) + "_" + Path.GetExtension(fileName);
 
             using (FileStream dicomStream = new FileStream(fileName, FileMode.Create, FileAccess.Write))
             {
@@ -1390,7 +1390,7 @@ namespace Welsario.Dicom.Imaging
                     }
                     else
                         lock (sendQueue)
-                            sendQueue.Enqueue(new Tuple<GenericImageIOD, DicomDataSet>() { Value1 = imageIOD, Value2 = dataset });
+                            sendQueue.Enqueue(new Tuple<GenericImageIOD, DicomDataSet>(imageIOD, dataset));
 
                     if (!CheckResults(resultQueue, 0, sendingThreadEndEvent, writerContext, progress))
                         break;
@@ -1412,7 +1412,7 @@ namespace Welsario.Dicom.Imaging
                 // A pair of nulls marks the end of the queue for the sending thread's data
                 // callback.
                 lock (sendQueue)
-                    sendQueue.Enqueue(new Tuple<GenericImageIOD, DicomDataSet>() { Value1 = null, Value2 = null });
+                    sendQueue.Enqueue(new Tuple<GenericImageIOD, DicomDataSet>(null, null));
 
                 WaitWhileMoveSendQueueFreed(sendQueue, 0, sendingThreadEndEvent, 120 /* wait seconds*/);
 
@@ -1475,7 +1475,7 @@ namespace Welsario.Dicom.Imaging
 
                     if (writerContext.OnSendResponse != null)
                     {
-                        if (writerContext.OnSendResponse(cStoreRsp) == StoreClient.OnResponseAction.StopSession)
+                        if (writerContext.OnSendResponse(cStoreRsp) == StoreClient.OnResponseAction.Break)
                             return false;
                     }
                     else if (cStoreRsp.HasFailureStatus)
@@ -1556,7 +1556,7 @@ namespace Welsario.Dicom.Imaging
                 if (Thread.CurrentThread.Name == null)
                     Thread.CurrentThread.Name = "DICOM sending thread pool item.";
 
-                Services.StoreClient storeClient = new Welsario.Dicom.Services.StoreClient(writerContext.SendConfig);
+                Services.StoreClient storeClient = new Welsario.Dicom.Services.StoreClient((StoreClient.IConfig)writerContext.SendConfig);
 
                 // это экспортируемая трансферная синтаксис, все что нужно знать, чтобы установить список остальных
                 string transferSyntax = ((firstInstance.Value1.ImagePixel.PixelData as DicomDataSet.PixelDataContainer[])[0]).TransferSyntax;
@@ -1580,7 +1580,7 @@ namespace Welsario.Dicom.Imaging
                     if ((++counter < 100 && counter % 10 == 0) || (counter % 100 == 0))
                         WelsarioEntLogging.Log.WriteVerbose(String.Format("{0} items sended.", counter));
 
-                    return StoreClient.OnResponseAction.ContinueSession;
+                    return StoreClient.OnResponseAction.Ignore;
                 };
 
                 storeClient.OnDataSet = (requaredTransferSyntax) =>

@@ -1,6 +1,6 @@
 namespace Welsario.Dicom.Lib
 {
-    using DicomLib;
+    using static Welsario.Dicom.Lib.DicomLib;
 
     /// <summary>
     /// Kept only as a named sequence type; it maps no elements of its own.

@@ -1,6 +1,6 @@
 namespace Welsario.Dicom.Lib
 {
-    using DicomLib;
+    using static Welsario.Dicom.Lib.DicomLib;
 
     //(0074 1124) Alternate Representation Sequence IGNORED
 

@@ -1,7 +1,7 @@
 namespace Welsario.Dicom.Lib
 {
     using System;
-    using DicomLib;
+    using static Welsario.Dicom.Lib.DicomLib;
 
     /// <summary>
     /// One coded entry that qualifies an anatomic region; most tags are Type 1C, so their need

@@ -1,7 +1,7 @@
 namespace Welsario.Dicom.Lib
 {
     using System;
-    using DicomLib;
+    using static Welsario.Dicom.Lib.DicomLib;
 
     //(0008 2218) Anatomic Region Sequence IGNORED
 

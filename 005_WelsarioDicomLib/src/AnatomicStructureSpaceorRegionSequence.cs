@@ -1,6 +1,6 @@
 namespace Welsario.Dicom.Lib
 {
-    using DicomLib;
+    using static Welsario.Dicom.Lib.DicomLib;
 
     //(0008 2228) Anatomic Structure Space or Region Sequence IGNORED
 

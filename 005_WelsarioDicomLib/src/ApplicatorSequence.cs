@@ -1,6 +1,6 @@
 namespace Welsario.Dicom.Lib
 {
-    using DicomLib;
+    using static Welsario.Dicom.Lib.DicomLib;
 
     //(300A ,0107) Applicator Sequence
     [DicomSequence("ApplicatorSequence")]

@@ -2,7 +2,7 @@ namespace Welsario.Dicom.Lib
 {
     using System;
     using System.Collections.Generic;
-    using DicomLib;
+    using static Welsario.Dicom.Lib.DicomLib;
 
     /// <summary>
     /// Image item for colour printing; TryValidate limits it to 8-bit unsigned RGB with a planar

@@ -2,7 +2,7 @@ namespace Welsario.Dicom.Lib
 {
     using System;
     using System.Collections.Generic;
-    using DicomLib;
+    using static Welsario.Dicom.Lib.DicomLib;
 
     /// <summary>
     /// Image item for grayscale printing; TryValidate limits it to one unsigned sample of 8 or 12

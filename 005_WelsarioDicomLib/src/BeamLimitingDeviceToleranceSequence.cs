@@ -1,6 +1,6 @@
 namespace Welsario.Dicom.Lib
 {
-    using DicomLib;
+    using static Welsario.Dicom.Lib.DicomLib;
 
     //(300A ,00B8) Beam Limiting Device Tolerance Sequence
     [DicomSequence("BeamLimitingDeviceToleranceSequence")]

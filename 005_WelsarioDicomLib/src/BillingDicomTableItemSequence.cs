@@ -1,6 +1,6 @@
 namespace Welsario.Dicom.Lib
 {
-    using DicomLib;
+    using static Welsario.Dicom.Lib.DicomLib;
 
     //(0038 0562) Billing Dicom Table Item Sequence IGNORED
 

@@ -1,6 +1,6 @@
 namespace Welsario.Dicom.Lib
 {
-    using DicomLib;
+    using static Welsario.Dicom.Lib.DicomLib;
 
     //(300A ,0400) Brachy Accessory Device Sequence
     [DicomSequence("BrachyAccessoryDeviceSequence")]

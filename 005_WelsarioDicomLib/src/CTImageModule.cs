@@ -1,7 +1,6 @@
 using System;
 using System.Linq;
-using DicomLib;
-using Welsario.Utils.DebugHelpers;
+using static Welsario.Dicom.Lib.DicomLib;
 
 namespace Welsario.Dicom.Lib
 {

@@ -1,6 +1,6 @@
 namespace Welsario.Dicom.Lib
 {
-    using DicomLib;
+    using static Welsario.Dicom.Lib.DicomLib;
 
     //(0040 8020) Channel Definition Sequence	IGNORED
     [DicomSequence("ChannelDefinitionSequence")]

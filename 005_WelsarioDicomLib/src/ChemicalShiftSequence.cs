@@ -1,6 +1,6 @@
 namespace Welsario.Dicom.Lib
 {
-    using DicomLib;
+    using static Welsario.Dicom.Lib.DicomLib;
 
     [DicomSequence("ChemicalShiftSequence")]
     public class ChemicalShiftSequence: DicomSequence

@@ -1,6 +1,6 @@
 namespace Welsario.Dicom.Lib
 {
-    using DicomLib;
+    using static Welsario.Dicom.Lib.DicomLib;
 
     //(0008 0110) Coding Scheme Identification Sequence
     [DicomSequence("CodingSchemeIdentificationSequence")]

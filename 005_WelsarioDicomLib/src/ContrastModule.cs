@@ -1,7 +1,5 @@
 using System;
-using Welsario.Framework.Exceptions;
 using Welsario.Framework.Reflection;
-using Welsario.Framework.Text;
 using D = Welsario.Dicom.Lib.DicomLib;
 
 namespace Welsario.Dicom.Lib

@@ -1,5 +1,4 @@
-using DicomLib;
-using Welsario.Utils.DebugHelpers;
+using static Welsario.Dicom.Lib.DicomLib;
 
 namespace Welsario.Dicom.Lib
 {

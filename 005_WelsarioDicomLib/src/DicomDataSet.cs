@@ -15,6 +15,11 @@ namespace Welsario.Dicom.Lib
     public class DicomDataSet : System.Collections.Generic.IList<DicomElement>, ICloneable, IGuidObject
     {
         /// <summary>
+        /// Неопределённая длина 0xFFFFFFFF (как int).
+        /// </summary>
+        public const int UndefinedLength = DicomLib.UndefinedLen;
+
+        /// <summary>
         /// Служебная информация
         /// </summary>
         DicomDataSetInfo _info = null;
@@ -693,7 +698,7 @@ namespace Welsario.Dicom.Lib
         /// </summary>
         public int GetImageSampleDepth()
         {
-            var colourspace = (string)this.GetData(DicomLib.PhotometricInterpretation);
+            var colourspace = (string)this.GetData((uint)DicomTags.PhotometricInterpretation);
             int bytes = ((int)this.GetData(DicomLib.BitsAllocated) + 7) / 8;
             if (colourspace == DicomLib.PhotometricMONOCHROME1
                 || colourspace == DicomLib.PhotometricMONOCHROME2)
@@ -705,7 +710,7 @@ namespace Welsario.Dicom.Lib
 
         public int GetImageSamplesPerPixel()
         {
-            var colourspace = (string)this.GetData(DicomLib.PhotometricInterpretation);
+            var colourspace = (string)this.GetData((uint)DicomTags.PhotometricInterpretation);
             switch (colourspace)
             {
                 case DicomLib.PhotometricMONOCHROME1:

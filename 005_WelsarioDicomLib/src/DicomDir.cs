@@ -4,6 +4,8 @@ using System.Text;
 using System.IO;
 using Welsario.Framework;
 
+using static Welsario.Dicom.Lib.DicomLib;
+
 namespace Welsario.Dicom.Lib
 {
     /// <summary>
@@ -75,6 +77,14 @@ namespace Welsario.Dicom.Lib
 		#endregion
 
 		#region Methods
+		/// <summary>
+		/// Fills the root tags (File-set ID) from the DICOMDIR header elements.
+		/// </summary>
+		internal override void SetFromDataSet(DicomDataSet dataset)
+		{
+			DicomElementAttribute.SetFromDicomElements(dataset, this);
+		}
+
 		/// <summary>
 		/// Gets list of patients. 
 		/// </summary>
@@ -159,7 +169,7 @@ namespace Welsario.Dicom.Lib
             List<DicomDirRecord> _path = new List<DicomDirRecord>();
 			// The walk fills _path with the records from the match back up to the root, so index 0
 			// is the image and the last entry is the top level.
-			DicomDirRecord child = ForEachRecordInSubTree
+			DicomDirRecord child = (DicomDirRecord)ForEachRecordInSubTree
                 (
 					delegate(DicomDirRecord rec)
 					{

@@ -1,6 +1,8 @@
 using System;
 using System.IO;
 
+using static Welsario.Dicom.Lib.DicomLib;
+
 namespace Welsario.Dicom.Lib
 {
     /// <summary>

@@ -3,6 +3,8 @@ using System.Collections.Generic;
 using System.Runtime.Serialization;
 using System.Text;
 
+using static Welsario.Dicom.Lib.DicomLib;
+
 namespace Welsario.Dicom.Lib
 {
     [DataContract]

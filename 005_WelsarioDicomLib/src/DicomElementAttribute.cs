@@ -3,7 +3,7 @@ using System.Collections;
 using System.Collections.Generic;
 using System.Linq;
 using System.Reflection;
-using DicomLib;
+using static Welsario.Dicom.Lib.DicomLib;
 
 namespace Welsario.Dicom.Lib
 {
@@ -37,6 +37,11 @@ namespace Welsario.Dicom.Lib
         /// Значение по умолчанию.
         /// </summary>
         public object DefaultValue = null;
+
+        /// <summary>
+        /// Тэг из закрытой (нечётной) группы MultiVox.
+        /// </summary>
+        public bool IsPrivate;
 
         /// <summary>
         /// Filled in by GetDicomElementAttributes. An attribute built by hand has no member until
@@ -145,9 +150,9 @@ namespace Welsario.Dicom.Lib
             /// shared by every thread, and Dictionary is not synchronized.
             /// </summary>
             [ThreadStatic]
-            Dictionary<Guid, Welsario.Framework.Tuple<DicomElementAttribute[], bool>> _dict = new Dictionary<Guid, Welsario.Framework.Tuple<DicomElementAttribute[], bool>>();
+            Dictionary<Type, Welsario.Framework.Tuple<DicomElementAttribute[], bool>> _dict = new Dictionary<Type, Welsario.Framework.Tuple<DicomElementAttribute[], bool>>();
 
-            public DicomElementAttribute[] GetCachedAttributes(Guid guid, bool withSetAccessor)
+            public DicomElementAttribute[] GetCachedAttributes(Type guid, bool withSetAccessor)
             {
                 Welsario.Framework.Tuple<DicomElementAttribute[], bool> attributes;
                 if (!_dict.TryGetValue(guid, out attributes))
@@ -165,7 +170,7 @@ namespace Welsario.Dicom.Lib
                     return attributes.Value1;
             }
 
-            public void AddCachedAttributes(Guid guid, DicomElementAttribute[] attributes, bool withSetAccesor)
+            public void AddCachedAttributes(Type guid, DicomElementAttribute[] attributes, bool withSetAccesor)
             {
                 Welsario.Framework.Tuple<DicomElementAttribute[], bool> unused;
                 // Only the first entry for a GUID is kept. After a removal in GetCachedAttributes,
@@ -185,9 +190,9 @@ namespace Welsario.Dicom.Lib
         static DicomElementAttribute[] GetDicomElementAttributes(object obj, bool withSetAccessor)
         {
             Type type = obj.GetType();
-            // The cache is keyed by Type.GUID, so distinct types are assumed to have distinct
-            // GUIDs.
-            DicomElementAttribute[] attributes = _sDicomElementAttributesCache.GetCachedAttributes(type.GUID, withSetAccessor);
+            // The cache is keyed by the type itself: Mono gives every type without a GuidAttribute
+            // the same empty Type.GUID.
+            DicomElementAttribute[] attributes = _sDicomElementAttributesCache.GetCachedAttributes(type, withSetAccessor);
             if (attributes != null)
                 return attributes;
 
@@ -247,7 +252,7 @@ namespace Welsario.Dicom.Lib
             }
 
             attributes = list.ToArray();
-            _sDicomElementAttributesCache.AddCachedAttributes(type.GUID, attributes, withSetAccessor);
+            _sDicomElementAttributesCache.AddCachedAttributes(type, attributes, withSetAccessor);
             return attributes;
         }
 

@@ -1,7 +1,6 @@
 using System;
 using System.IO;
 using System.Text;
-using Welsario.Dicom.Lib.Debug;
 using Welsario.Framework;
 
 namespace Welsario.Dicom.Lib

@@ -131,7 +131,7 @@ namespace Welsario.Dicom.Lib
                 { });
             ds.Add(
                 new DicomElement(
-                    DicomLib.ImplementationVersionName,
+                    (uint)DicomTags.ImplementationVersionName,
                     DicomLib.VR.SH,
                     _implementorName)
                 { });

@@ -664,13 +664,13 @@ namespace Welsario.Dicom.Lib
                                 var i = 0;
                                 foreach (var data in datas)
                                 {
-                                    results[i] = data.ToVolapuk();
+                                    results[i] = StringHelper.ToVolapuk(data, -1);
                                     i++;
                                 }
                                 element.Data = results;
                             } else
                             
-                            element.Data = ((string)element.Data).ToVolapuk();
+                            element.Data = StringHelper.ToVolapuk((string)element.Data, -1);
                         }
                     }
                 }

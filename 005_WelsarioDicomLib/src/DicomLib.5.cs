@@ -8,7 +8,7 @@ namespace Welsario.Dicom.Lib
     /// "Welsario.Dicom.Lib.DicomLib+TagKeywords", with a plus sign rather than a dot. Any
     /// reflection or Type.GetType lookup by string has to use that form.
     /// </summary>
-    public static class DicomLib
+    public static partial class DicomLib
     {
 
         /// <summary>

@@ -13,7 +13,40 @@ namespace Welsario.Dicom.Lib
             SQDelim = 0xFFFEE0DD,   // Sekvenstagg
             TrailPadding = 0xFFFCFFFC,   // Dicomdir-padding-tagg.
             PixelData = 0x7FE00010,   // PixelData-tagg
-            DirRecordsSQ = 0x00041220    // DirectoryRecordSequens-tagg.
+            DirRecordsSQ = 0x00041220,    // DirectoryRecordSequens-tagg.
+            DirectoryRecordSequence = DirRecordsSQ,
+            ItemDelimitationItem = ItemDelim,
+            SequenceDelimitationItem = SQDelim,
+
+            // Standard data elements (PS3.6 table 6-1) that the query objects name.
+            QueryRetrieveLevel = 0x00080052,
+            SOPInstanceUID = 0x00080018,
+            StudyDate = 0x00080020,
+            SeriesDate = 0x00080021,
+            StudyTime = 0x00080030,
+            SeriesTime = 0x00080031,
+            AccessionNumber = 0x00080050,
+            Modality = 0x00080060,
+            ModalitiesInStudy = 0x00080061,
+            InstitutionName = 0x00080080,
+            ReferringPhysicianName = 0x00080090,
+            StudyDescription = 0x00081030,
+            SeriesDescription = 0x0008103E,
+            InstitutionalDepartmentName = 0x00081040,
+            PatientName = 0x00100010,
+            PatientID = 0x00100020,
+            PatientBirthDate = 0x00100030,
+            PatientSex = 0x00100040,
+            PatientComments = 0x00104000,
+            StudyInstanceUID = 0x0020000D,
+            SeriesInstanceUID = 0x0020000E,
+            StudyID = 0x00200010,
+            SeriesNumber = 0x00200011,
+            InstanceNumber = 0x00200013,
+            NumberOfStudyRelatedSeries = 0x00201206,
+            NumberOfStudyRelatedInstances = 0x00201208,
+            NumberOfSeriesRelatedInstances = 0x00201209,
+            NumberOfFrames = 0x00280008
         }
 
         /// <summary>
@@ -56,7 +89,14 @@ namespace Welsario.Dicom.Lib
             USorSS,
             USorSSorOW,
             USorOW,
-            OBorOW
+            OBorOW,
+
+            // Names of the combined VRs as the generated dictionary writes them; they add no values.
+            US_SS = USorSS,
+            XS = USorSS,
+            US_SS_OW = USorSSorOW,
+            US_OW = USorOW,
+            OB_OW = OBorOW
         }
 
         /// <summary>

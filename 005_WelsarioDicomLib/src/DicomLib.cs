@@ -1,6 +1,6 @@
 namespace Welsario.Dicom.Lib
 {
-	public static class DicomLib
+	public static partial class DicomLib
 	{
 		/// <summary>
 		/// Undefined length 0xFFFFFFFF, as it reads in a signed int.

@@ -1,9 +1,7 @@
 using System;
 using System.Reflection;
 using System.Linq;
-using Welsario.Framework.Exceptions;
 using Welsario.Framework.Reflection;
-using Welsario.Framework.Text;
 using D = Welsario.Dicom.Lib.DicomLib;
 
 namespace Welsario.Dicom.Lib

@@ -642,8 +642,10 @@ namespace Welsario.Dicom.Lib
 					{
 						SetEncoding(elem.Data as string[]);
 					}
-					else if (elem.Tag == (uint)DicomTags.TransferSyntaxUID && !elem.Error)
+					else if (elem.Tag == (uint)DicomTags.PixelRepresentation && !elem.Error)
 					{
+						// (0028,0103) is the last of the pixel description elements that the info
+						// reads; the pixel data and the US/SS elements after it rely on the info.
 						ds.SetInfo(this.TransferSyntax);
 					}
 				}
@@ -832,6 +834,9 @@ namespace Welsario.Dicom.Lib
 					if (elem.VR == DicomLib.VR.USorSS)
 						elem.VR = ds.Info.IsSigned ? DicomLib.VR.SS : DicomLib.VR.US;
 					else if (tableItem.VR == DicomLib.VR.USorOW)
+						elem.VR = DicomLib.VR.OW;
+					// implicit VR: pixel, overlay and LUT data of the dictionary's OB/OW kinds are OW (PS3.5 A.1)
+					else if (elem.VR == DicomLib.VR.OBorOW || elem.VR == DicomLib.VR.USorSSorOW)
 						elem.VR = DicomLib.VR.OW;
 				}
 			}

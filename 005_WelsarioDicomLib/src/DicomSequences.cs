@@ -1,5 +1,5 @@
 namespace Welsario.Dicom.Lib {
-    using DicomLib;
+    using static Welsario.Dicom.Lib.DicomLib;
 
     
     /// <summary>

@@ -1,6 +1,6 @@
 using System;
 using System.Linq;
-using Utils;
+using Welsario.Dicom.Lib.Utils;
 
 namespace Welsario.Dicom.Lib
 {
@@ -13,7 +13,9 @@ namespace Welsario.Dicom.Lib
 			Hhhhhhxx, /// p + g
 			Hhhhhhxh, /// p + gg
 			Hhhhxxxh, /// pp + e
-			Hhhhxxxx  /// pp + x
+			Hhhhxxxx, /// pp + x
+			None = Hhhhhhhh, NoMask = Hhhhhhhh, NotMasked = Hhhhhhhh, ANY = Hhhhhhhh, Masked = Hhhhhhhh,
+			RepeatingGroup = Hhxxhhhh, RepeatingGroups = Hhxxhhhh, Code = Hhhhxxxh, Element = Hhhhxxxx, HighBit = Hhhhxxxx
 		}
 
 		public string Name { get; private set; } /// dicom attrbute name
@@ -30,6 +32,16 @@ namespace Welsario.Dicom.Lib
 			VR = vr;
 			VMmin = vmmin;
 			VMmax = vmmax;
+		}
+
+		public DicomTableItem(uint tag, string name, string keyword, DicomLib.VR vr)
+			: this(tag, name, keyword, vr, 1, 1, TagMaskEnum.Hhhhhhhh)
+		{
+		}
+
+		public DicomTableItem(uint tag, string name, string keyword, DicomLib.VR vr, int vmmin, int vmmax)
+			: this(tag, name, keyword, vr, vmmin, vmmax, TagMaskEnum.Hhhhhhhh)
+		{
 		}
 
 		public DicomTableItem(uint tag, string name, string keyword, DicomLib.VR vr, int vmmin, int vmmax, TagMaskEnum tagMask)

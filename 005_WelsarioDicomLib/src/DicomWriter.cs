@@ -249,7 +249,7 @@ namespace Welsario.Dicom.Lib
             // ISO_IR_100.
             if (EncodingContext.CanTransliterate && (EncodingContext.CharacterSet == DicomLib.CharacterSets.Default || EncodingContext.CharacterSet == DicomLib.CharacterSets.ISO_IR_100))
             {
-                str = str.Trim('\0').ToEng(maxLen);
+                str = StringHelper.ToEng(str.Trim('\0'), maxLen);
             }
             else
             {
@@ -539,7 +539,7 @@ namespace Welsario.Dicom.Lib
 
                             if (list.Length == 1)
                             {
-                                data = GetCodeStringBytes(start.ToDicomDateString(), 8);
+                                data = GetCodeStringBytes(StringHelper.ToDicomDateString(start), 8);
                             }
                             else
                             {
@@ -547,18 +547,18 @@ namespace Welsario.Dicom.Lib
                                 // A range is written as "start-end"; DateTime.MinValue or MaxValue
                                 // leaves that side open, for example "-20200101". Only the first
                                 // two entries are used.
-                                data = GetCodeStringBytes(string.Format("{0}-{1}", start != DateTime.MinValue ? start.ToDicomDateString() : "", end != DateTime.MaxValue ? end.ToDicomDateString() : ""), 18);
+                                data = GetCodeStringBytes(string.Format("{0}-{1}", start != DateTime.MinValue ? StringHelper.ToDicomDateString(start) : "", end != DateTime.MaxValue ? StringHelper.ToDicomDateString(end) : ""), 18);
                             }
                         }
                         else
                         {
-                            data = GetCodeStringBytes(((DateTime)obj).ToDicomDateString(), 8);
+                            data = GetCodeStringBytes(StringHelper.ToDicomDateString((DateTime)obj), 8);
                         }
 
                         break;
 
                     case DicomLib.VR.DT:
-                        data = GetCodeStringBytes(((DateTime)obj).ToDicomDateTimeString(), 26);
+                        data = GetCodeStringBytes(StringHelper.ToDicomDateTimeString((DateTime)obj), 26);
                         break;
 
                     case DicomLib.VR.TM:
@@ -576,19 +576,19 @@ namespace Welsario.Dicom.Lib
 
                             if (list.Length == 1)
                             {
-                                data = GetCodeStringBytes(start.ToDicomTimeString(), 13);
+                                data = GetCodeStringBytes(StringHelper.ToDicomTimeString(start), 13);
                             }
                             else
                             {
                                 var end = list[1];
                                 // Same open-ended range rule as DA, using TimeSpan.MinValue and
                                 // MaxValue.
-                                data = GetCodeStringBytes(string.Format("{0}-{1}", start != TimeSpan.MinValue ? start.ToDicomTimeString() : "", end != TimeSpan.MaxValue ? end.ToDicomTimeString() : ""), 28);
+                                data = GetCodeStringBytes(string.Format("{0}-{1}", start != TimeSpan.MinValue ? StringHelper.ToDicomTimeString(start) : "", end != TimeSpan.MaxValue ? StringHelper.ToDicomTimeString(end) : ""), 28);
                             }
                         }
                         else
                         {
-                            data = GetCodeStringBytes(((TimeSpan)obj).ToDicomTimeString(), 13);
+                            data = GetCodeStringBytes(StringHelper.ToDicomTimeString((TimeSpan)obj), 13);
                         }
                         break;
 

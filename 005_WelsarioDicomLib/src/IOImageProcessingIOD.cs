@@ -1,7 +1,6 @@
 using System.Xml.Serialization;
 using System.Drawing.Design;
 using System.Reflection;
-using Welsario.Dicom.Lib.AttributeConstraints;
 
 namespace Welsario.Dicom.Lib
 {

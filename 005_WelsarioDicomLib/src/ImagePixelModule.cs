@@ -1,8 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using DicomLib;
-using Welsario.Utils.DebugHelpers;
+using static Welsario.Dicom.Lib.DicomLib;
 using System.IO;
 
 namespace Welsario.Dicom.Lib

@@ -1,6 +1,5 @@
 using System.Linq;
-using DicomLib;
-using Welsario.Utils.DebugHelpers;
+using static Welsario.Dicom.Lib.DicomLib;
 
 namespace Welsario.Dicom.Lib
 {

@@ -1,5 +1,5 @@
-namespace Welsario.Dicom.Lib {
-    public static partial class DicomLib {
+namespace Welsario.Dicom.Lib.Utils {
+    internal partial class DicomLibGenerated {
         public static partial class ItemByKeyword {
             /// <summary>
             /// Each field below holds one attribute entry. Its name is the attribute keyword as
@@ -113,6 +113,7 @@ namespace Welsario.Dicom.Lib {
             static DicomTableItem _ReferencedSeriesSequence;
             static DicomTableItem _ReferencedPatientSequence;
             static DicomTableItem _ReferencedVisitSequence;
+#if ITEMBYKEYWORD_REPEATS // repeats: these fields stand beside their properties in 006 (DicomLibGenerated.2/.11/.13/.34/.38.cs, DataDictionary.g.cs)
             static DicomTableItem _ReferencedOverlaySequence;
             static DicomTableItem _ReferencedStereometricInstanceSequence;
             static DicomTableItem _ReferencedWaveformSequence;
@@ -214,6 +215,7 @@ namespace Welsario.Dicom.Lib {
             static DicomTableItem _PatientID;
             static DicomTableItem _IssuerOfPatientID;
             static DicomTableItem _TypeOfPatientID;
+#endif
             static DicomTableItem _IssuerOfPatientIDQualifiersSequence;
             static DicomTableItem _PatientBirthDate;
             static DicomTableItem _PatientBirthTime;
@@ -1089,6 +1091,7 @@ namespace Welsario.Dicom.Lib {
             static DicomTableItem _FrameAcquisitionSequence;
             static DicomTableItem _XRayReceptorType;
             static DicomTableItem _AcquisitionProtocolName;
+#if ITEMBYKEYWORD_REPEATS // repeats: these fields stand beside their properties in 006 (DicomLibGenerated.2/.11/.13/.34/.38.cs, DataDictionary.g.cs)
             static DicomTableItem _AcquisitionProtocolDescription;
             static DicomTableItem _ContrastBolusIngredientOpaque;
             static DicomTableItem _DistanceReceptorPlaneToDetectorHousing;
@@ -1176,6 +1179,7 @@ namespace Welsario.Dicom.Lib {
             static DicomTableItem _PositionerPrimaryAngleDirection;
             static DicomTableItem _DiffusionBMatrixSequence;
             static DicomTableItem _DiffusionBValueXX;
+#endif
             static DicomTableItem _DiffusionBValueXY;
             static DicomTableItem _DiffusionBValueXZ;
             static DicomTableItem _DiffusionBValueYY;
@@ -1269,6 +1273,7 @@ namespace Welsario.Dicom.Lib {
             static DicomTableItem _MaskingImage;
             static DicomTableItem _ReportNumber;
             static DicomTableItem _TemporalPositionIdentifier;
+#if ITEMBYKEYWORD_REPEATS // repeats: these fields stand beside their properties in 006 (DicomLibGenerated.2/.11/.13/.34/.38.cs, DataDictionary.g.cs)
             static DicomTableItem _NumberOfTemporalPositions;
             static DicomTableItem _TemporalResolution;
             static DicomTableItem _SynchronizationFrameOfReferenceUID;
@@ -1358,6 +1363,7 @@ namespace Welsario.Dicom.Lib {
             static DicomTableItem _TableFrameOfReferenceUID;
             static DicomTableItem _DimensionDescriptionLabel;
             static DicomTableItem _PatientOrientationInFrameSequence;
+#endif
             static DicomTableItem _FrameLabel;
             static DicomTableItem _AcquisitionIndex;
             static DicomTableItem _ContributingSOPInstancesReferenceSequence;
@@ -3011,6 +3017,7 @@ namespace Welsario.Dicom.Lib {
             static DicomTableItem _ImplantTemplateGroupMemberMatching2DCoordinatesSequence;
             static DicomTableItem _TwoDImplantTemplateGroupMemberMatchingPoint;
             static DicomTableItem _TwoDImplantTemplateGroupMemberMatchingAxes;
+#if ITEMBYKEYWORD_REPEATS // repeats: these fields stand beside their properties in 006 (DicomLibGenerated.2/.11/.13/.34/.38.cs, DataDictionary.g.cs)
             static DicomTableItem _ImplantTemplateGroupVariationDimensionSequence;
             static DicomTableItem _ImplantTemplateGroupVariationDimensionName;
             static DicomTableItem _ImplantTemplateGroupVariationDimensionRankSequence;
@@ -3104,6 +3111,7 @@ namespace Welsario.Dicom.Lib {
             static DicomTableItem _OtherMagnificationTypesAvailable;
             static DicomTableItem _DefaultSmoothingType;
             static DicomTableItem _OtherSmoothingTypesAvailable;
+#endif
             static DicomTableItem _BorderDensity;
             static DicomTableItem _EmptyImageDensity;
             static DicomTableItem _MinDensity;
@@ -3384,6 +3392,7 @@ namespace Welsario.Dicom.Lib {
             static DicomTableItem _BeamStopperPosition;
             static DicomTableItem _FractionStatusSummarySequence;
             static DicomTableItem _TreatmentDate;
+#if ITEMBYKEYWORD_REPEATS // repeats: these fields stand beside their properties in 006 (DicomLibGenerated.2/.11/.13/.34/.38.cs, DataDictionary.g.cs)
             static DicomTableItem _TreatmentTime;
             static DicomTableItem _RTPlanLabel;
             static DicomTableItem _RTPlanName;
@@ -3475,6 +3484,7 @@ namespace Welsario.Dicom.Lib {
             static DicomTableItem _ImagingDeviceSpecificAcquisitionParameters;
             static DicomTableItem _TreatmentDeliveryType;
             static DicomTableItem _NumberOfWedges;
+#endif
             static DicomTableItem _WedgeSequence;
             static DicomTableItem _WedgeNumber;
             static DicomTableItem _WedgeType;
@@ -3751,6 +3761,7 @@ namespace Welsario.Dicom.Lib {
             static DicomTableItem _DeviceMotionExecutionMode;
             static DicomTableItem _DeviceMotionObservationMode;
             static DicomTableItem _DeviceMotionParameterCodeSequence;
+#if ITEMBYKEYWORD_REPEATS // repeats: these fields stand beside their properties in 006 (DicomLibGenerated.2/.11/.13/.34/.38.cs, DataDictionary.g.cs)
             static DicomTableItem _ReferencedRTPlanSequence;
             static DicomTableItem _ReferencedBeamSequence;
             static DicomTableItem _ReferencedBeamNumber;
@@ -3844,6 +3855,7 @@ namespace Welsario.Dicom.Lib {
             static DicomTableItem _RouteSegmentStartLocationID;
             static DicomTableItem _RouteSegmentEndLocationID;
             static DicomTableItem _RouteSegmentLocationIDType;
+#endif
             static DicomTableItem _AbortReason;
             static DicomTableItem _VolumeOfPTO;
             static DicomTableItem _AbortFlag;

@@ -1,6 +1,6 @@
 namespace Welsario.Dicom.Lib {
 using Welsario.Framework;
-using DicomLib;
+using static Welsario.Dicom.Lib.DicomLib;
 
 //C.8.3.3 MR Image Module not complete
 [DicomModuleAttribute("MRImage", 210)]

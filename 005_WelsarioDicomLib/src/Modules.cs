@@ -5,7 +5,7 @@ namespace Welsario.Dicom.Lib
     using System.IO;
     using Welsario.Framework;
     using Welsario.Framework.TypeExtensions;
-    using DicomLib;
+    using static Welsario.Dicom.Lib.DicomLib;
 
     /// <summary>
     /// The second attribute argument matches the value passed to the base constructor; the same

@@ -1,7 +1,7 @@
 using Welsario.Framework;
 using System.Resources;
 using System.Xml.Schema;
-using DicomLib;
+using static Welsario.Dicom.Lib.DicomLib;
 
 namespace Welsario.Dicom.Lib {
 /// <summary>

@@ -4,7 +4,7 @@ using System;
 using System.Collections;
 using System.Collections.Generic;
 using System.IO;
-using DicomLib;
+using static Welsario.Dicom.Lib.DicomLib;
 
 [DicomModuleAttribute ("OverlayPlane", 290)]
 public class OverlayPlaneModule: DicomModule {

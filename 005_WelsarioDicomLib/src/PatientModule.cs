@@ -1,6 +1,6 @@
 namespace Welsario.Dicom.Lib {
 using System;
-using DicomLib;
+using static Welsario.Dicom.Lib.DicomLib;
 
 //C.7.1.1 Patient Module
 [DicomModuleAttribute ("Patient", 10)]

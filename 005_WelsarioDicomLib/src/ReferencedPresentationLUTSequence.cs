@@ -1,6 +1,6 @@
 namespace Welsario.Dicom.Lib
 {
-    using DicomLib;
+    using static Welsario.Dicom.Lib.DicomLib;
 
     /// <summary>
     /// Reference to one presentation LUT instance, built from a SOP Class and Instance UID pair.

@@ -1,6 +1,6 @@
 using System.Xml.Schema;
 namespace Welsario.Dicom.Lib {
-using DicomLib;
+using static Welsario.Dicom.Lib.DicomLib;
 
 [DicomModuleAttribute ("SCEquipment", 95)]
 public class SCEquipmentModule: DicomModule {

@@ -1,6 +1,4 @@
 using System.Xml.Serialization;
-using Welsario.Dicom.Framework;
-using Welsario.Dicom.Framework.Attributes;
  
 namespace Welsario.Dicom.Lib
 {

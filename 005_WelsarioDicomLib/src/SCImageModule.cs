@@ -1,7 +1,7 @@
 using System.Xml.Schema;
 namespace Welsario.Dicom.Lib {
 using System;
-using DicomLib;
+using static Welsario.Dicom.Lib.DicomLib;
 
 [DicomModuleAttribute ("SCImage", 210)]
 public class SCImageModule: DicomModule {

@@ -1,6 +1,6 @@
 using System.Xml.Schema;
 namespace Welsario.Dicom.Lib {
-using DicomLib;
+using static Welsario.Dicom.Lib.DicomLib;
 
 [DicomModuleAttribute ("SCMultiFrameImage", 212)]
 public class SCMultiFrameImageModule: DicomModule {

@@ -1,6 +1,6 @@
 namespace Welsario.Dicom.Lib
 {
-    using DicomLib;
+    using static Welsario.Dicom.Lib.DicomLib;
 
     /// <summary>
     /// Maps one item of the VOI LUT Sequence; Depth and Length read LUTDescriptor by index and need

@@ -1,5 +1,4 @@
 using Welsario.Framework.Reflection;
-using Welsario.Framework.Text;
 using D = Welsario.Dicom.Lib.DicomLib;
 
 namespace Welsario.Dicom.Lib

@@ -1,4 +1,4 @@
-using DicomLib;
+using static Welsario.Dicom.Lib.DicomLib;
 
 namespace Welsario.Dicom.Lib
 {

@@ -447,7 +447,7 @@ namespace Welsario.Dicom.Lib.Utils {
             
             public static DicomTableItem EscapeTriplet {
                 get {
-                    return _EscapeTriplet ?? (_EscapeTriplet = new DicomTableItem(0x10000000u, "Escape Triplet", "EscapeTriplet", DicomLib.VR.US, 3, 3, Welsario.Dicom.Lib.Utils.DicomTableItem.TagMaskEnum.HighBit));
+                    return _EscapeTriplet ?? (_EscapeTriplet = new DicomTableItem(0x10000000u, "Escape Triplet", "EscapeTriplet", DicomLib.VR.US, 3, 3, Welsario.Dicom.Lib.DicomTableItem.TagMaskEnum.HighBit));
                 }
             }
             
@@ -455,7 +455,7 @@ namespace Welsario.Dicom.Lib.Utils {
             
             public static DicomTableItem RunLengthTriplet {
                 get {
-                    return _RunLengthTriplet ?? (_RunLengthTriplet = new DicomTableItem(0x10000001u, "Run Length Triplet", "RunLengthTriplet", DicomLib.VR.US, 3, 3, Welsario.Dicom.Lib.Utils.DicomTableItem.TagMaskEnum.HighBit));
+                    return _RunLengthTriplet ?? (_RunLengthTriplet = new DicomTableItem(0x10000001u, "Run Length Triplet", "RunLengthTriplet", DicomLib.VR.US, 3, 3, Welsario.Dicom.Lib.DicomTableItem.TagMaskEnum.HighBit));
                 }
             }
             
@@ -463,7 +463,7 @@ namespace Welsario.Dicom.Lib.Utils {
             
             public static DicomTableItem HuffmanTableSize {
                 get {
-                    return _HuffmanTableSize ?? (_HuffmanTableSize = new DicomTableItem(0x10000002u, "Huffman Table Size", "HuffmanTableSize", DicomLib.VR.US, 1, 1, Welsario.Dicom.Lib.Utils.DicomTableItem.TagMaskEnum.HighBit));
+                    return _HuffmanTableSize ?? (_HuffmanTableSize = new DicomTableItem(0x10000002u, "Huffman Table Size", "HuffmanTableSize", DicomLib.VR.US, 1, 1, Welsario.Dicom.Lib.DicomTableItem.TagMaskEnum.HighBit));
                 }
             }
             
@@ -471,7 +471,7 @@ namespace Welsario.Dicom.Lib.Utils {
             
             public static DicomTableItem HuffmanTableTriplet {
                 get {
-                    return _HuffmanTableTriplet ?? (_HuffmanTableTriplet = new DicomTableItem(0x10000003u, "Huffman Table Triplet", "HuffmanTableTriplet", DicomLib.VR.US, 3, 3, Welsario.Dicom.Lib.Utils.DicomTableItem.TagMaskEnum.HighBit));
+                    return _HuffmanTableTriplet ?? (_HuffmanTableTriplet = new DicomTableItem(0x10000003u, "Huffman Table Triplet", "HuffmanTableTriplet", DicomLib.VR.US, 3, 3, Welsario.Dicom.Lib.DicomTableItem.TagMaskEnum.HighBit));
                 }
             }
             
@@ -479,7 +479,7 @@ namespace Welsario.Dicom.Lib.Utils {
             
             public static DicomTableItem ShiftTableSize {
                 get {
-                    return _ShiftTableSize ?? (_ShiftTableSize = new DicomTableItem(0x10000004u, "Shift Table Size", "ShiftTableSize", DicomLib.VR.US, 1, 1, Welsario.Dicom.Lib.Utils.DicomTableItem.TagMaskEnum.HighBit));
+                    return _ShiftTableSize ?? (_ShiftTableSize = new DicomTableItem(0x10000004u, "Shift Table Size", "ShiftTableSize", DicomLib.VR.US, 1, 1, Welsario.Dicom.Lib.DicomTableItem.TagMaskEnum.HighBit));
                 }
             }
             
@@ -487,7 +487,7 @@ namespace Welsario.Dicom.Lib.Utils {
             
             public static DicomTableItem ShiftTableTriplet {
                 get {
-                    return _ShiftTableTriplet ?? (_ShiftTableTriplet = new DicomTableItem(0x10000005u, "Shift Table Triplet", "ShiftTableTriplet", DicomLib.VR.US, 3, 3, Welsario.Dicom.Lib.Utils.DicomTableItem.TagMaskEnum.HighBit));
+                    return _ShiftTableTriplet ?? (_ShiftTableTriplet = new DicomTableItem(0x10000005u, "Shift Table Triplet", "ShiftTableTriplet", DicomLib.VR.US, 3, 3, Welsario.Dicom.Lib.DicomTableItem.TagMaskEnum.HighBit));
                 }
             }
             
@@ -495,7 +495,7 @@ namespace Welsario.Dicom.Lib.Utils {
             
             public static DicomTableItem ZonalMap {
                 get {
-                    return _ZonalMap ?? (_ZonalMap = new DicomTableItem(0x10100000u, "Zonal Map", "ZonalMap", DicomLib.VR.US, 1, -1, Welsario.Dicom.Lib.Utils.DicomTableItem.TagMaskEnum.Element));
+                    return _ZonalMap ?? (_ZonalMap = new DicomTableItem(0x10100000u, "Zonal Map", "ZonalMap", DicomLib.VR.US, 1, -1, Welsario.Dicom.Lib.DicomTableItem.TagMaskEnum.Element));
                 }
             }
             

@@ -1,6 +1,5 @@
 using System;
 using Microsoft.Win32.SafeHandles;
-using Welsario.Dicom.Lib.Core;
 
 namespace Welsario.Dicom.Lib.Utils
 {

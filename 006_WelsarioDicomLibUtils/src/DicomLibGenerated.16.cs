@@ -2,7 +2,7 @@
 
 namespace Welsario.Dicom.Lib.Utils
 {
-    using DicomLib;
+    using static Welsario.Dicom.Lib.DicomLib;
 
     internal partial class
         DicomLibGenerated

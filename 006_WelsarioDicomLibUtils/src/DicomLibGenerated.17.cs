@@ -1,5 +1,5 @@
 using System;
-using DicomLib;
+using static Welsario.Dicom.Lib.DicomLib;
 
 namespace Welsario.Dicom.Lib.Utils
 {

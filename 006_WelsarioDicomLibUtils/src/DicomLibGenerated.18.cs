@@ -1,4 +1,3 @@
-using Welsario.Dicom.Lib.Items;
 using System;
 using System.Linq;
 using static Welsario.Dicom.Lib.DicomTableItem;

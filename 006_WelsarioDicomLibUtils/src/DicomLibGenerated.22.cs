@@ -7,7 +7,7 @@
 
 using System;
 using System.ComponentModel;
-using DicomLib;
+using static Welsario.Dicom.Lib.DicomLib;
 using System.IO;
 namespace Welsario.Dicom.Lib.Utils
 {

@@ -1,4 +1,3 @@
-using Welsario.Dicom.Lib.Utils.Private;
 
 namespace Welsario.Dicom.Lib.Utils {
     partial class DicomLibGenerated {

@@ -1,7 +1,8 @@
 using System;
 using System.Dynamic;
-using DicomLib;
-using DicomTableItem = DicomLib.DicomLibProxy.DicomTableItem;
+using static Welsario.Dicom.Lib.DicomLib;
+using DicomTableItem = Welsario.Dicom.Lib.DicomTableItem;
+using DicomLibProxy = Welsario.Dicom.Lib;
 
 namespace Welsario.Dicom.Lib.Utils {
     internal partial class DicomLibGenerated {

@@ -1,7 +1,6 @@
 using Welsario.Dicom.Lib;
 using System;
 using static Welsario.Dicom.Lib.DicomLib;
-using static Welsario.Dicom.Lib.DicomStandard;
 using static Welsario.Dicom.Lib.DicomTableItem;
 
 namespace Welsario.Dicom.Lib.Utils

@@ -1,6 +1,6 @@
 using System;
 
-using DicomLib;
+using static Welsario.Dicom.Lib.DicomLib;
 
 namespace Welsario.Dicom.Lib.Utils
 {

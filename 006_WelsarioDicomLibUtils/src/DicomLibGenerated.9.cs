@@ -1,6 +1,6 @@
 namespace Welsario.Dicom.Lib.Utils
 {
-    using DicomLib;
+    using static Welsario.Dicom.Lib.DicomLib;
 
     using System;
     using System.Text;

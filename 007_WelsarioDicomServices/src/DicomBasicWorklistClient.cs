@@ -201,7 +201,7 @@ namespace Welsario.Dicom.Services
 
             // Message ids are counted per session and start again at 0 each time this method runs.
             int id = 0;
-            var CFindParams = new DicomCFindRqParams(++id, tabCtx.AbstractSyntaxName, DicomCFindRqParams.Priority.Medium);
+            var CFindParams = new DicomCFindRqParams(++id, tabCtx.AbstractSyntaxName, 0x0000 /* MEDIUM */);
 
             connector.SendMessage(tabCtx, CFindParams, _query.ToDataSet());
 

@@ -1,6 +1,6 @@
 using System.Runtime.Serialization;
 using Welsario.Dicom.Lib;
-using Welsario.Dicom.Lib.DicomConstants;
+using static Welsario.Dicom.Lib.DicomConstants;
 using System;
 
 namespace Welsario.Dicom.Services

@@ -1,4 +1,4 @@
-using Welsario.EntLib.Dicom;
+
 using System.Collections.Generic;
 using System.Linq;
 using System.Net;

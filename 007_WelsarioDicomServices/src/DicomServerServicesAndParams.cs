@@ -134,7 +134,7 @@ namespace Welsario.Dicom.Services
             DicomElement cf = dataset.FindItem(0x00000100);
             if (cf == null)
             {
-                throw new DicomException(DicomExceptionType.UnexpectedData, String.Format("Command Field tag (0000,0100)."));
+                throw new DicomException(DicomExceptionType.RequaredTagAbsent, String.Format("Command Field tag (0000,0100)."));
             }
             // An undefined code still casts, so it reaches the default branch and is reported by
             // its number.

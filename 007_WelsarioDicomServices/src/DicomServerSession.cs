@@ -144,14 +144,14 @@ namespace Welsario.Dicom.Services
             DataTransferStep(_server.MaxPDataLen > 0 ? _server.MaxPDataLen : _server.MaxPDataLenConst);
           }
           else {
-            _connector.AbortSession(AbortPdu.AbortReason.UserDefault);
+            _connector.AbortSession(AbortPdu.AbortReason.NotSpecified);
           }
         }
         else if (pdu.GetType() == typeof (AbortPdu)) {
           CloseSessionStep();
         }
         else {
-          _connector.AbortSession(AbortPdu.AbortReason.UnexpectedPDU);
+          _connector.AbortSession(AbortPdu.AbortReason.UnexpectedPdu);
         }
       }
       catch (IOException dex) {
@@ -160,7 +160,7 @@ namespace Welsario.Dicom.Services
       }
       catch (Exception ex) {
         Log.WriteDebug(ex, new Guid("0C7BFB76-6981-4F63-8E9D-282FA3E21E80"));
-        _connector.AbortSession(AbortPdu.AbortReason.UserDefault);
+        _connector.AbortSession(AbortPdu.AbortReason.NotSpecified);
       }
     }
     #endregion
@@ -194,7 +194,7 @@ namespace Welsario.Dicom.Services
           }
           if (servAe == null)
           {
-              AssociateRJPdu answer = new AssociateRJPdu(AssociateRJPdu.RejectionReason.CalledAENotRecognized);
+              AssociateRJPdu answer = new AssociateRJPdu(AssociateRJPdu.RejectionReason.CalledAETitleNotRecognized);
               _connector.SendPdu(answer);
               Log.WriteVerbose(answer.ToString(), new Guid("b0d2619b-a523-4fed-8e73-31bffaa170e7"));
               return false;
@@ -212,7 +212,7 @@ namespace Welsario.Dicom.Services
 
       if (assoc.ProtocolVersion != 1) {
         AssociateRJPdu answer =
-          new AssociateRJPdu(AssociateRJPdu.RejectionReason.NoReasonProtocolVersionNotSupported);
+          new AssociateRJPdu(AssociateRJPdu.RejectionReason.ProtocolVersionNotSupported);
         _connector.SendPdu(answer);
         Log.WriteVerbose(answer.ToString(), new Guid("6abfa0c3-906e-4164-96ff-31880c3d67ea"));
         return false;
@@ -247,7 +247,7 @@ namespace Welsario.Dicom.Services
         }
       }
 
-      AssociateRQPdu.DimsePduItem[] serverUserInfo = new[] {
+      AssociateRQPdu.DimsePduItem[] serverUserInfo = new AssociateRQPdu.DimsePduItem[] {
                                                              new AssociateRQPdu.UserInfoMaxLenSubItem(
                                                                _server.MaxPDataLen),
                                                              new AssociateRQPdu.UserInfoImplUIDSubItem(
@@ -299,7 +299,7 @@ namespace Welsario.Dicom.Services
         IDicomMessageProcessorBuilder proccBuilder = GetMessageProcessorBuilder(item.AbstractSyntaxName);
         if (proccBuilder == null) {
           answerItems.Add(new AssociateRQPdu.PresentationContextACItem(item.ID,
-            AssociateRQPdu.PresentationContextACItem.ContextResultStatus.AbstractSyntaxNotSupported));
+            AssociateRQPdu.PresentationContextACItem.ContextResultStatus.AbstractSyntaxNotSupportedByProvider, null));
           continue;
         }
 
@@ -307,7 +307,7 @@ namespace Welsario.Dicom.Services
         string syntax = SelectTransferSyntax(item.TransferSyntaxNames);
         if (syntax == null) {
           answerItems.Add(new AssociateRQPdu.PresentationContextACItem(item.ID,
-            AssociateRQPdu.PresentationContextACItem.ContextResultStatus.TransferSyntaxesNotSupported));
+            AssociateRQPdu.PresentationContextACItem.ContextResultStatus.TransferSyntaxesNotSupportedByProvider, null));
           continue;
         }
 
@@ -372,7 +372,7 @@ namespace Welsario.Dicom.Services
           _connector.WaitClossingSession();
         }
         else if (!(response is AbortPdu)) {
-          _connector.AbortSession(AbortPdu.AbortReason.UnexpectedPDU);
+          _connector.AbortSession(AbortPdu.AbortReason.UnexpectedPdu);
         }
       }
       catch (IOException ex) {
@@ -380,7 +380,7 @@ namespace Welsario.Dicom.Services
       }
       catch (Exception ex) {
         Log.WriteVerbose(ex);
-        _connector.AbortSession(AbortPdu.AbortReason.UserDefault);
+        _connector.AbortSession(AbortPdu.AbortReason.NotSpecified);
       }
     }
 
@@ -443,7 +443,7 @@ namespace Welsario.Dicom.Services
                     stream = streamBag.DequeueStream(maxPDataLen);
                     // A non-data PDU ends the loop. The PDU it places in result is what the caller
                     // answers.
-                    DicomSessionBase.TryReceiveMessageResultEnum receiveResult = _connector.TryReceiveMessage(out result, out msgParams, out presentationContext, stream);
+                    DicomSessionBase.TryReceiveMessageResultEnum receiveResult = _connector.TryReceiveMessage(out result, out msgParams, out presentationContext, stream, -1, true, false);
                     if (receiveResult == DicomSessionBase.TryReceiveMessageResultEnum.NonDataPdu)
                     {
                         break;

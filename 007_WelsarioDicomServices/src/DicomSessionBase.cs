@@ -313,7 +313,7 @@ namespace Welsario.Dicom.Services
 
         public DicomServParams ReceiveMessage(out PresentationContextInfo context, out DicomDataSet dataset)
         {
-            return ReceiveMessage(out context, out dataset, DicomReader.ReadOptionsEnum.Default);
+            return ReceiveMessage(out context, out dataset, DicomReader.ReadOptionsEnum.None);
         }
 
         /// <summary>
@@ -338,7 +338,7 @@ namespace Welsario.Dicom.Services
                 DicomServParams res = TryReceiveMessage(out context, dataStream, msWait);
                 if (res == null)
                     return null;
-                dataset = context.ReadDataSet(dataStream, DicomReader.ReadOptionsEnum.Default);
+                dataset = context.ReadDataSet(dataStream, DicomReader.ReadOptionsEnum.None);
                 return res;
             }
         }
@@ -411,9 +411,10 @@ namespace Welsario.Dicom.Services
 
                     // The cast is safe because ReadDataPdus returns Success only for a DataPdu.
                     var dataPdu = (DataPdu) pdu;
-					// A command-only fragment completes the message, and no data set is expected
-					// to follow.
-					if (dataPdu.LastItemType == DataPdu.PdvItemType.Command)
+					// ReadDataPdus returns only after a last fragment, so this branch is not
+					// reached; a last command fragment is handled below, where the data set it
+					// announces is read as well.
+					if (dataPdu.LastItemType == DataPdu.PdvItemType.CommandFraction)
 					{
 						commandStream.Seek(0, SeekOrigin.Begin);
 						message = ReadCommandMessage(commandStream);
@@ -427,7 +428,7 @@ namespace Welsario.Dicom.Services
 						return TryReceiveMessageResultEnum.Success;
 					}
 
-					if (dataPdu.LastItemType == DataPdu.PdvItemType.LastData)
+					if (dataPdu.LastItemType == DataPdu.PdvItemType.CommandLast)
 					{
 						commandStream.Seek(0, SeekOrigin.Begin);
 						message = ReadCommandMessage(commandStream);
@@ -525,7 +526,7 @@ namespace Welsario.Dicom.Services
             do
             {
                 AbortPdu abortPdu = new
-                    AbortPdu(AbortPdu.AbortSource.ServiceProvider, reason);
+                    AbortPdu(AbortPdu.AbortSource.Provider, reason);
                 abortPdu.Write(_stream);
             }
             while (!WaitClossingSession());

@@ -74,19 +74,19 @@ namespace Welsario.Dicom.Services {
           throw new DimseSessionAbortedByServerException((AbortPdu)pdu);
         }
         else {
-          AbortSession(AbortPdu.AbortReason.UnexpectedPDU);
+          AbortSession(AbortPdu.AbortReason.UnexpectedPdu);
           throw new DimseSessionUnexpectedPduException(pdu);
         }
       }
       catch (DimsePdu.InvalidDataException) {
         // Malformed PDU data is aborted with the invalid-parameter reason. Any other failure is
         // logged, aborted as a user abort, and then rethrown.
-        AbortSession(AbortPdu.AbortReason.InvalidPduParameter);
+        AbortSession(AbortPdu.AbortReason.InvalidPduParameterValue);
         throw new DimseSessionUnexpectedPduException(null);
       }
       catch (Exception ex) {
         EntLib.Logging.Log.WriteVerbose(ex);
-        AbortSession(AbortPdu.AbortReason.UserDefault);
+        AbortSession(AbortPdu.AbortReason.NotSpecified);
         throw ex;
       }
       finally

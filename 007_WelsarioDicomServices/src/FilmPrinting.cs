@@ -3,7 +3,7 @@ using System.Xml;
 using System.Globalization;
 using System.Collections.Generic;
 using Welsario.Dicom.Lib;
-using Welsario.EntLib.Dicom;
+
 
 namespace Welsario.Dicom.Services
 {

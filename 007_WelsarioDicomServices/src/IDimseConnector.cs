@@ -2,7 +2,7 @@ using System.Collections.Generic;
 using Welsario.Dicom.Lib;
 using System.Net;
 using System.IO;
-using Welsario.Dicom.Lib.AssociateRQPdu;
+using static Welsario.Dicom.Lib.AssociateRQPdu;
 
 namespace Welsario.Dicom.Services
 {

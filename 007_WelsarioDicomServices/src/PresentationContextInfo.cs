@@ -46,7 +46,7 @@ namespace Welsario.Dicom.Services
 
         public DicomDataSet ReadDataSet(System.IO.Stream dataStream)
         {
-            return ReadDataSet(dataStream, Lib.DicomReader.ReadOptionsEnum.Default);
+            return ReadDataSet(dataStream, Lib.DicomReader.ReadOptionsEnum.None);
         }
     }
 

@@ -5,6 +5,7 @@ using Welsario.Dicom.Lib;
 using Welsario.Dicom.Services.Properties;
 using System.Threading;
 using Welsario.Framework;
+using static Welsario.Dicom.Lib.DicomLib;
 
 namespace Welsario.Dicom.Services
 {
@@ -78,11 +79,11 @@ namespace Welsario.Dicom.Services
             var bfSessionParams = new BasicFilmSessionModule()
             {
                 NumberOfCopies = 1,
-                PrintPriority = TypeExtensions.Enum2String<BasicFilmSessionModule.PrintPriorityEnum>.ToString(_printClientConfig.PrintPriority),
-                MediumType = TypeExtensions.Enum2String<BasicFilmSessionModule.MediumTypeEnum>.ToString(_printClientConfig.MediumType),
-                FilmDestination = TypeExtensions.Enum2String<BasicFilmSessionModule.FilmDestinationEnum>.ToString(_printClientConfig.FilmDestination),
+                PrintPriority = Framework.TypeExtensions.Enum2String<BasicFilmSessionModule.PrintPriorityEnum>.ToString(_printClientConfig.PrintPriority),
+                MediumType = Framework.TypeExtensions.Enum2String<BasicFilmSessionModule.MediumTypeEnum>.ToString(_printClientConfig.MediumType),
+                FilmDestination = Framework.TypeExtensions.Enum2String<BasicFilmSessionModule.FilmDestinationEnum>.ToString(_printClientConfig.FilmDestination),
             };
-            var bfSessionNCreateRq = new DicomNCreateRqParams(++messageID, SOPClassUID.BasicFilmSessionSOPClass);
+            var bfSessionNCreateRq = new DicomNCreateRqParams(++messageID, SOPClassUID.BasicFilmSessionSOPClass, null);
             connector.SendMessage(csContext, bfSessionNCreateRq, bfSessionParams.ToDataSet());
 
             var bfSessionNCreateRsp = connector.ReceiveMessage(out csContext) as DicomNCreateRspParams;
@@ -98,11 +99,11 @@ namespace Welsario.Dicom.Services
                                                                                   bfSessionNCreateRsp.AffectedSOPInstUID),
 
                 ImageDisplayFormat = _printClientConfig.ImageDisplayFormat,
-                FilmOrientation = TypeExtensions.Enum2String<BasicFilmBoxModule.FilmOrientationEnum>.ToString(_printClientConfig.FilmOrientation),
-                FilmSizeID = TypeExtensions.Enum2String<BasicFilmBoxModule.FilmSizeIDEnum>.ToString(_printClientConfig.FilmSizeID),
-                MagnificationType = TypeExtensions.Enum2String<BasicFilmBoxModule.MagnificationTypeEnum>.ToString(_printClientConfig.MagnificationType),
+                FilmOrientation = Framework.TypeExtensions.Enum2String<BasicFilmBoxModule.FilmOrientationEnum>.ToString(_printClientConfig.FilmOrientation),
+                FilmSizeID = Framework.TypeExtensions.Enum2String<BasicFilmBoxModule.FilmSizeIDEnum>.ToString(_printClientConfig.FilmSizeID),
+                MagnificationType = Framework.TypeExtensions.Enum2String<BasicFilmBoxModule.MagnificationTypeEnum>.ToString(_printClientConfig.MagnificationType),
             };
-            var bfBoxNCreateRq = new DicomNCreateRqParams(++messageID, SOPClassUID.BasicFilmBoxSOPClass);
+            var bfBoxNCreateRq = new DicomNCreateRqParams(++messageID, SOPClassUID.BasicFilmBoxSOPClass, null);
             connector.SendMessage(csContext, bfBoxNCreateRq, bfBoxParams.ToDataSet());
             DicomDataSet bfBoxDsRsp;
             var bfBoxNCreateRsp = connector.ReceiveMessage(out csContext, out bfBoxDsRsp) as DicomNCreateRspParams;
@@ -216,9 +217,9 @@ namespace Welsario.Dicom.Services
 
                 PrintPriority = BasicFilmSessionModule.PrintPriorityEnum.HIGH;
                 FilmDestination = BasicFilmSessionModule.FilmDestinationEnum.PROCESSOR;
-                MediumType = BasicFilmSessionModule.MediumTypeEnum.PAPER;
+                MediumType = BasicFilmSessionModule.MediumTypeEnum.Paper;
                 FilmOrientation = BasicFilmBoxModule.FilmOrientationEnum.PORTRAIT;
-                FilmSizeID = BasicFilmBoxModule.FilmSizeIDEnum.A4;
+                FilmSizeID = BasicFilmBoxModule.FilmSizeIDEnum.fsA4;
                 MagnificationType = BasicFilmBoxModule.MagnificationTypeEnum.REPLICATE;
                 // The display format string is passed to the printer unchanged; it decides how
                 // many image boxes the film box response returns.

@@ -10,7 +10,7 @@ using System.Drawing;
 using Welsario.Dicom;
 using Welsario.Dicom.Lib;
 using Welsario.Framework;
-using Welsario.Dicom.Lib.BasicFilmBoxModule;
+using static Welsario.Dicom.Lib.BasicFilmBoxModule;
 
 namespace Welsario.Dicom.Services
 {
@@ -72,8 +72,8 @@ namespace Welsario.Dicom.Services
 			printing.SetAttribute("Guid", Guid.ToString());
 			printing.SetAttribute("Name", Name);
 
-			printing.SetAttribute("FilmSizeID", TypeExtensions.Enum2String<FilmSizeIDEnum>.ToString(FilmSizeID));
-			printing.SetAttribute("MagnificationType", TypeExtensions.Enum2String<MagnificationTypeEnum>.ToString(MagnificationType));
+			printing.SetAttribute("FilmSizeID", Framework.TypeExtensions.Enum2String<FilmSizeIDEnum>.ToString(FilmSizeID));
+			printing.SetAttribute("MagnificationType", Framework.TypeExtensions.Enum2String<MagnificationTypeEnum>.ToString(MagnificationType));
 
 			// Width, Height, BitsStored and IsColor are written with the current culture. The
 			// scale values use the invariant culture so their decimal separator matches the
@@ -107,11 +107,11 @@ namespace Welsario.Dicom.Services
 			mode.Guid = new Guid(printing.Attributes["Guid"].Value);
 			if (printing.Attributes["FilmSizeID"] != null)
 			{
-				mode.FilmSizeID = TypeExtensions.Enum2String<FilmSizeIDEnum>.Parse(printing.Attributes["FilmSizeID"].Value);
+				mode.FilmSizeID = Framework.TypeExtensions.Enum2String<FilmSizeIDEnum>.Parse(printing.Attributes["FilmSizeID"].Value);
 			}
 			if (printing.Attributes["MagnificationType"] != null)
 			{
-				mode.MagnificationType = TypeExtensions.Enum2String<MagnificationTypeEnum>.Parse(printing.Attributes["MagnificationType"].Value);
+				mode.MagnificationType = Framework.TypeExtensions.Enum2String<MagnificationTypeEnum>.Parse(printing.Attributes["MagnificationType"].Value);
 			}
 			mode.Name = printing.Attributes["Name"].Value;
 			mode.Size = new Size(int.Parse(printing.Attributes["Width"].Value),

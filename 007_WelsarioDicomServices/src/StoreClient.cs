@@ -3,7 +3,7 @@ using System.Collections.Generic;
 using System.Linq;
 using Welsario.Dicom.Lib;
 using Welsario.Dicom.Services.DimseResponseStatuses;
-using Welsario.Dicom.Lib.AssociateRQPdu;
+using static Welsario.Dicom.Lib.AssociateRQPdu;
 
 namespace Welsario.Dicom.Services
 {

@@ -1,6 +1,6 @@
 using System.Linq;
 using Welsario.Dicom.Lib;
-using Welsario.Dicom.Lib.AssociateRQPdu;
+using static Welsario.Dicom.Lib.AssociateRQPdu;
 using Welsario.Dicom.Services.DimseResponseStatuses;
 
 namespace Welsario.Dicom.Services

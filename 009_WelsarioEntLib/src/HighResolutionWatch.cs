@@ -48,8 +48,19 @@ namespace Welsario.EntLib
         static HighResolutionWatch()
         {
             long frequency;
+            bool hasCounter;
+            try
+            {
+                hasCounter = QueryPerformanceFrequency(out frequency);
+            }
+            catch (Exception ex) when (ex is EntryPointNotFoundException || ex is DllNotFoundException)
+            {
+                // No kernel32 counter on this platform: UtcTicks uses DateTime.UtcNow.
+                frequency = 0;
+                hasCounter = false;
+            }
             // Both baselines are read once here; every later reading is measured from them.
-            if (QueryPerformanceFrequency(out frequency))
+            if (hasCounter)
             {
                 IsHighResolution = true;
                 _tickFrequency /= frequency;

@@ -320,7 +320,9 @@
 
         g.TranslateTransform(origin.X, origin.Y, MatrixOrder.Append);
         GraphicsContainer c2 = g.BeginContainer();
-        g.ScaleTransform(1f, -1f, MatrixOrder.Append);
+        // Prepend: the new container starts from identity, so it is the same flip, but Mono's
+        // libgdiplus would otherwise also flip the outer translation.
+        g.ScaleTransform(1f, -1f, MatrixOrder.Prepend);
 
         if (m_IsLineVisible)
           DrawAxis(g, length);

@@ -3,10 +3,7 @@ using System.IO;
 using System.Drawing;
 using System.Collections.Generic;
 using Welsario.Dicom;
-using Welsario.Dicom.Network;
-using Welsario.Dicom.Objects;
 using Welsario.Framework;
-using Welsario.Structures.Patients;
 
 namespace Welsario.Imaging
 {

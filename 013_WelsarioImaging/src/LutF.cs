@@ -5,7 +5,8 @@ using Welsario.Framework;
 using System.Drawing;
 using System.Drawing.Imaging;
 
-using Welsario.Framework.Forms;
+
+using LutType = Welsario.Imaging.ModalityLutType;
 
 namespace Welsario.Imaging
 {

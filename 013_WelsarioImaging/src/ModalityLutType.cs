@@ -7,5 +7,9 @@ namespace Welsario.Imaging
     {
         Linear,
         Table,
+        // Other names in LutF and the controllers: InnerTable is the computed (linear) mapping,
+        // LUT the explicit table.
+        InnerTable = Linear,
+        LUT = Table,
     }
 }

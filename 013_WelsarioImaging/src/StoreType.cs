@@ -9,6 +9,12 @@ namespace Welsario.Imaging
         Module,
         DataBaseFile,
         EmptyImageBuffer,
-        NONE
+        NONE,
+        // Names the store code reads for the same kinds: an empty placeholder buffer, a file kept by
+        // the database (DbFileGuid, FileName), and a buffer with no source whose pixels a series
+        // save writes GZIP-compressed into its own binary box.
+        Empty = EmptyImageBuffer,
+        FILE = DataBaseFile,
+        GZIPCompressed = NONE
     }
 }

@@ -1,6 +1,5 @@
 using System;
 using Welsario.Framework;
-using Welsario.Dicom.Imaging;
 
 namespace Welsario.Imaging
 {

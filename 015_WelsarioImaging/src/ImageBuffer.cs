@@ -925,5 +925,61 @@ namespace Welsario.Imaging
                 }
             }
         }
+
+        /// <summary>
+        /// Sets indicated bitPlane from packed 1-bit data (DICOM overlay data: roiSize.Width * roiSize.Height
+        /// bits row by row, the first pixel in the lowest bit of the first byte). Same formats as above.
+        /// The plane takes the data bit, or its inverse when invert is set; parts of the ROI outside the
+        /// image are skipped.
+        /// </summary>
+        public unsafe void SetBitPlane(Int32 bitNo, Byte[] data, [MarshalAsAttribute(UnmanagedType.U1)] Boolean invert, Point roiOrigin, Size roiSize)
+        {
+            if (this.Format.Components != 1 || this.Format.Signed || this.Format.BytesPerComponent > 2)
+            {
+                throw new InvalidOperationException("Operation applied to unsigned single component 8 or 16-bit image only.");
+            }
+            if (bitNo < 0 || bitNo > this.Format.BytesPerComponent * 8 - 1)
+            {
+                throw new ArgumentException("bitNo");
+            }
+            if (data == null)
+            {
+                throw new ArgumentNullException("data");
+            }
+
+            Int32 pitch = this.Pitch;
+            Int32 bytesPerCmp = this.Format.BytesPerComponent;
+            Byte* theData = (Byte*)this.Pointer.ToPointer();
+            UInt16 bit = (UInt16)(1 << bitNo);
+
+            for (Int32 y = 0; y < roiSize.Height; ++y)
+            {
+                Int32 row = roiOrigin.Y + y;
+                if (row < 0 || row >= this.Height)
+                    continue;
+                for (Int32 x = 0; x < roiSize.Width; ++x)
+                {
+                    Int32 col = roiOrigin.X + x;
+                    Int32 index = y * roiSize.Width + x;
+                    if (col < 0 || col >= this.Width || (index >> 3) >= data.Length)
+                        continue;
+                    bool set = ((data[index >> 3] >> (index & 7)) & 1) != 0;
+                    if (set != invert)
+                    {
+                        if (bytesPerCmp == 1)
+                            *(Byte*)(theData + pitch * row + col) |= (Byte)bit;
+                        else
+                            *(UInt16*)(theData + pitch * row + col * 2) |= bit;
+                    }
+                    else
+                    {
+                        if (bytesPerCmp == 1)
+                            *(Byte*)(theData + pitch * row + col) &= (Byte)~bit;
+                        else
+                            *(UInt16*)(theData + pitch * row + col * 2) &= (UInt16)(~bit);
+                    }
+                }
+            }
+        }
 	}
 }

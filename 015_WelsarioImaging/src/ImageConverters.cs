@@ -1752,5 +1752,44 @@ namespace Welsario.Imaging
 			// into BGR, so these two calls must stay in this order.
 			ConvertSwapRB( dest, dest );
 		}
+
+		/// <summary>
+		/// Copies bit planes of a single-component source into the destination: destination bit i
+		/// receives source bit bits[i] of the same pixel. The other destination bits stay as they are.
+		/// </summary>
+		public static void CopyBitPlanes( ImageBuffer src, ImageBuffer dst, params int[] bits )
+		{
+			if( src.Format.Components != 1 || dst.Format.Components != 1 )
+				throw new InvalidOperationException( "Operation applied to single component image only." );
+			if( src.Width != dst.Width || src.Height != dst.Height )
+				throw new InvalidOperationException( "src->Width != dst->Width || src->Height != dst->Height" );
+			int srcBytes = src.Format.BytesPerComponent;
+			int dstBytes = dst.Format.BytesPerComponent;
+			if( srcBytes > 4 || dstBytes > 2 || bits.Length > dstBytes * 8 )
+				throw new ArgumentException( "bits" );
+			foreach( int bit in bits )
+				if( bit < 0 || bit >= srcBytes * 8 )
+					throw new ArgumentException( "bits" );
+
+			uint keep = 0xFFFFFFFF << bits.Length;
+			byte* psrc = (byte*)src.Pointer.ToPointer();
+			byte* pdst = (byte*)dst.Pointer.ToPointer();
+			for( int row = 0; row < src.Height; row++ )
+			{
+				byte* s = psrc + src.Pitch * row;
+				byte* d = pdst + dst.Pitch * row;
+				for( int col = 0; col < src.Width; col++ )
+				{
+					uint value = srcBytes == 1 ? s[ col ] : srcBytes == 2 ? ( (ushort*)s )[ col ] : ( (uint*)s )[ col ];
+					uint planes = 0;
+					for( int i = 0; i < bits.Length; i++ )
+						planes |= ( ( value >> bits[ i ] ) & 1u ) << i;
+					if( dstBytes == 1 )
+						d[ col ] = (byte)( ( d[ col ] & keep ) | planes );
+					else
+						( (ushort*)d )[ col ] = (ushort)( ( ( (ushort*)d )[ col ] & keep ) | planes );
+				}
+			}
+		}
 	}
 }

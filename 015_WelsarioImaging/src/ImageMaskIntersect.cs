@@ -1,5 +1,4 @@
 using System;
-using Welsario.Ipp6;
 using Welsario.Imaging;
 
 namespace Welsario.Imaging

@@ -10,6 +10,7 @@ using System.IO.Compression;
 using Welsario.Codecs.Imaging;
 using Welsario.Math.MV3DMath;
 using Vector=Welsario.Imaging.Overlay.Vector;
+using Rectangle=System.Drawing.Rectangle;
 
 namespace Welsario.Imaging.Store
 {

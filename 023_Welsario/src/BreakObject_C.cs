@@ -1,4 +1,4 @@
-class BreakObject_C
+partial class BreakObject_C
 {
     public BreakObject_C()
     {

@@ -1,4 +1,4 @@
-unsafe class FirstSliceLocator
+unsafe partial class FirstSliceLocator
 {
     public FirstSliceLocator()
     {

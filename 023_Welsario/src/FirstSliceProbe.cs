@@ -1,4 +1,4 @@
-unsafe class FirstSliceProbe
+unsafe partial class FirstSliceProbe
 {
     public FirstSliceProbe()
     {

@@ -1,4 +1,4 @@
-unsafe class FirstSliceSearch
+unsafe partial class FirstSliceSearch
 {
     public FirstSliceSearch()
     {

@@ -4,7 +4,7 @@ using System;
 /// Holds the same Smooth, Restore and DiffusionIteration code as BlockFilters, with the same buffer
 /// layout rules.
 /// </summary>
-class LiftingTransforms
+partial class LiftingTransforms
 {
     /// <summary>
     /// Downsamples source into a newwidth x newheight Gaussian level in dest, using tempplane

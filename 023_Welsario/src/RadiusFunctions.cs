@@ -1,4 +1,4 @@
-internal class RadiusEstimator
+internal partial class RadiusEstimator
 {
     public RadiusEstimator()
     {
@@ -82,7 +82,7 @@ internal class RadiusEstimator
     }
 }
 
-internal class RadiusCalculator
+internal partial class RadiusCalculator
 {
     public RadiusCalculator()
     {
@@ -162,7 +162,7 @@ internal class RadiusCalculator
     }
 }
 
-internal class RadiusSolver
+internal partial class RadiusSolver
 {
     public RadiusSolver()
     {

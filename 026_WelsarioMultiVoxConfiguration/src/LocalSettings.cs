@@ -422,7 +422,7 @@ namespace Welsario.MultiVox.Configuration
 				foreach (var assemblyFileName in fileList)
 				{
 					progress.StatusText = Path.GetFileName(assemblyFileName);
-					progress.Increment();
+					progress.Increment(1);
 					progress.Update();
 					try
 					{

@@ -28,6 +28,33 @@ namespace Welsario.MultiVox.Measurements
     /// <summary>
     /// Measurement has been finished
     /// </summary>
-    Finished
+    Finished,
+
+    /// <summary>
+    /// Measurement was finished before it was started
+    /// </summary>
+    Canceled,
+
+    /// <summary>
+    /// The shape was removed from the window when the measurement ended
+    /// </summary>
+    Removed,
+
+    // Further states that measurements and controllers in other parts set and read
+    Idle,
+    Ready,
+    Started,
+    Aborted,
+    Abandoned,
+    Interrupted,
+    Injection,
+    Success,
+    Begin,
+    End,
+
+    /// <summary>
+    /// Same value as <see cref="Complete"/>; the plug-in measurements and controllers read it under this name
+    /// </summary>
+    Completed = Complete
   }
 }

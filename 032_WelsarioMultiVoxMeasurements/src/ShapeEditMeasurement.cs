@@ -13,6 +13,7 @@ using Welsario.Framework;
 using Welsario.Windows.Controls;
 using Welsario.MultiVox.Measurements.Properties;
 using System.IO;
+using Rectangle = Welsario.Imaging.Overlay.Rectangle;
 
 namespace Welsario.MultiVox.Measurements
 {
@@ -442,10 +443,10 @@ namespace Welsario.MultiVox.Measurements
                 new System.Drawing.PointF(window.Width, window.Height) 
             };
             window.TransformClientMetric.TransformPoints(co);
-            float left = Math.Min(co[0].X, co[1].X);
-            float top = Math.Min(co[0].Y, co[1].Y);
-            float right = Math.Max(co[0].X, co[1].X);
-			float bottom = Math.Max(co[0].Y, co[1].Y);
+            float left = System.Math.Min(co[0].X, co[1].X);
+            float top = System.Math.Min(co[0].Y, co[1].Y);
+            float right = System.Math.Max(co[0].X, co[1].X);
+			float bottom = System.Math.Max(co[0].Y, co[1].Y);
 
 			return new RectangleF(left, top, right - left, bottom - top);
         }

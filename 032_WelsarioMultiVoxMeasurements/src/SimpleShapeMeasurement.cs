@@ -25,7 +25,7 @@ namespace Welsario.MultiVox.Measurements
 
         public IMeasureController Controller { get; set; }
 
-        private readonly T Shape;
+        private readonly Shape Shape;
 
         public SimpleShapeMeasurement()
         {
@@ -60,7 +60,7 @@ namespace Welsario.MultiVox.Measurements
         {
             // Color is set before the shape joins the window collection, so it is never drawn with
             // the default color.
-            SetShapeColor(Shape, overwriteColor);
+            SetShapeColor((T)Shape, overwriteColor);
             
             Window = window;
             Window.MouseMove += window_MouseMove;

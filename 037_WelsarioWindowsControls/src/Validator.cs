@@ -28,6 +28,22 @@ namespace Welsario.Windows.Controls
         {
         }
 
+        /// <summary>
+        /// Starts the designer's initialization (ErrorProvider implements it explicitly).
+        /// </summary>
+        public void BeginInit()
+        {
+            ((ISupportInitialize)this).BeginInit();
+        }
+
+        /// <summary>
+        /// Ends the designer's initialization.
+        /// </summary>
+        public void EndInit()
+        {
+            ((ISupportInitialize)this).EndInit();
+        }
+
         #region Configuration
         /// <summary>
         /// Gets or sets a value indicating whether the validator should skip disabled controls.

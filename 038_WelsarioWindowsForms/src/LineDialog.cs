@@ -2,7 +2,7 @@ using System;
 using System.Windows.Forms;
 using System.ComponentModel;
 using System.Drawing;
-using Welsario.Windows.Controls.Validator;
+using static Welsario.Windows.Controls.Validator;
 
 namespace Welsario.Windows.Forms
 {

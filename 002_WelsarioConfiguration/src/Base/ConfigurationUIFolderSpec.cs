@@ -1,7 +1,7 @@
 using System;
 using System.IO;
 using System.Reflection;
-using Microsoft.Practices.Unity;
+using Unity;
 
 namespace Welsario.Configuration.Base
 {

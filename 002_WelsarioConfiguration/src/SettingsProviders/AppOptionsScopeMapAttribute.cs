@@ -1,6 +1,6 @@
 using System;
 using Welsario.Framework;
-using Microsoft.Practices.Unity;
+using Unity;
 
 
 namespace Welsario.Configuration.SettingsProviders {
@@ -14,7 +14,7 @@ namespace Welsario.Configuration.SettingsProviders {
         public static AppOptionsScopeMapAttribute GetAttribute(Type type) {
             if(type == null) throw new ArgumentNullException("type");
 
-            var attributes = type.GetCustomAttributes(typeof(UserScopeRemapAttribute), true);
+            var attributes = type.GetCustomAttributes(typeof(AppOptionsScopeMapAttribute), true);
             if(attributes.Length == 0) return null;
             if(attributes.Length > 1) {
                 throw new InvalidOperationException(string.Format(

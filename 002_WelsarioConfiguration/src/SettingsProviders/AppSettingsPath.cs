@@ -41,6 +41,16 @@ namespace Welsario.Configuration.SettingsProviders
         public AppSettingsPathAttribute(string path): this(path, true)
         { }
 
+        /// <summary>
+        /// Tells that the settings are kept outside the application's .config file.
+        /// </summary>
+        public bool StoreOutsideAppConfig { get; private set; }
+
+        public AppSettingsPathAttribute(string path, bool relative = true, bool storeOutsideAppConfig = false): this(path, relative)
+        {
+            StoreOutsideAppConfig = storeOutsideAppConfig;
+        }
+
         /// <summary>Возвращает единственный атрибут AppSettingsPathAttribute для заданного типа</summary>
         /// <returns>Если заданный тип (с учётом наследования) имеет атрибут AppSettingsPathAttribute,
         /// то возвращается его значение. Если такого атрибута у типа нет, то

@@ -1,7 +1,7 @@
 using System;
 
 using Welsario.Framework;
-using Microsoft.Practices.Unity;
+using Unity;
 
 namespace Welsario.Configuration.SettingsProviders
 {

@@ -1,7 +1,8 @@
 using System;
 using System.Collections.Specialized;
 using System.Configuration;
-using Microsoft.Practices.Unity;
+using Unity;
+using Unity.Lifetime;
 
 namespace Welsario.Configuration.SettingsProviders
 {

@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Diagnostics;
 using Welsario.Framework.Linq;
 using Welsario.Framework.Net4;
-using Welsario.Framework.Net4.Collections.Generic;
 
 namespace Welsario.Dicom.Lib.Dictionary
 {

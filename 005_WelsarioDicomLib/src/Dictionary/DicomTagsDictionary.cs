@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using Welsario.Framework.Net4;
-using Welsario.Framework.Net4.Collections.Generic;
 
 namespace Welsario.Dicom.Lib.Dictionary
 {

@@ -1,4 +1,7 @@
 using Welsario.Dicom.Lib.Modules;
+using ObjectsStateManager = Welsario.Dicom.Lib.Modules.ObjectsStateManager;
+using ObjectContours = Welsario.Dicom.Lib.Modules.ObjectContours;
+using Recist = Welsario.Dicom.Lib.Modules.Recist;
 
 namespace Welsario.Dicom.Lib.IODs
 {

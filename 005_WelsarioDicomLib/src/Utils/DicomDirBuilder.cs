@@ -217,8 +217,8 @@ namespace Welsario.Dicom.Lib.Utils
         private static string[] MakeFilePath(DirectoryInfo dir, FileInfo f)
         {
             // Gives the path relative to the scanned root, split on backslashes. For example, root
-            // C:\d and file C:\d\a\b.dcm give {"a","b.dcm"}.
-            return f.FullName.Substring(dir.FullName.Length).Split(new char[] { '\\' }, StringSplitOptions.RemoveEmptyEntries);
+            // C:\d and file C:\d\a\b.dcm give {"a","b.dcm"}; "/" separates parts as well.
+            return f.FullName.Substring(dir.FullName.Length).Split(new char[] { '\\', '/' }, StringSplitOptions.RemoveEmptyEntries);
         }
     }
 }

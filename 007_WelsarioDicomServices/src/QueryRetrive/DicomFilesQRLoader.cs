@@ -1,5 +1,5 @@
 using Welsario.Dicom.Lib;
-using Welsario.Dicom.Lib.AssociateRQPdu;
+using static Welsario.Dicom.Lib.AssociateRQPdu;
 using Welsario.EntLib.Logging;
 using Welsario.Framework;
 using System;

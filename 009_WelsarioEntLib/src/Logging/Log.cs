@@ -1502,8 +1502,7 @@ namespace Welsario.EntLib.Logging
           // absolute.
           if (!Path.IsPathRooted(path))
           {
-            path = string.Format("{0}\\{1}",
-                                    Path.GetDirectoryName(Assembly.GetEntryAssembly().Location),
+            path = Path.Combine(Path.GetDirectoryName(Assembly.GetEntryAssembly().Location),
                                     path);
           }
 
@@ -1520,8 +1519,7 @@ namespace Welsario.EntLib.Logging
           // или бросить исключение, нам нужно добавить путь к текущей директории (.\).
           if (!Path.IsPathRooted(path))
           {
-            path = string.Format("{0}\\{1}",
-                                    Path.GetDirectoryName(Assembly.GetEntryAssembly().Location),
+            path = Path.Combine(Path.GetDirectoryName(Assembly.GetEntryAssembly().Location),
                                     path);
           }
           // Конвертирование относительного имени файла в абсолютное
@@ -1530,7 +1528,7 @@ namespace Welsario.EntLib.Logging
           DirectoryInfo diPath = new DirectoryInfo(path);
 
           // Добавление '\' для завершения полного имени.
-          path = string.Format("{0}\\", diPath.FullName);
+          path = diPath.FullName + Path.DirectorySeparatorChar;
 
           FileInfo fiAssembly = new FileInfo(Assembly.GetEntryAssembly().Location);
           path += string.Format("{0}.log", Path.GetFileNameWithoutExtension(fiAssembly.Name));

@@ -1,7 +1,5 @@
 using System;
-using Microsoft.Practices.Unity;
-using Welsario.Framework.Expand.Common;
-using Welsario.Framework.Expand.Unity;
+using Unity;
 using Microsoft.Practices.EnterpriseLibrary.Logging;
 using System.Diagnostics.CodeAnalysis;
 

@@ -14,7 +14,6 @@ using System.Configuration;
 
 using System.Collections.Concurrent;
 
-using Welsario.Framework.DataAccess;
 
 using Welsario.Framework.TypeExtensions;
 

@@ -1,8 +1,9 @@
 using System;
 using System.Diagnostics;
 using System.Linq;
-using Microsoft.Practices.ServiceLocation;
-using Microsoft.Practices.Unity;
+using CommonServiceLocator;
+using Unity;
+using Unity.ServiceLocation;
 
 namespace Welsario.EntLib.Unity
 {

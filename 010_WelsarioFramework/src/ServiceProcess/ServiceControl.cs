@@ -17,7 +17,7 @@ namespace Welsario.Framework.ServiceProcess
         private List<ServiceControl> _servicesDependedOn;
         
         /// <summary>
-        /// These point to native buffers that are read at fixed byte offsets. Each one must be
+        /// These point to native buffers that are read field by field. Each one must be
         /// filled before any property that reads it is used.
         /// </summary>
         private unsafe _QUERY_SERVICE_CONFIGW* _config;
@@ -150,7 +150,7 @@ namespace Welsario.Framework.ServiceProcess
             {
                 // These offsets follow the QUERY_SERVICE_CONFIGW layout with 4-byte pointers.
                 // lpDisplayName comes after eight 4-byte fields: 8 × 4 = 32.
-                string result = new string(*(char**)((byte*)_config + 32));
+                string result = new string((char*)_config->lpDisplayName);
                 return result;
             }
         }
@@ -195,7 +195,7 @@ namespace Welsario.Framework.ServiceProcess
             get
             {
                 // lpBinaryPathName comes after three 4-byte fields: 3 × 4 = 12.
-                string result = new string(*(char**)((byte*)_config + 12));
+                string result = new string((char*)_config->lpBinaryPathName);
                 return result;
             }
         }

@@ -1,5 +1,7 @@
 using System;
 
+using LutType = Welsario.Imaging.ModalityLutType;
+
 namespace Welsario.Imaging.Native
 {
     public struct NativeModalityLut

@@ -7,7 +7,7 @@ namespace Welsario.Imaging.Base
     /// Lock types
     /// </summary>
     [Flags]
-    public enum ControllerLockType
+    public enum ControllerLockType : long
     {
         /// <summary>
         /// Flag values are single bits so locks of several controllers combine with OR, e.g.
@@ -61,7 +61,80 @@ namespace Welsario.Imaging.Base
         /// <summary>
         /// Locks the cursor change
         /// </summary>
-        CursorChange = 0x0800
+        CursorChange = 0x0800,
+        /// <summary>
+        /// Names the callers use for the bits above
+        /// </summary>
+        CONTROLLER_LOCK_ZERO = None,
+        CONTROLLER_LOCK_SLICE = SliceChanging,
+        CONTROLLER_MOVING_LOCK_SLICE = SliceChanging,
+        PositionChanged = SliceChanging,
+        LockSeriesChanging = SeriesChange,
+        Mouse = MouseDrag,
+        Wheel = ModeWheel,
+        AutoFrameSync = 0x1000,
+        Changing = 0x2000,
+        ContextMenu = 0x4000,
+        Ctrl = 0x8000,
+        EraseMode = 0x10000,
+        Image = 0x20000,
+        IrisChanged = 0x40000,
+        Latter = 0x80000,
+        LeftButton = 0x100000,
+        LeftMousePressed = 0x200000,
+        LockSubset = 0x400000,
+        Measure = 0x800000,
+        OperationMode = 0x1000000,
+        OverlayEditing = 0x2000000,
+        RightButton = 0x4000000,
+        Rotate = 0x8000000,
+        TextMeasureMode = 0x10000000,
+        LockLayout = 0x20000000,
+        Lut = 0x40000000,
+        SetLUTText = 0x80000000,
+        LutLock = 0x100000000,
+        OnlyOneModified = 0x200000000,
+        OnlyOneWindow = 0x400000000,
+        PermanentUpdateCursor = 0x800000000,
+        Changed_Lut = 0x1000000000
+    }
+    /// <summary>
+    /// Lock flags as the callers name them
+    /// </summary>
+    public static class ControllerLockFlags
+    {
+        public const ControllerLockType SetLUTText = ControllerLockType.SetLUTText;
+        public const ControllerLockType LutLock = ControllerLockType.LutLock;
+        public const ControllerLockType OnlyOneModified = ControllerLockType.OnlyOneModified;
+        public const ControllerLockType OnlyOneWindow = ControllerLockType.OnlyOneWindow;
+    }
+    /// <summary>
+    /// Lock flags as the callers name them
+    /// </summary>
+    public static class LockFlags
+    {
+        public const ControllerLockType Slice = ControllerLockType.SliceChanging;
+        public const ControllerLockType LockLayout = ControllerLockType.LockLayout;
+        public const ControllerLockType Lut = ControllerLockType.Lut;
+    }
+    /// <summary>
+    /// Lock flags as the callers name them
+    /// </summary>
+    public static class ControllerLockState
+    {
+        public const ControllerLockType Mouse = ControllerLockType.MouseDrag;
+        public const ControllerLockType PermanentUpdateCursor = ControllerLockType.PermanentUpdateCursor;
+    }
+    /// <summary>
+    /// Lock flags a window reads from its controllers
+    /// </summary>
+    [Flags]
+    public enum ControllerWindowFlags : long
+    {
+        /// <summary>
+        /// A controller needs the graphics overlays drawn
+        /// </summary>
+        LockGraphics = ControllerLockType.NeedGraphics
     }
     /// <summary>
     /// Common controller interface
@@ -88,5 +161,15 @@ namespace Welsario.Imaging.Base
         /// Version of GetLockFlag
         /// </summary>
         ControllerLockType GetLockFlags ( IControllerWindow window );
+        /// <summary>
+        /// Locks of a window's visible frame and of its selected series
+        /// </summary>
+        [Flags]
+        public enum LockFlags : long
+        {
+            None = 0,
+            IsSelLocked = ControllerLockType.SeriesChange,
+            IsVisLocked = ControllerLockType.FrameChanged
+        }
     }
 }

@@ -32,6 +32,16 @@ namespace Welsario.Imaging.Base
         File = 2,
         Intensity = 3,
         Tools = 4,
-        Edit = 5
+        Edit = 5,
+        Image = 6,
+        Data = 7,
+        Filters = 8,
+        Import = 9,
+        Items = 10,
+        MainData = 11,
+        Series = 12,
+        ViewOptions = 13,
+        Vision = 14,
+        WindowToolboxTabBar = 15
     }
 }

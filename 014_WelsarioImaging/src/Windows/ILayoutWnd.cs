@@ -1,6 +1,7 @@
 using System;
 using Welsario.Framework;
 using Welsario.Windows.Controls;
+using Welsario.Imaging.Base;
 using System.Windows.Forms;
 namespace Welsario.Imaging.Windows
 {
@@ -21,12 +22,27 @@ namespace Welsario.Imaging.Windows
         /// </summary>
         Normal = 0,
         Mode1x1 = 1,
-        Hidden = 2
+        Hidden = 2,
+        /// <summary>
+        /// While a window is handled its updates wait until the mode changes (same number as Hidden).
+        /// </summary>
+        Handling = 2,
+        Ignored = 3,
+        Thumbnails = 4,
+        DicomTable = 5,
+        Compound = 6,
+        Sheets = 7,
+        Maximized = 8,
+        Single = 9,
+        Preview = 10,
+        Image = 11,
+        Comments = 12
     }
     /// <summary>
     /// Interface of window which can be placed on sheet
     /// </summary>
-    public interface ILayoutWnd : IWin32Window
+    public interface ILayoutWnd : IWin32Window, IImageWindow, IUpdateOverlaysContainer, ILockFlagsObjectContainer,
+        IImageSeriesContainer, IFrameSeriesContainer, IControllerWindow, IActiveBorderContainer
     {
         /// <summary>
         /// Version of SheetMode

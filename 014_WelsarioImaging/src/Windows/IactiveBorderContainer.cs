@@ -17,5 +17,9 @@ namespace Welsario.Imaging.Windows
         /// Version of ActiveChanged
         /// </summary>
         event EventHandler ActiveChanged;
+        /// <summary>
+        /// Index of window in context of sheet layout
+        /// </summary>
+        int Index { get; }
     }
 }

@@ -26,5 +26,10 @@ namespace Welsario.Imaging.Windows
         /// Fires when transform matrix was changed
         /// </summary>
         event EventHandler TransformChanged;
+        /// <summary>
+        /// Patient (x, y, z) position in millimetres of a client point of the shown frame; null when the
+        /// frame has no plane position
+        /// </summary>
+        double[] Client2DPointTo3DMetric(Point point);
     }
 }

@@ -22,6 +22,8 @@ namespace Welsario.Imaging.Windows
         /// Explicit values so each mode keeps its number if members are added.
         /// </summary>
         Overlays = 0,
-        Image = 1
+        Image = 1,
+        ImageOverlays = Overlays,
+        UpdateAll = Image
     }
 }

@@ -9,10 +9,6 @@ using System.Drawing;
 
 namespace Welsario.Imaging.Windows
 {
-    public struct TouchEventArgs
-    {
-        public Point Position { get; set; }
-    }
     /// <summary>
     /// Preview control with two modes: one picture in a single window, or a directory shown nine
     /// files at a time in a 3x3 grid that scrolls by rows.

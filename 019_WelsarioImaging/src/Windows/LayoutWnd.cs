@@ -11,12 +11,6 @@ using Welsario.Framework;
 
 namespace Welsario.Imaging.Windows
 {
-    public interface ILayoutWnd : IImageWindow, IUpdateOverlaysContainer, ILockFlagsObjectContainer,
-        IImageSeriesContainer, IFrameSeriesContainer, IControllerWindow, IActiveBorderContainer
-    {
-    }
-
-
     public abstract class LayoutWnd : UserControl, ILayoutWnd, IMouseWindow, ITouchWindow
     {
         // Флаг указывающий, что данное окно удаляется. Устанавливается в true
@@ -315,7 +309,7 @@ namespace Welsario.Imaging.Windows
                 // Проверяем блокировки
                 foreach (IController ctrl in ControllerList)
                 {
-                    IController.LockFlags lockFlags = ctrl.GetLockFlags(this);
+                    IController.LockFlags lockFlags = (IController.LockFlags)ctrl.GetLockFlags(this);
                     if ((lockFlags & IController.LockFlags.IsVisLocked) != 0)
                         return;
                 }
@@ -333,7 +327,7 @@ namespace Welsario.Imaging.Windows
                     // Проверяем блокировку
                     foreach (IController ctrl in ControllerList)
                     {
-                        IController.LockFlags lockFlags = ctrl.GetLockFlags(this);
+                        IController.LockFlags lockFlags = (IController.LockFlags)ctrl.GetLockFlags(this);
                         if ((lockFlags & IController.LockFlags.IsSelLocked) != 0)
                             return;
                     }
@@ -356,7 +350,7 @@ namespace Welsario.Imaging.Windows
                     // Проверяем блокировку
                     foreach (IController ctrl in ControllerList)
                     {
-                        IController.LockFlags lockFlags = ctrl.GetLockFlags(this);
+                        IController.LockFlags lockFlags = (IController.LockFlags)ctrl.GetLockFlags(this);
                         if ((lockFlags & IController.LockFlags.IsSelLocked) != 0)
                             return;
                     }
@@ -1030,17 +1024,6 @@ namespace Welsario.Imaging.Windows
 
         #endregion
 
-    }
-
-    public delegate void SheetModeChangedEventHandler(object sender, SheetWindowMode old, SheetWindowMode current);
-
-    public enum SheetWindowMode
-    {
-        Normal,
-        /// <summary>
-        /// Handling has the explicit value 2.
-        /// </summary>
-        Handling = 2
     }
 
     

@@ -9,7 +9,7 @@ namespace Welsario.Windows.Controls.LinesArrange {
             get { return items; }
         }
 
-        public Line(ILineItem[] items) {
+        public Line(params ILineItem[] items) {
             // Keeps the caller's array itself, so later changes to it show through.
             this.items = items;
         }

@@ -11,7 +11,7 @@ namespace Welsario.Framework.Monads
     /// The catch also hides exceptions thrown by the method's own bugs, not only conversion
     /// failures.
     /// </summary>
-    public static TOut Safe<TIn, TOut>(this TIn value, Func<TIn, TOut> method, TOut fallback)
+    public static TOut Safe<TIn, TOut>(this TIn value, Func<TIn, TOut> method, TOut fallback = default(TOut))
     {
       try
       {

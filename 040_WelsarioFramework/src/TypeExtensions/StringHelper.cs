@@ -166,7 +166,7 @@ namespace Welsario.Framework.TypeExtensions
 				return sb.ToString();
 		}
 
-		public static string ToEng(string text)
+		public static string ToEng(this string text)
 		{
 			return ToEng(text, -1);
 		}

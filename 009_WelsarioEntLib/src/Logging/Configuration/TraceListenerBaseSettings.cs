@@ -1,7 +1,6 @@
 using System;
 using System.Runtime.Serialization;
 
-using Welsario.Framework.DataAccess;
 
 
 namespace Welsario.EntLib.Logging.Configuration

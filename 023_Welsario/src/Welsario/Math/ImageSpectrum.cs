@@ -1,4 +1,5 @@
 using System;
+using IPP;
 using Welsario.Imaging;
 
 namespace Welsario.Math
@@ -7,7 +8,7 @@ namespace Welsario.Math
     /// Owns the spectrum and work buffers, the FFT spec and its work buffer. All of them are
     /// released together, once, by Dispose or the finalizer.
     /// </summary>
-    public class ImageSpectrum : IDisposable
+    public partial class ImageSpectrum : IDisposable
     {
         ImageBuffer spectrumBuffer;
         ImageBuffer calcBuffer;

@@ -7,7 +7,7 @@ using Welsario.Framework.States;
 using Welsario.Windows.Controls.LinesArrange;
 using Welsario.Windows.Controls.LinesArrange.Base;
 using Welsario.Windows.Controls.LinesArrange.StateViews;
-using Welsario.Windows.Controls.Validator;
+using static Welsario.Windows.Controls.Validator;
 using NUnit.Framework;
 using Welsario.Windows.Controls.ControlExtension;
 using Welsario.Windows.Forms.LinesForm;
@@ -92,7 +92,11 @@ namespace Welsario.Windows.Forms.Tests.Lines
 			// Rows use a 120-pixel header column in a 480-pixel client area; the using block
 			// disposes the dialog after it closes.
 			using (LinesDialog dialog = new LinesDialog(view, new SimpleArrange(480, 120, model)))
+			{
+				// Closed as soon as it is shown, so the test runs unattended.
+				dialog.Shown += (s, e) => dialog.Close();
 				dialog.ShowDialog();
+			}
         }
 
 		private class Modality

@@ -11,11 +11,11 @@ namespace Welsario.Framework.Configuration.XmlSections
 		private class SerializerFactory<T1>
 		{
 			public readonly string RootName;
-			public Lazy<DataContractXmlSectionSerializer<T1>> Serializer { get; private set; }
+			public Net4.Lazy<DataContractXmlSectionSerializer<T1>> Serializer { get; private set; }
 			public SerializerFactory(string rootName)
 			{
 				RootName = rootName;
-				Serializer = new Lazy<DataContractXmlSectionSerializer<T1>>(() => new DataContractXmlSectionSerializer<T1>(rootName));
+				Serializer = new Net4.Lazy<DataContractXmlSectionSerializer<T1>>(() => new DataContractXmlSectionSerializer<T1>(rootName));
 			}
 		}
 

@@ -19,13 +19,13 @@ namespace Welsario.Framework.Configuration.XmlSections
 			/// Lazy defers building the XmlSerializer until the first read or write, because
 			/// constructing one generates serialization code and is costly.
 			/// </summary>
-			public Lazy<XmlSerializer> Serializer { get; private set; }
+			public Net4.Lazy<XmlSerializer> Serializer { get; private set; }
 			public SerializerFactory(string rootName)
 			{
 				RootName = rootName;
 				// The root element is set to the section name, so the section's own element maps
 				// onto T whatever root name T declares.
-				Serializer = new Lazy<XmlSerializer>(() =>
+				Serializer = new Net4.Lazy<XmlSerializer>(() =>
 				{
 					var attributes = new XmlRootAttribute(RootName);
 					return new XmlSerializer(typeof(T1), attributes);

@@ -5,7 +5,7 @@ namespace Welsario.Codecs.Imaging {
     /// The public overloads pin nothing. They take the raw pointer from a MemBuffer and pass it to
     /// the pointer-based abstract members that each format implements.
     /// </summary>
-    public abstract class ImageDecoder {
+    public abstract partial class ImageDecoder {
         /// <summary>
         /// These base properties always return an empty string. Only decoders that override them
         /// report a real extension or name.

@@ -258,7 +258,12 @@ namespace Welsario.Codecs.Imaging {
         protected unsafe override Welsario.Imaging.ImageBaseInfo GetImageBaseInfo(byte* buffer, int bufferLen) {
             opj_image * image;
             image = decode(buffer, bufferLen, CODEC_FORMAT.OPJ_CODEC_J2K, false);
-            return GetImageBaseInfo(image);
+            try {
+                return GetImageBaseInfo(image);
+            } finally {
+                if (image != null)
+                    opj_image_destroy(image);
+            }
         }
 
         /// <summary>

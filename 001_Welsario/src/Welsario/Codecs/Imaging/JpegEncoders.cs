@@ -124,7 +124,7 @@ namespace Welsario.Codecs.Imaging
 	}
 
 
-	public class JpegBaseDecoder : JpegDecoder
+	public partial class JpegBaseDecoder : JpegDecoder
 	{
 		bool _checkSuppliedBufferFormat;
 

@@ -26,8 +26,7 @@ namespace Welsario.Math.MV3DMath
                 mode = 2;
             if (sourceSeries[0].Format == PixelFormat.sY2)
                 mode = 3;
-            // Each 16-byte cimage entry holds the plane pointer at offset 0, then width, height
-            // and size as ints at offsets 4, 8 and 12.
+            // Each cimage entry holds the plane pointer, then width, height and size.
             int num8;
             cimage* imagePtr;
             int num4;
@@ -40,7 +39,7 @@ namespace Welsario.Math.MV3DMath
             num3 = (uint) num9;
             if (num3 <= 0x0fffffff)
             {
-                num2 = num3 * 0x10;
+                num2 = num3 * (uint)sizeof(cimage);
             }
             else
             {
@@ -58,13 +57,13 @@ namespace Welsario.Math.MV3DMath
                 num8 = 0;
                 do
                 {
-                    *(((int*)(((void*)((long)imagePtr + num8)))) + 1) = this.width;
-                    *(((int*)(((void*)((long)imagePtr + num8)))) + 2) = this.height;
+                    ((cimage*)((long)imagePtr + num8))->width = this.width;
+                    ((cimage*)((long)imagePtr + num8))->height = this.height;
                     num6 = this.size;
-                    *(((int*)(((void*)((long)imagePtr + num8)))) + 3) = num6;
-                    *((byte**) (((void*)((long)imagePtr + num8)))) = ((byte*)Mv3DMath.AllocateNative((uint) num6));
+                    ((cimage*)((long)imagePtr + num8))->size = num6;
+                    ((cimage*)((long)imagePtr + num8))->data = ((byte*)Mv3DMath.AllocateNative((uint) num6));
                     num4++;
-                    num8 += 0x10;
+                    num8 += sizeof(cimage);
                 }
                 while ((num4 < this.count));
             }
@@ -154,7 +153,7 @@ namespace Welsario.Math.MV3DMath
                 {
                     Mv3DMath.FreeNative(*((byte**)(((void*)((long)this.tempsegm + num3)))));
                     num4++;
-                    num3 += 0x10;
+                    num3 += sizeof(cimage);
                 }
                 while ((num4 < this.count));
             }

@@ -131,20 +131,19 @@ namespace Welsario.Math.MV3DMath
             }
             else
             {
-                // Each record is 16 bytes: pointer at offset 0, pitch at 4, width at 8, height at
-                // 12. Counts above 0x0FFFFFFF would overflow the shift, so uint.MaxValue is
-                // requested instead.
-                size = count << 4;
+                // Each record holds the pointer, then pitch, width and height. Counts above
+                // 0x0FFFFFFF are not multiplied, so uint.MaxValue is requested instead.
+                size = count * (uint) sizeof(image);
             }
             this.m_image = (image*) Module1.AllocateNative(size);
             for (index = 0; index < images.Length; index++)
             {
                 this.scopes[index] = DirectImageBufferProxy.GetBufferScope(images[index]);
-                int* record = (int*) ((byte*) this.m_image + (index * 0x10));
-                record[0] = (int) images[index].Pointer.ToPointer();
-                record[2] = images[index].Width;
-                record[3] = images[index].Height;
-                record[1] = images[index].Pitch;
+                image* record = this.m_image + index;
+                record->data = images[index].Pointer.ToPointer();
+                record->nx = images[index].Width;
+                record->ny = images[index].Height;
+                record->width = images[index].Pitch;
             }
             this.images = images;
         }
@@ -168,17 +167,17 @@ namespace Welsario.Math.MV3DMath
             }
             else
             {
-                size = count << 4;
+                size = count * (uint) sizeof(image);
             }
             this.m_image = (image*) Module1.AllocateNative(size);
             for (index = 0; index < images.Length; index++)
             {
                 this.scopes[index] = DirectImageBufferProxy.GetBufferScope(images[index]);
-                int* record = (int*) ((byte*) this.m_image + (index * 0x10));
-                record[0] = (int) images[order[index]].Pointer.ToPointer();
-                record[2] = images[order[index]].Width;
-                record[3] = images[order[index]].Height;
-                record[1] = images[order[index]].Pitch;
+                image* record = this.m_image + index;
+                record->data = images[order[index]].Pointer.ToPointer();
+                record->nx = images[order[index]].Width;
+                record->ny = images[order[index]].Height;
+                record->width = images[order[index]].Pitch;
             }
             // Keeps the array in its original order, not the permuted one.
             this.images = images;

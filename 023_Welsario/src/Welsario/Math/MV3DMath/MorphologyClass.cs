@@ -62,8 +62,8 @@ namespace Welsario.Math.MV3DMath
                 core[k] /= corew;
             int uplen;
             tempplane = Module1.AllocateNative((uint)(plsize * sizeof(short)));
-            // Room for three pointers at 4 bytes each, which assumes a 32-bit process.
-            tempplane2 = (void**)Module1.AllocateNative(4 * 3);
+            // Room for three pointers.
+            tempplane2 = (void**)Module1.AllocateNative((uint)(sizeof(void*) * 3));
             // Each scratch plane holds plsize 16-bit samples, enough for any of the three
             // supported formats.
             for (k = 0; k != 3; k++) tempplane2[k] = Module1.AllocateNative((uint)(plsize * sizeof(short)));
@@ -103,17 +103,16 @@ namespace Welsario.Math.MV3DMath
         }
         public void MUSICA(int c)
         {
-            // Selects plane c by adding c image records to the cache base through a 32-bit int
-            // cast, which assumes 32-bit pointers.
-            if (mode == 1) LiftingTransforms.MultiScale(*(image*)((int)source.GetImage() + (int)(c * sizeof(image))), core, id, coresize);
-            if (mode == 2) SeriesSmoother.MultiScale(*(image*)((int)source.GetImage() + (int)(c * sizeof(image))), core, id, coresize);
-            if (mode == 3) BlockFilters.MultiScale(*(image*)((int)source.GetImage() + (int)(c * sizeof(image))), core, id, coresize);
+            // Selects plane c, the c-th image record of the cache.
+            if (mode == 1) LiftingTransforms.MultiScale(*(source.GetImage() + c), core, id, coresize);
+            if (mode == 2) SeriesSmoother.MultiScale(*(source.GetImage() + c), core, id, coresize);
+            if (mode == 3) BlockFilters.MultiScale(*(source.GetImage() + c), core, id, coresize);
         }
         public void AnisotropicDiffusion(int c, int Iterations, float K)
         {
-            if (mode == 1) LiftingTransforms.Diffusion(*(image*)((int)source.GetImage() + (int)(c * sizeof(image))), Iterations, K);
-            if (mode == 2) SeriesSmoother.Diffusion(*(image*)((int)source.GetImage() + (int)(c * sizeof(image))), Iterations, K);
-            if (mode == 3) BlockFilters.Diffusion(*(image*)((int)source.GetImage() + (int)(c * sizeof(image))), Iterations, K);
+            if (mode == 1) LiftingTransforms.Diffusion(*(source.GetImage() + c), Iterations, K);
+            if (mode == 2) SeriesSmoother.Diffusion(*(source.GetImage() + c), Iterations, K);
+            if (mode == 3) BlockFilters.Diffusion(*(source.GetImage() + c), Iterations, K);
         }
 
 

@@ -172,7 +172,7 @@ namespace Welsario.Math.MV3DMath
 
 
         /// <summary>
-        /// frame selects the destination image. Each image descriptor is 16 bytes wide, so frame
+        /// frame selects the destination image. Each image descriptor is sizeof(image) bytes wide, so frame
         /// must lie within the destination series.
         /// </summary>
         public unsafe void Transform(int frame, Matrix tmatrix)
@@ -201,15 +201,15 @@ namespace Welsario.Math.MV3DMath
             switch (this.mode)
             {
                 case 1:
-                    FirstSliceLocator.Transform(source.GetImage(), this.count, (image*)((void*)((long)dest.GetImage() + (long)(frame * 16L))), this.zerro, this.transform, this.transformp, this.transformm, this.transformi, this.matrix, frame);
+                    FirstSliceLocator.Transform(source.GetImage(), this.count, (image*)((void*)((long)dest.GetImage() + (long)(frame * sizeof(image)))), this.zerro, this.transform, this.transformp, this.transformm, this.transformi, this.matrix, frame);
                     break;
 
                 case 2:
-                    FirstSliceSearch.Transform(source.GetImage(), this.count, (image*)((void*)((long)dest.GetImage() + (long)(frame * 16L))), this.zerro, this.transform, this.transformp, this.transformm, this.transformi, this.matrix, frame);
+                    FirstSliceSearch.Transform(source.GetImage(), this.count, (image*)((void*)((long)dest.GetImage() + (long)(frame * sizeof(image)))), this.zerro, this.transform, this.transformp, this.transformm, this.transformi, this.matrix, frame);
                     break;
 
                 case 3:
-                    FirstSliceProbe.Transform(source.GetImage(), this.count, (image*)((void*)((long)dest.GetImage() + (long)(frame * 16L))), this.zerro, this.transform, this.transformp, this.transformm, this.transformi, this.matrix, frame);
+                    FirstSliceProbe.Transform(source.GetImage(), this.count, (image*)((void*)((long)dest.GetImage() + (long)(frame * sizeof(image)))), this.zerro, this.transform, this.transformp, this.transformm, this.transformi, this.matrix, frame);
                     break;
 
             }
@@ -261,7 +261,7 @@ namespace Welsario.Math.MV3DMath
     }
 } //namespace Welsario.Math.MV3DMath
 
-internal class SeriesSmoother
+internal partial class SeriesSmoother
 {
 
 public SeriesSmoother()

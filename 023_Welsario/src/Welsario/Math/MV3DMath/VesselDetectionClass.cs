@@ -30,7 +30,7 @@ namespace Welsario.Math.MV3DMath
             uint bytes;
             if ((uint)imageCount <= 0x0fffffff)
             {
-                bytes = (uint)imageCount * 0x10;
+                bytes = (uint)imageCount * (uint)sizeof(cimage);
             }
             else
             {
@@ -42,12 +42,12 @@ namespace Welsario.Math.MV3DMath
             this.size = this.width * this.height;
             for (int i = 0; i < this.count; i++)
             {
-                // Uses the same 16-byte entry layout: plane pointer, then width, height and size.
-                byte* entry = (byte*)this.tempsegm + i * 0x10;
-                *((int*)entry + 1) = this.width;
-                *((int*)entry + 2) = this.height;
-                *((int*)entry + 3) = this.size;
-                *((byte**)entry) = (byte*)Mv3DMath.AllocateNative((uint)this.size);
+                // Uses the cimage entry layout: plane pointer, then width, height and size.
+                cimage* entry = this.tempsegm + i;
+                entry->width = this.width;
+                entry->height = this.height;
+                entry->size = this.size;
+                entry->data = (byte*)Mv3DMath.AllocateNative((uint)this.size);
             }
             this.advancedprocess = false;
             this.TreeGraph = null;
@@ -62,7 +62,7 @@ namespace Welsario.Math.MV3DMath
             Image[] images = new Image[this.count];
             for (int i = 0; i < this.count; i++)
             {
-                IntPtr data = new IntPtr(*((byte**)((byte*)this.tempsegm + i * 0x10)));
+                IntPtr data = new IntPtr(this.tempsegm[i].data);
                 images[i] = new Image((IImageBuffer)new ImageBuffer(this.width, this.height, this.width, PixelFormat.Y, data));
             }
             return images;
@@ -111,7 +111,7 @@ namespace Welsario.Math.MV3DMath
             {
                 for (int i = 0; i < this.count; i++)
                 {
-                    Mv3DMath.FreeNative(*((byte**)((byte*)this.tempsegm + i * 0x10)));
+                    Mv3DMath.FreeNative(this.tempsegm[i].data);
                 }
                 Mv3DMath.FreeNative(this.tempsegm);
                 this.tempsegm = null;

@@ -14,7 +14,7 @@ namespace Welsario.Math.Segmentation.Morphology
             int height = ((ImageBase) segmSeries.CenterFrame).Height;
             if ((uint) count <= 0x3fffffff)
             {
-                size = count << 2;
+                size = count * sizeof(byte*);
             }
             else
             {
@@ -29,7 +29,7 @@ namespace Welsario.Math.Segmentation.Morphology
                     {
                         throw new NotSupportedException("Pitch must be equal to Width (NOT SUPPORTED YET)");
                     }
-                    *((int*) pointers + i) = (int) (void*) ((ImageBase) segmSeries[i]).Data.Pointer;
+                    pointers[i] = (byte*) (void*) ((ImageBase) segmSeries[i]).Data.Pointer;
                 }
             }
             finally
@@ -46,11 +46,11 @@ namespace Welsario.Math.Segmentation.Morphology
         {
             int size;
             int count = segmSeries.Count;
-            // The table takes 4 bytes per slice. Counts above 0x3fffffff would overflow count <<
-            // 2, so uint.MaxValue is requested instead of a wrapped small size.
+            // The table takes one pointer per slice. Counts above 0x3fffffff are not multiplied, so
+            // uint.MaxValue is requested instead of a wrapped small size.
             if ((uint) count <= 0x3fffffff)
             {
-                size = count << 2;
+                size = count * sizeof(byte*);
             }
             else
             {
@@ -74,8 +74,8 @@ namespace Welsario.Math.Segmentation.Morphology
                         throw new NotSupportedException("Pitch must be equal to Width (NOT SUPPORTED YET)");
                     }
                     void* pointer = (void*) ((ImageBase) segmSeries[i]).Data.Pointer;
-                    int* slot = (int*) pointers + i;
-                    *slot = (int) pointer;
+                    byte** slot = pointers + i;
+                    *slot = (byte*) pointer;
                     Module1.Morphology_Contraction((byte*) pointer, width, height, code, radius);
                     Module1.Morphology_Enlargement((byte*) *slot, width, height, code, radius);
                 }
@@ -95,7 +95,7 @@ namespace Welsario.Math.Segmentation.Morphology
             int count = segmSeries.Count;
             if ((uint) count <= 0x3fffffff)
             {
-                size = count << 2;
+                size = count * sizeof(byte*);
             }
             else
             {
@@ -113,8 +113,8 @@ namespace Welsario.Math.Segmentation.Morphology
                         throw new NotSupportedException("Pitch must be equal to Width (NOT SUPPORTED YET)");
                     }
                     void* pointer = (void*) ((ImageBase) segmSeries[i]).Data.Pointer;
-                    int* slot = (int*) pointers + i;
-                    *slot = (int) pointer;
+                    byte** slot = pointers + i;
+                    *slot = (byte*) pointer;
                     Module1.Morphology_Enlargement((byte*) pointer, width, height, code, radius);
                     Module1.Morphology_Contraction((byte*) *slot, width, height, code, radius);
                 }

@@ -1,0 +1,9 @@
+using System.Drawing;
+
+namespace Welsario.Imaging.Windows
+{
+    public struct TouchEventArgs
+    {
+        public Point Position { get; set; }
+    }
+}

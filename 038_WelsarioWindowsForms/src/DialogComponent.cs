@@ -1,0 +1,28 @@
+using System.ComponentModel;
+using System.Windows.Forms;
+
+namespace Welsario.Windows.Forms
+{
+	/// <summary>
+	/// Base of components that show a modal form, like the common dialogs: the form is shown over
+	/// <see cref="Owner"/> (or the active form when no owner is set).
+	/// </summary>
+	public class DialogComponent : Component
+	{
+		private IWin32Window m_Owner;
+
+		[Browsable(false)]
+		[DefaultValue(null)]
+		public IWin32Window Owner
+		{
+			get { return m_Owner; }
+			set { m_Owner = value; }
+		}
+
+		protected DialogResult ShowDialog(Form form)
+		{
+			IWin32Window owner = m_Owner ?? Form.ActiveForm;
+			return owner != null ? form.ShowDialog(owner) : form.ShowDialog();
+		}
+	}
+}

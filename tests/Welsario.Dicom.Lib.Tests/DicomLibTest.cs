@@ -1,0 +1,42 @@
+using NUnit.Framework;
+
+namespace Welsario.Dicom.Lib.Tests
+{
+	[TestFixture]
+	public class DicomLibTest
+	{
+		[TestCase("PN", DicomLib.VR.PN)]
+		[TestCase("UC", DicomLib.VR.UC)]
+		[TestCase("OBorOW", DicomLib.VR.OBorOW)]
+		public void ParseVRReadsTheCode(string code, DicomLib.VR expected)
+		{
+			Assert.AreEqual(expected, DicomLib.ParseVR(code));
+		}
+
+		[TestCase("ZZ")]
+		[TestCase("pn")]
+		public void ParseVRRefusesUnknownCodes(string code)
+		{
+			var ex = Assert.Throws<DicomException>(() => DicomLib.ParseVR(code));
+			Assert.AreEqual(DicomExceptionType.InvalidVR, ex.Type);
+		}
+
+		[TestCase(" iso-ir-144 ", DicomLib.CharacterSets.ISO_IR_144)]
+		[TestCase("ISO_IR 192", DicomLib.CharacterSets.ISO_IR_192)]
+		[TestCase("CP1251", DicomLib.CharacterSets.WindowsCyrillic)]
+		[TestCase("cp1251", DicomLib.CharacterSets.NotSet)]
+		[TestCase("", DicomLib.CharacterSets.NotSet)]
+		public void CharacterSetNamesAreNormalised(string name, DicomLib.CharacterSets expected)
+		{
+			Assert.AreEqual(expected, DicomLib.GetEncodingCode(new[] { name, "ISO 2022 IR 6" }));
+		}
+
+		[Test]
+		public void CyrillicCharacterSetDecodesText()
+		{
+			// "Иван" in ISO 8859-5 (ISO_IR 144).
+			var bytes = new byte[] { 0xB8, 0xD2, 0xD0, 0xDD };
+			Assert.AreEqual("Иван", DicomLib.GetEncoding(DicomLib.GetEncodingCode("ISO_IR 144")).GetString(bytes));
+		}
+	}
+}

@@ -1,0 +1,123 @@
+using System.Drawing;
+using System.Drawing.Drawing2D;
+using NUnit.Framework;
+using Welsario.Imaging;
+using Welsario.Math.MV3DMath;
+
+namespace Welsario.Imaging.Native.Tests
+{
+	/// <summary>Welsario.Math (former C++/CLI code) on small buffers.</summary>
+	[TestFixture]
+	public class MathTests
+	{
+		static unsafe void Fill(ImageBuffer b, System.Func<int, int, float> f)
+		{
+			for (int y = 0; y < b.Height; y++)
+				for (int x = 0; x < b.Width; x++)
+				{
+					byte* row = (byte*)b.Pointer.ToPointer() + y * b.Pitch;
+					if (b.Format == PixelFormat.YF) ((float*)row)[x] = f(x, y);
+					else ((short*)row)[x] = (short)f(x, y);
+				}
+		}
+
+		static unsafe short At(ImageBuffer b, int x, int y)
+		{
+			return ((short*)((byte*)b.Pointer.ToPointer() + y * b.Pitch))[x];
+		}
+
+		[Test]
+		public void CubeTransformShiftsVolumeAndFillsOutside()
+		{
+			var source = new ImageBuffer[3];
+			var dest = new ImageBuffer[3];
+			for (int z = 0; z < 3; z++)
+			{
+				source[z] = new ImageBuffer(4, 3, PixelFormat.sY2);
+				dest[z] = new ImageBuffer(4, 3, PixelFormat.sY2);
+				int zz = z;
+				Fill(source[z], (x, y) => 100 * zz + 10 * y + x);
+			}
+			// Destination pixel (x, y, z) samples source (x + 1, y, z); the source's last column,
+			// row and plane count as outside.
+			var m = SlimDX.Matrix.Identity;
+			m.M41 = 1;
+			DirectVolumeProcessing.TransformCubeToCube(source, dest, m, InterpolationMode.Bilinear, -1);
+			Assert.AreEqual(112, At(dest[1], 1, 1));
+			Assert.AreEqual(2, At(dest[0], 1, 0));
+			Assert.AreEqual(-1, At(dest[0], 2, 0));
+		}
+
+		[Test]
+		public unsafe void SegmentationDilatesAndErodesInThreeDimensions()
+		{
+			var segm = new ImageBuffer[3];
+			var dest = new ImageBuffer[3];
+			for (int z = 0; z < 3; z++)
+			{
+				segm[z] = new ImageBuffer(7, 7, PixelFormat.Y);
+				dest[z] = new ImageBuffer(7, 7, PixelFormat.Y);
+				segm[z].Initialize(0);
+				dest[z].Initialize(0);
+			}
+			((byte*)segm[1].Pointer.ToPointer() + 3 * segm[1].Pitch)[3] = 5;
+			using (var morphology = new MorphologyClass(null, segm, 1))
+			{
+				morphology.DilateSegm(dest, 5);
+				Assert.AreEqual(5, ((byte*)dest[2].Pointer.ToPointer() + 4 * dest[2].Pitch)[2]);
+				Assert.AreEqual(0, ((byte*)dest[1].Pointer.ToPointer() + 5 * dest[1].Pitch)[3]);
+				// The lone voxel does not survive erosion.
+				morphology.EroseSegm(segm, 5);
+				Assert.AreEqual(0, ((byte*)segm[1].Pointer.ToPointer() + 3 * segm[1].Pitch)[3]);
+			}
+		}
+
+		[Test]
+		public unsafe void MusicaKeepsFlatAreasAndAmplifiesDetail()
+		{
+			using (var image = new ImageBuffer(64, 64, PixelFormat.sY2))
+			using (var segm = new ImageBuffer(64, 64, PixelFormat.Y))
+			{
+				Fill(image, (x, y) => x == 40 ? 1100 : 1000);
+				using (var morphology = new MorphologyClass(new IImageBuffer[] { image }, new IImageBuffer[] { segm }, 1))
+					morphology.MUSICA(0);
+				Assert.AreEqual(1000, At(image, 10, 10), 2);
+				Assert.Greater(At(image, 40, 30), 1100);
+			}
+		}
+
+		[Test]
+		public unsafe void SpectrumRemovesReferencePattern()
+		{
+			System.Func<int, int, float> stripes = (x, y) => 50f * (float)System.Math.Cos(2 * System.Math.PI * (4 * x + 4 * y) / 16.0);
+			using (var reference = new ImageBuffer(16, 16, PixelFormat.YF))
+			using (var image = new ImageBuffer(16, 16, PixelFormat.YF))
+			{
+				Fill(reference, stripes);
+				Fill(image, (x, y) => 100 + stripes(x, y));
+				using (var spectrum = new Welsario.Math.ImageSpectrum(reference))
+					spectrum.Denoise(image, 1);
+				for (int y = 0; y < 16; y++)
+					for (int x = 0; x < 16; x++)
+						Assert.AreEqual(100, ((float*)((byte*)image.Pointer.ToPointer() + y * image.Pitch))[x], 0.01);
+			}
+		}
+
+		[Test]
+		public void MotionCalcFollowsShiftedSpot()
+		{
+			using (var a = new ImageBuffer(64, 64, PixelFormat.YF))
+			using (var b = new ImageBuffer(64, 64, PixelFormat.YF))
+			using (var dx = new ImageBuffer(64, 64, PixelFormat.YF))
+			using (var dy = new ImageBuffer(64, 64, PixelFormat.YF))
+			{
+				Fill(a, (x, y) => 100f * (float)System.Math.Exp(-((x - 30) * (x - 30) + (y - 32) * (y - 32)) / 40.0));
+				Fill(b, (x, y) => 100f * (float)System.Math.Exp(-((x - 33) * (x - 33) + (y - 30) * (y - 30)) / 40.0));
+				var points = new[] { new PointF(30, 32) };
+				ImageSubtract.MotionCalc(a, b, dx, dy, points, 21, 3);
+				Assert.AreEqual(33, points[0].X, 0.2);
+				Assert.AreEqual(30, points[0].Y, 0.2);
+			}
+		}
+	}
+}
