@@ -885,7 +885,13 @@ namespace Welsario.Dicom.Lib
         /// </summary>
         public bool Remove(DicomElement item)
         {
-            return this._elements.Values.Remove(item);
+            // SortedList's Values view is read-only; the element stored under the item's tag is
+            // removed through the list itself when it is this very element.
+            int index = this._elements.IndexOfKey(item.Tag);
+            if (index < 0 || !ReferenceEquals(this._elements.Values[index], item))
+                return false;
+            this._elements.RemoveAt(index);
+            return true;
         }
 
         public IEnumerator<DicomElement> GetEnumerator()

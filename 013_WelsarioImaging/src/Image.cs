@@ -14,7 +14,7 @@ namespace Welsario.Imaging
     /// One frame of a series: the pixel data (ImageBase) with its pixel spacing (Scale, metric
     /// units per pixel), display transform, look-up table, DICOM data set and storage details.
     /// </summary>
-    public class Image : ImageBase, ILutContainer, ICloneable, IDisposable, IGuidObject
+    public partial class Image : ImageBase, ILutContainer, ICloneable, IDisposable, IGuidObject
     {
         private Guid m_Guid = Guid.NewGuid();
         private SizeF m_Scale = new SizeF(1, 1);
@@ -335,23 +335,11 @@ namespace Welsario.Imaging
         /// <summary>
         /// Reads a bitmap file (BMP, PNG, JPEG, ...) into a BGRA frame.
         /// </summary>
-        public static unsafe Image FromFile(string fileName)
+        public static Image FromFile(string fileName)
         {
             using (Bitmap bitmap = new Bitmap(fileName))
             {
-                Image image = new Image(bitmap.Width, bitmap.Height, PixelFormat.BGRA);
-                System.Drawing.Imaging.BitmapData bd = bitmap.LockBits(new System.Drawing.Rectangle(0, 0, bitmap.Width, bitmap.Height),
-                    System.Drawing.Imaging.ImageLockMode.ReadOnly, System.Drawing.Imaging.PixelFormat.Format32bppArgb);
-                try
-                {
-                    for (int y = 0; y < bitmap.Height; y++)
-                        Buffer.MemoryCopy((byte*)bd.Scan0 + (long)y * bd.Stride, (byte*)image.Data.Pointer + (long)y * image.Pitch,
-                            image.Pitch, bitmap.Width * 4);
-                }
-                finally
-                {
-                    bitmap.UnlockBits(bd);
-                }
+                Image image = FromBitmap(bitmap);
                 image.FilePath = fileName;
                 return image;
             }

@@ -13,6 +13,22 @@ namespace Welsario.Imaging.Overlay
     /// </summary>
     public class Ellipse : RectangleArea, IStorable, IShapeWithResult
     {
+        private Color? fillColor;
+
+        /// <summary>
+        /// Fill inside the outline (null: none); setting it raises the shape-changed notification,
+        /// as Rectangle.FillColor does.
+        /// </summary>
+        public Color? FillColor
+        {
+            get { return fillColor; }
+            set
+            {
+                fillColor = value;
+                PerformShapeChanged();
+            }
+        }
+
         /// <summary>
         /// pi/4 times width times height.
         /// </summary>
@@ -40,6 +56,9 @@ namespace Welsario.Imaging.Overlay
                 }
             }
             g.DrawEllipse(Pen, rectangle);
+            if (fillColor != null)
+                using (SolidBrush brush = new SolidBrush(fillColor.Value))
+                    g.FillEllipse(brush, rectangle);
             g.EndContainer(container);
         }
 
@@ -66,6 +85,9 @@ namespace Welsario.Imaging.Overlay
             ShapeStore.LoadShapeHeader(e, this);
             Rectangle = RectangleFStore.Load((XmlElement)e.SelectSingleNode("./Rectangle"));
             Angle = float.Parse(e.GetAttribute("Angle"), System.Globalization.CultureInfo.InvariantCulture);
+            string color = e.GetAttribute("FillColor");
+            if (!string.IsNullOrEmpty(color))
+                fillColor = Color.FromArgb(int.Parse(color, System.Globalization.NumberStyles.AllowHexSpecifier));
         }
 
         public XmlElement Save(XmlDocument document, StoreCollection collection)
@@ -73,6 +95,7 @@ namespace Welsario.Imaging.Overlay
             XmlElement e = ShapeStore.GetShapeHeader(document, this);
             e.AppendChild(RectangleFStore.Save(Rectangle, document, "Rectangle"));
             e.SetAttribute("Angle", Angle.ToString(System.Globalization.CultureInfo.InvariantCulture));
+            if (fillColor != null) e.SetAttribute("FillColor", fillColor.Value.ToArgb().ToString("X8"));
             return e;
         }
 

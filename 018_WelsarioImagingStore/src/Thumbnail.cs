@@ -199,6 +199,14 @@ namespace Welsario.Imaging.Store
 			return MakeThumbnail(image, destSize, zoomIn, null);
 		}
 
+      /// <summary>
+      /// The whole image, without zoom or overlay.
+      /// </summary>
+      public static Bitmap MakeThumbnailBitmap(Imaging.Image image, int destSize)
+      {
+         return MakeThumbnailBitmap(image, destSize, 1, null);
+      }
+
       public static Bitmap MakeThumbnailBitmap(Imaging.Image image, int destSize, float zoomIn, System.Drawing.Image overlayImage)
       {
          Matrix2D imageToImage;

@@ -1,6 +1,5 @@
 using System.Drawing;
 
-using Welsario.Drawing;
 using Welsario.Imaging;
 
 namespace Welsario.MultiVox.Base

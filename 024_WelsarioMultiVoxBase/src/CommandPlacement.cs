@@ -11,6 +11,7 @@ namespace Welsario.MultiVox.Base
         View,
         Camera3D,
         RenderParameters,
-        Cropping
+        Cropping,
+        DisplayAndView
     }
 }

@@ -3,7 +3,6 @@ using System.Drawing.Text;
 using System.IO;
 using System.Text;
 using Welsario.EntLib.Logging;
-using Welsario.Math.Mv3DMath;
 using Microsoft.Practices.EnterpriseLibrary.Logging;
 
 namespace Welsario.MultiVox.Base

@@ -158,7 +158,7 @@ namespace Welsario.MultiVox.Base
 			// Removes the first IMouseAccess binding from the loaded modules so that
 			// RedirectModule can supply the binding.
 			controllerKernel.RemoveBinding(controllerKernel.GetBindings(typeof(IMouseAccess)).First());
-			controllerKernel.Load(new RedirectModule(typeof(IMouseAccess)));
+			controllerKernel.Load(new RedirectModule(new[] { typeof(IMouseAccess) }));
 
 			// The scale operator is only needed when the display scale is not 1; creating it
 			// applies the scaling to the context menu.
@@ -284,7 +284,8 @@ namespace Welsario.MultiVox.Base
 				foreach (var category in menuElement.Keys)
 				{
 					// Main items go into the top level of the context menu, and each other
-					// category goes into its matching submenu.
+					// category goes into its matching submenu: ViewOptions to View, Intensity to
+					// the intensity menu, WindowToolboxTabBar to Tools and Series to File.
 					if (category == MenuCategory.Main)
 					{
 						var arr = new ToolStripItemCollection[]{
@@ -296,7 +297,7 @@ namespace Welsario.MultiVox.Base
 							AddToMenus(arr, it);
 						}
 					}
-					if (category == MenuCategory.View)
+					if (category == MenuCategory.View || category == MenuCategory.ViewOptions)
 					{
 						var arr = new ToolStripItemCollection[]{
 							viewMenuItem,
@@ -318,7 +319,7 @@ namespace Welsario.MultiVox.Base
 							AddToMenus(arr, it);
 						}
 					}
-					if (category == MenuCategory.Image)
+					if (category == MenuCategory.Image || category == MenuCategory.Intensity)
 					{
 						var arr = new ToolStripItemCollection[]{
 							intensMenuItem,
@@ -329,7 +330,7 @@ namespace Welsario.MultiVox.Base
 							AddToMenus(arr, it);
 						}
 					}
-					if (category == MenuCategory.Tools)
+					if (category == MenuCategory.Tools || category == MenuCategory.WindowToolboxTabBar)
 					{
 						var arr = new ToolStripItemCollection[]{
 							toolsMenuItem,
@@ -340,7 +341,7 @@ namespace Welsario.MultiVox.Base
 							AddToMenus(arr, it);
 						}
 					}
-					if (category == MenuCategory.File)
+					if (category == MenuCategory.File || category == MenuCategory.Series)
 					{
 						var arr = new ToolStripItemCollection[]{
 							fileMenuItem,

@@ -3,12 +3,12 @@ using System.Windows.Forms;
 using Welsario.Framework;
 using System.Collections.Generic;
 using Welsario.Imaging;
-using Welsario.Drawing;
 using System.Drawing;
 using Welsario.MultiVox.Base.FrameControlArrange;
 using Welsario.Framework.States;
 using Welsario.MultiVox.Configuration;
 using Image = Welsario.Imaging.Image;
+using LocalSettings = Welsario.Imaging.LocalSettings;
 
 namespace Welsario.MultiVox.Base
 {

@@ -5,18 +5,6 @@ namespace Welsario.MultiVox.Base
 	using System.Windows.Forms;
 	using Welsario.MultiVox.Base.KeyboardProcess;
 
-    /// <summary>
-    /// What the main form needs from a full-screen layout: showing, hiding and the panel for the
-    /// current mode.
-    /// </summary>
-    public interface IMainSplitLayout
-    {
-        void Show();
-        void Hide();
-        bool Visible { get; set; }
-        Panel ModePanel { get; }
-    }
-
 	/// <summary>
 	/// Представление полноэкранного режима MV.
 	/// Данный уровень включает в себя только возможность отображать панели: 

@@ -1,9 +1,10 @@
 namespace Welsario.MultiVox.Base
 {
+    using Image = Welsario.Imaging.Image;
     using Welsario.Imaging;
     using Welsario.MultiVox.Base.LocalDB;
     using Welsario.MultiVox.Base.LocalDICOMStorage.Base;
-    using Welsario.MultiVox.Base.Properties;
+using Welsario.MultiVox.Base.Properties;
     using Welsario.MultiVox.Configuration;
     using Welsario.MultiVox.Info;
     using System;

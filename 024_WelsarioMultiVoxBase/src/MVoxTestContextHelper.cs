@@ -9,7 +9,6 @@ using Welsario.Framework.Localization;
 using Welsario.Framework;
 using Welsario.EntLib;
 using Welsario.EntLib.Logging;
-using Welsario.FileProxyWCF;
 using Welsario.DbConnection;
 using Welsario.Graph;
 

@@ -5,7 +5,7 @@ using System.Windows.Forms;
 
 using Welsario.MultiVox.Base.KeyboardProcess;
 using Welsario.MultiVox.Base.ModeLayout.Base;
-using Welsario.MultiVox.Configuration.UISettings;
+using static Welsario.MultiVox.Configuration.UISettings;
 
 namespace Welsario.MultiVox.Base
 {
@@ -36,7 +36,7 @@ namespace Welsario.MultiVox.Base
             {
                 // The panel type needs a public parameterless constructor and must implement
                 // ICustomControlPanel, or this throws and the layout is not built.
-                var panel = (ICustomControlPanel)Activator.CreateInstance(pi.PanelType);
+                var panel = (Control)Activator.CreateInstance(pi.PanelType);
                 // A position outside these four leaves the panel undocked and off the screen, but
                 // it is still listed and still gets InitControllersBridges.
                 switch (pi.CustomPosition)
@@ -69,7 +69,7 @@ namespace Welsario.MultiVox.Base
                             break;
                         }
                 }
-                panels.Add(panel);
+                panels.Add((ICustomControlPanel)panel);
             }
             customControlPanels = panels.ToArray();
         }

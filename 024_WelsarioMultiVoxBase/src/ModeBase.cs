@@ -15,7 +15,7 @@ namespace Welsario.MultiVox.Base
     using Welsario.MultiVox.Base.MultiVoxEvents;
     using Welsario.EntLib.Logging;
 
-    public abstract class ModeBase : IDisposable
+    public abstract partial class ModeBase : IDisposable
 	{
         public readonly List<IActionCommandWithID> ActionsRegistry = new List<IActionCommandWithID>();
         public readonly Dictionary<string, CustomItemsHolder> CustomItemsHolder = new Dictionary<string, CustomItemsHolder>() 
@@ -220,7 +220,7 @@ namespace Welsario.MultiVox.Base
                     {
                         if (modeAttr.ModePanelsType == ModePanelsType.TwoPanelsLeftDockWithControllerSwitch)
                         {
-                            mainSplitLayout = new TwoPanelsLeftDockLayout(this, UISettings.Instance.GetCustomPanels(modeAttr.ModeName));
+                            mainSplitLayout = new TwoPanelsCustomLayout(ModeName, this, UISettings.Instance.GetCustomPanels(modeAttr.ModeName));
                         }
                         if (modeAttr.ModePanelsType == ModePanelsType.ControllersOnLeft)
                         {

@@ -9,9 +9,7 @@ using System.Linq;
 #endregion
 
 namespace Welsario.MultiVox.Base {
-    using Welsario.EntLib.Logging.Database;
     using Welsario.Framework;
-    using Welsario.MultiVox.Base.ExceptionForms;
     using Welsario.MultiVox.Configuration;
     using Welsario.Windows.Forms;
 

@@ -3,7 +3,6 @@ using System.Threading;
 using Welsario.Framework;
 using Welsario.Dicom.Lib;
 using Welsario.Imaging.Base;
-using Welsario.Imaging.Code;
 using Welsario.MultiVox.Base.LAMath;
 using Welsario.Windows.Controls;
 using System.Windows.Forms;

@@ -1,5 +1,4 @@
 using Welsario.Imaging;
-using Welsario.Drawing;
 
 namespace Welsario.MultiVox.Base
 {

@@ -4,14 +4,13 @@ using System.Drawing;
 using System.Linq;
 using System.Xml;
 
-using Welsario.Codecs.Cpp;
 using Welsario.Dicom.Imaging;
 using Welsario.Dicom.Lib;
-using Welsario.Dicom.Lib.DataTypes;
 using Welsario.Framework;
+using Welsario.Dicom.Lib.DataTypes;
 using Welsario.Imaging;
-using Welsario.Imaging.Cpp;
 using Welsario.Imaging.Store;
+using Welsario.Imaging.Cpp;
 using Welsario.MultiVox.Base.PresetManagement;
 using Welsario.MultiVox.Base.ImagePatching;
 

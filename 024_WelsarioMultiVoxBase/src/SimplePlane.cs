@@ -1,5 +1,6 @@
 namespace Welsario.MultiVox.Base
 {
+    using Math = System.Math;
     using System;
     using System.Collections.Generic;
     using System.Drawing;
@@ -12,6 +13,7 @@ namespace Welsario.MultiVox.Base
     using Welsario.MultiVox.Utils;
     using Microsoft.Practices.EnterpriseLibrary.Logging;
     using Image = Welsario.Imaging.Image;
+    using LocalSettings = Welsario.MultiVox.Configuration.LocalSettings;
 
     /// <summary>
     /// Каждая плоскость определяется уравнением Ax+By+Cz+D=0

@@ -10,5 +10,11 @@ namespace Welsario.MultiVox.Configuration
         TwoPanelsType, //Списки слева, справа - серии
         FullScreenPanelType,
         TwoPanelsLeftDockType, //Списки слева, серии снизу
+
+        // Names the mode screens use for the same layouts.
+        ControllersOnLeft = CommonPanelStyle,
+        TwoPanels = TwoPanelsType,
+        FullScreen = FullScreenPanelType,
+        TwoPanelsLeftDockWithControllerSwitch = TwoPanelsLeftDockType,
     }
 }

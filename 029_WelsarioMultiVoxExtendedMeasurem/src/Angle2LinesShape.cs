@@ -23,7 +23,7 @@ namespace Welsario.MultiVox.ExtendedMeasurements
                 if (v1.Scalar <= 0 || v2.Scalar <= 0)
                     return 0;
 
-                return (float)Math.Acos(Vector.ScalarProduct(v1, v2) / (v1.Scalar * v2.Scalar));
+                return (float)System.Math.Acos(Vector.ScalarProduct(v1, v2) / (v1.Scalar * v2.Scalar));
             }
         }
 
@@ -34,7 +34,7 @@ namespace Welsario.MultiVox.ExtendedMeasurements
             if (Vertices.Count < 4)
                 return new ShapeResult[0];
 
-            double angle = Shape.RoundResult(AngleValue * 180 / Math.PI);
+            double angle = Shape.RoundResult(AngleValue * 180 / System.Math.PI);
             ShapeResult result = new ShapeResult(String.Format("{0}°", angle));
             PointF[] grips = GetGrips(transform);
             // The label sits midway between the first points of the two lines.

@@ -163,13 +163,13 @@ namespace Welsario.MultiVox.ExtendedMeasurements
                 Vector v1 = Vector.Subtract(grips[1], grips[0]);
                 // The direction is mapped to one of four cursors by 45° sector; for example, 30°
                 // becomes 52.5 and gives index 1. For a non-negative angle the index is 0..3.
-                int index = ((int)(((v1.Angle * 180 / Math.PI) + 22.5) % 180)) / 45;
+                int index = ((int)(((v1.Angle * 180 / System.Math.PI) + 22.5) % 180)) / 45;
                 return CursorRound[index];
             }
             else
             {
                 Vector v1 = Vector.Subtract(grips[4], grips[2]);
-                int index = ((int)(((v1.Angle * 180 / Math.PI) + 22.5) % 180)) / 45;
+                int index = ((int)(((v1.Angle * 180 / System.Math.PI) + 22.5) % 180)) / 45;
                 return CursorRound[index];
             }
         }

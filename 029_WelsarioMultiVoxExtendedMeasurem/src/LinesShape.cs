@@ -184,7 +184,7 @@ namespace Welsario.MultiVox.ExtendedMeasurements {
 
             var l = RoundResult(length);
             // Length is signed; the label shows its magnitude.
-            l = Math.Abs(l);
+            l = System.Math.Abs(l);
             var sr = new ShapeResult(string.Format("L={0} {1}", l, "mm"));
 
             var vec = Vector.Subtract(grips[1], grips[0]);

@@ -8,7 +8,6 @@ using Welsario.Imaging;
 using Welsario.Dicom;
 using Welsario.MultiVox.Base;
 using Welsario.MultiVox.Info;
-using Welsario.MultiVox.Properties;
 using Welsario.Windows.Controls.ActionCommands.Bindings;
 using Welsario.MultiVox.SeriesBrowserControl.SeriesSort.Base;
 using Welsario.MultiVox.SeriesBrowserControl.SeriesSort.ViewModel;

@@ -11,6 +11,7 @@ using Welsario.Dicom.Lib;
 using Welsario.MultiVox.Base;
 using Welsario.MultiVox.Info;
 using Welsario.MultiVox.Configuration;
+using Image = Welsario.Imaging.Image;
 
 namespace Welsario.MultiVox.SeriesBrowserControl
 {

@@ -3,7 +3,6 @@ using System.Text;
 using System.Windows.Forms;
 using Welsario.Imaging;
 using System.Drawing;
-using Welsario.Imaging.Palettes;
 using Welsario.Framework;
 using Welsario.MultiVox.Info;
 using Welsario.MultiVox.Base.EVAExpert;

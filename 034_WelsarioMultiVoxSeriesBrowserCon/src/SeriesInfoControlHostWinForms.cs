@@ -21,6 +21,7 @@ namespace Welsario.MultiVox.SeriesBrowserControl
     public interface ISeriesInfoControlHost
     {
         object InfoEx { get; set; }
+        DockStyle Dock { get; set; }
     }
     
     public class SeriesInfoControlHostWinForms: UserControl, ISeriesInfoControlHost

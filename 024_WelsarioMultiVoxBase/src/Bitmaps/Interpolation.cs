@@ -3,6 +3,7 @@ using Welsario.MultiVox.Base.LAMath;
 
 namespace Welsario.MultiVox.Base.Bitmaps
 {
+    using Math = System.Math;
     /// <summary>
     /// Interpolation over row-major value fields, where index = x + y * width.
     /// </summary>

@@ -3,6 +3,7 @@ using System.Drawing;
 
 namespace Welsario.MultiVox.Base.Colors
 {
+	using Math = System.Math;
 	public static class HSLColor
 	{
 		/* from http://www.w3.org/TR/css3-color/#hsl-color */

@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Linq;
 using Welsario.Imaging;
 using System.Reactive.Linq;
-using Welsario.MultiVox.Core.Reactive;
 
 namespace Welsario.MultiVox.Base.Controllers
 {

@@ -8,6 +8,7 @@ using Welsario.Imaging.Windows;
 using Welsario.Graph;
 
 namespace Welsario.MultiVox.Base.Controls {
+	using Math = System.Math;
 	/// <summary>
 	/// Graph view with a red vertical cursor that can be dragged along X, dotted marker lines, and
 	/// per-curve value labels at the cursor.

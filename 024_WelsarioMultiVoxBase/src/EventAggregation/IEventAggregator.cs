@@ -1,5 +1,4 @@
 using System;
-using Welsario.MultiVox.Base.EventAggregation.HardReference;
 using System.ComponentModel;
 using System.Windows;
 

@@ -16,6 +16,7 @@ using System.Linq;
 
 namespace Welsario.MultiVox.Base.FolderLoader
 {
+    using Image = Welsario.Imaging.Image;
     /// <summary>
     /// Reads every file in the folder and its subfolders as plain DICOM and binds itself as the
     /// folder loader.

@@ -6,6 +6,7 @@ using Welsario.Framework;
 using Welsario.Imaging;
 using Welsario.MultiVox.Base.Properties;
 using Welsario.Math;
+using MV3DMath = Welsario.Math.MV3DMath;
 using Image = Welsario.Imaging.Image;
 
 namespace Welsario.MultiVox.Base.FrameControlArrange

@@ -9,7 +9,7 @@ namespace Welsario.MultiVox.Base.Helper
         {
             // A singleton, so every helper window and finish helper share one window list.
             Kernel.Bind<Base.HelperWindows>().ToSelf().InSingletonScope();
-            Kernel.Bind<Base.IHelperFactory>().To<Base.HelperFactory>();
+            Kernel.Bind<Base.IHelperFactory>().To<WinFormsHelper.HelperFactory>();
             Kernel.Bind<Base.IFinishHelper>().To<WinFormsHelper.FinishHelper>();
         }
     }

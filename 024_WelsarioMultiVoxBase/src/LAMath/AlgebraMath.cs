@@ -1,4 +1,3 @@
-using Welsario.Math.Mv3DMath;
 namespace Welsario.MultiVox.Base.LAMath
 {
     using System;
@@ -58,7 +57,7 @@ namespace Welsario.MultiVox.Base.LAMath
         /// The basis vectors fill the matrix rows, and its inverse maps coordinates into the new
         /// basis. Linearly dependent vectors give a zero determinant and throw.
         /// </summary>
-        public static Matrix4x4 TransformSpaceToNewCoordinates(Welsario.Math.Mv3DMath.Vector3 dx, Welsario.Math.Mv3DMath.Vector3 dy, Welsario.Math.Mv3DMath.Vector3 dz)
+        public static Matrix4x4 TransformSpaceToNewCoordinates(Vector3 dx, Vector3 dy, Vector3 dz)
         {
             var transposedMatrix = new Matrix4x4(
                 dx.X, dx.Y, dx.Z,
@@ -76,7 +75,7 @@ namespace Welsario.MultiVox.Base.LAMath
         /// Same as the overload above, with zeroPoint in the translation row, so the inverse also
         /// shifts the origin to zeroPoint.
         /// </summary>
-        public static Matrix4x4 TransformSpaceToNewCoordinates(Welsario.Math.Mv3DMath.Vector3 dx, Welsario.Math.Mv3DMath.Vector3 dy, Welsario.Math.Mv3DMath.Vector3 dz, Welsario.Math.Mv3DMath.Vector3 zeroPoint)
+        public static Matrix4x4 TransformSpaceToNewCoordinates(Vector3 dx, Vector3 dy, Vector3 dz, Vector3 zeroPoint)
         {
             var transposedMatrix = new Matrix4x4(
                 dx.X, dx.Y, dx.Z,

@@ -3,6 +3,7 @@ using System.Linq;
 
 namespace Welsario.MultiVox.Base.LAMath
 {
+    using Math = System.Math;
     public static class DoubleArrayProcessing
     {
         /// <summary>

@@ -2,6 +2,7 @@ using System;
 
 namespace Welsario.MultiVox.Base.LAMath
 {
+	using Math = System.Math;
 	public static class Euler
 	{
 		/// <summary>

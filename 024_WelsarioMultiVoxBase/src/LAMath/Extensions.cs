@@ -6,10 +6,10 @@ using System.Text.RegularExpressions;
 using Welsario.Framework.MoreLinq;
 using MathNet.Numerics;
 using MathNet.Numerics.Interpolation;
-using SlimMath;
 
 namespace Welsario.MultiVox.Base.LAMath
 {
+    using Math = System.Math;
     public struct Line2D
     {
         public double A;

@@ -9,6 +9,7 @@ using MathNet.Numerics.LinearAlgebra;
 
 namespace Welsario.MultiVox.Base.LAMath
 {
+    using Math = System.Math;
     using Welsario.Framework;
 
     /// <summary>

@@ -9,6 +9,7 @@ using System.Globalization;
 
 namespace Welsario.MultiVox.Base.LAMath
 {
+    using Math = System.Math;
     /// <summary>
     /// Holds curves, vertical and horizontal reference values and images, plus their pens and
     /// captions, and renders them onto a Graphics with axes, grid and legend. The lists are kept

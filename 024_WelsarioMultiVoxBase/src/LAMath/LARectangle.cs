@@ -1,8 +1,5 @@
 using System.Runtime.InteropServices;
-using Welsario.Math.Mv3DMath;
 using Welsario.MultiVox.Base.LAMath;
-using Welsario.MultiVox.Info.LAMath;
-using Welsario.MultiVox.Info.LAMath.Classifiers;
 
 namespace Welsario.MultiVox.Base.LAMath
 {

@@ -1,5 +1,6 @@
 namespace Welsario.MultiVox.Base.LAMath
 {
+    using Math = System.Math;
     using System;
     using System.Collections.Generic;
     using System.Globalization;

@@ -7,6 +7,7 @@ using MathNet.Numerics.LinearRegression;
 
 namespace Welsario.MultiVox.Base.LAMath
 {
+	using Math = System.Math;
 	public class Polynoms
 	{
 		/// <summary>

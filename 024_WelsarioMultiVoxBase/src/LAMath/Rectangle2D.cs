@@ -9,6 +9,7 @@ using System.Linq;
 
 namespace Welsario.MultiVox.Base.LAMath
 {
+    using Math = System.Math;
     /// <summary>
     ///     Прямоугольная область в двухмерном векторном пространстве.
     /// </summary>

@@ -2,12 +2,12 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using Welsario.Framework;
-using Vector2 = Welsario.Math.Mv3DMath.Vector2;
 using Point = System.Drawing.Point;
 using PointF = System.Drawing.PointF;
 
 namespace Welsario.MultiVox.Base.LAMath
 {
+    using Math = System.Math;
     /// <summary>
     /// Extension helpers for outlines and point sets held as Vector2 arrays. Open curves are
     /// ordered point lists; closed contours may repeat their first point at the end.

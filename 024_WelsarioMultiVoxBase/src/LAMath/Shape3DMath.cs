@@ -6,6 +6,7 @@ using Welsario.MultiVox.Base;
 
 namespace Welsario.MultiVox.Base.LAMath
 {
+    using Math = System.Math;
     /// <summary>
     /// Base class (static) for all 3D mathematics for Welsario MultiVox projects
     /// </summary>

@@ -1,11 +1,9 @@
 using System;
 using System.Linq;
-using Mv3DMath;
 using Welsario.MultiVox.Base.LocalDB;
 using Welsario.Windows.Forms;
 using MathNet.Numerics.LinearAlgebra.Double;
 using MathNet.Numerics.LinearAlgebra.Double.Solvers;
-using MathNet.Numerics.LinearAlgebra.Generic.Solvers;
 using Welsario.MultiVox.Base.LocalDB.LocalDBSetTableAdapters;
 using System.IO;
 using Welsario.Dicom.Lib;
@@ -14,7 +12,6 @@ using System.ComponentModel;
 using Welsario.Framework;
 using System.Security.Principal;
 using System.Security.AccessControl;
-using Welsario.MultiVox.Windows.Forms.ImportView;
 using System.Windows.Forms;
 using System.Data;
 using System.Data.SqlServerCe;
@@ -32,6 +29,7 @@ using Welsario.MultiVox.Info;
 
 namespace Welsario.MultiVox.Base.LocalDB
 {
+    using Image = Welsario.Imaging.Image;
     public static partial class Storage
     {
         private static string DBPath
@@ -175,7 +173,15 @@ namespace Welsario.MultiVox.Base.LocalDB
         {
             var eng = new SqlCeEngine(string.Format("Data Source = '{0}'; Password='<db-password>'", DBPath));
             eng.CreateDatabase();
-            Welsario.Framework.IO.Security.AddReadWriteRightsToWorldSid(new FileInfo(DBPath));
+            // As for the storage folders below, the rights are best effort: a file system
+            // without ACLs (Mono on Linux) keeps its own.
+            try
+            {
+                Welsario.Framework.IO.Security.AddReadWriteRightsToWorldSid(new FileInfo(DBPath));
+            }
+            catch
+            {
+            }
 
             using (var con = new SqlCeConnection(string.Format("Data Source = '{0}'; Password='<db-password>'", DBPath)))
             {

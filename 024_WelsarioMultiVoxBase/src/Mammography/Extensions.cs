@@ -6,6 +6,7 @@ using Welsario.Framework.MoreLinq;
 
 namespace Welsario.MultiVox.Base.Mammography
 {
+	using Math = System.Math;
 	/// <summary>
 	/// Extension methods that classify DICOM mammography data sets by tag values.
 	/// </summary>

@@ -3,6 +3,7 @@ using System.Linq;
 using Welsario.MultiVox.Base.LAMath;
 
 namespace Welsario.MultiVox.Base.Methods {
+	using Math = System.Math;
 	public class VesselPath {
 		private readonly int iterations;
 

@@ -1,9 +1,6 @@
 using Welsario.Framework;
-using Welsario.MultiVox.Base.EventAggregation.WeakReference;
-using Welsario.MultiVox.Base.Math;
 using System;
 using Welsario.Imaging.Windows;
-using Welsario.Math.Mv3DMath;
 using Nailhang;
 
 namespace Welsario.MultiVox.Base.Models

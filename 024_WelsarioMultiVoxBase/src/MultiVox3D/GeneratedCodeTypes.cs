@@ -1,7 +1,6 @@
 using System.Collections.Generic;
 using Welsario.Imaging;
-using Welsario.Imaging.SegmProcessor;
-using SegmProcessor;
+using static Welsario.MultiVox.Base.MultiVox3D.SegmProcessor;
 using Welsario.Framework;
 using System.Xml;
 

@@ -16,5 +16,49 @@ namespace Welsario.MultiVox.Base.Native
             return new Point2D_Double() {X = point.X, Y = point.Y};
         }
 
+    
+        /// <summary>
+        /// Native view of a frame with its pixel spacing; the frame's memory stays in place until
+        /// the scope is disposed.
+        /// </summary>
+        public interface INativeMetricScope : System.IDisposable
+        {
+            NativeMetricImage NativeMetric { get; }
+        }
+
+        public static INativeMetricScope ToNativeMetricScope(this Welsario.Imaging.Image image)
+        {
+            return new NativeMetricScope(image);
+        }
+
+        private sealed class NativeMetricScope : INativeMetricScope
+        {
+            private readonly Welsario.Imaging.IImageBufferPointerScope pointerScope;
+            private readonly Welsario.Imaging.ImageBuffer buffer;
+            private readonly NativeMetricImage nativeMetric;
+
+            public NativeMetricScope(Welsario.Imaging.Image image)
+            {
+                pointerScope = image.Data.GetPointerScope();
+                buffer = new Welsario.Imaging.ImageBuffer(image.Width, image.Height, image.Pitch, image.Format, image.Data.Pointer);
+                nativeMetric = new NativeMetricImage
+                {
+                    buffer = Welsario.Imaging.Native.Extensions.ToNative(buffer),
+                    ScaleX = image.Scale.Width,
+                    ScaleY = image.Scale.Height
+                };
+            }
+
+            public NativeMetricImage NativeMetric
+            {
+                get { return nativeMetric; }
+            }
+
+            public void Dispose()
+            {
+                buffer.Dispose();
+                pointerScope.Dispose();
+            }
+        }
     }
 }

@@ -1,4 +1,3 @@
-using Welsario.Math.Native;
 using System;
 using System.Runtime.InteropServices;
 

@@ -1,7 +1,6 @@
 using Welsario.Dicom.Lib;
 using Welsario.Dicom.Services.Storage;
 using Welsario.MultiVox.Base.DataSetStorage;
-using Welsario.Platform.Context;
 using Ninject;
 using Ninject.Modules;
 using Ninject.Syntax;

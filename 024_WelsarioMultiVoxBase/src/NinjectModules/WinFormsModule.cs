@@ -2,7 +2,6 @@ using System;
 using System.Linq;
 using System.Windows.Forms;
 using Welsario.MultiVox.Base.Logs;
-using Welsario.MultiVox.Base.Repository;
 using Ninject.Modules;
 using Timer = System.Timers.Timer;
 

@@ -1,6 +1,5 @@
 using System;
 using System.Collections.Generic;
-using Welsario.MultiVox.Base.EventAggregation.WeakReference;
 
 namespace Welsario.MultiVox.Base.Picking
 {

@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using Welsario.MultiVox.Base.EVAExpert.Models.PointTrace;
-using Welsario.MultiVox.Base.VolumeViewer.Model;
 
 namespace Welsario.MultiVox.Base.Picking
 {

@@ -1,5 +1,4 @@
 using System.Collections.ObjectModel;
-using Welsario.MultiVox.Base.VolumeViewer.Model;
 
 namespace Welsario.MultiVox.Base.Picking
 {

@@ -19,6 +19,10 @@ namespace Welsario.MultiVox.Base.Progress
                     // member.
                     return base.StatusText;
                 }
+                set
+                {
+                    base.StatusText = value;
+                }
             }
         }
         

@@ -7,7 +7,6 @@ using Telerik.WinControls.UI;
 using Welsario.Framework.ActionCommands;
 
 using Welsario.MultiVox.Base.Views;
-using Welsario.MultiVox.Base.Localization;
 using Welsario.Windows.Controls.LinesArrange.Base;
 
 namespace Welsario.MultiVox.Base.StateViews

@@ -1,7 +1,5 @@
-using Welsario.MultiVox.Base.EventAggregation.HardReference;
 using System;
 using System.Collections.Generic;
-using Welsario.Math.Mv3DMath;
 using Welsario.Imaging;
 using Welsario.Imaging.Store;
 

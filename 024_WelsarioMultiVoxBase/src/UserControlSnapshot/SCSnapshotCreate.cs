@@ -3,7 +3,6 @@ using Welsario.Dicom.Lib;
 using Welsario.Imaging;
 using Welsario.MultiVox.Base.Capture;
 using Welsario.MultiVox.Base.Capture.Base;
-using Welsario.MultiVox.Base.Services;
 using Welsario.MultiVox.Base.Traces;
 using Welsario.MultiVox.Configuration;
 using System;

@@ -1,6 +1,5 @@
 using System;
 using Welsario.MultiVox.Base.DTO;
-using Welsario.MultiVox.Base.EventAggregation.WeakReference;
 
 namespace Welsario.MultiVox.Base.Users
 {

@@ -10,7 +10,7 @@ namespace Welsario.MultiVox.Base.Utils
         /// <summary>
         /// Zooms so that the transformed image bounds fit referenceSize, keeping the metric center.
         /// </summary>
-        public static void FitImageToSize(Image image, SizeF referenceSize)
+        public static void FitImageToSize(Welsario.Imaging.Image image, SizeF referenceSize)
         {
             var points = new[]
             {

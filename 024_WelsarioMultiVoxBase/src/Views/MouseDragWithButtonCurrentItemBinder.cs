@@ -7,6 +7,7 @@ using System.Drawing;
 
 namespace Welsario.MultiVox.Base.Views
 {
+    using Math = System.Math;
     /// <summary>
     /// MouseDragWithButtonCurrentItemBinder binds dragging inside window with the applied mouse button to the current item state
     /// </summary>

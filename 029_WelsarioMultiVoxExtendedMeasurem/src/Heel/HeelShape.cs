@@ -105,7 +105,7 @@ namespace Welsario.MultiVox.ExtendedMeasurements.Heel
                 }
 
                 // AngleValue is in radians.
-                double temp = Shape.RoundResult(AngleValue * 180 / Math.PI);
+                double temp = Shape.RoundResult(AngleValue * 180 / System.Math.PI);
                 double temp3 = (Vector2.FromPointF(Vertices[1]) - HeightEnd.Value).Length;
 
                 double L1 = (Vector2.FromPointF(Vertices[1]) - Vector2.FromPointF(Vertices[0])).Length;

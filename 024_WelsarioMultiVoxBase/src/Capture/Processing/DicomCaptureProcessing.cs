@@ -10,8 +10,6 @@ using Welsario.Imaging;
 using Welsario.MultiVox.Base.Capture.Base;
 using Welsario.MultiVox.Base.DicomExport;
 using Welsario.MultiVox.Info;
-using Welsario.MultiVox.Config;
-using Welsario.MultiVox.Context.IODIface;
 using Patient = Welsario.Dicom.Lib.PatientModule;
 using Study = Welsario.Dicom.Lib.StudyModule;
 using Image = Welsario.Imaging.Image;

@@ -7,7 +7,7 @@ using Welsario.Imaging;
 
 namespace Welsario.MultiVox.Base.Controls.ImageSeriesControl
 {
-    public partial class SeriesListControl : UserControl, MultiVox.Base.Controls.ImageSeriesControl.IImageSeriesCollectionControl
+    public partial class SeriesListControl : UserControl, IImageSeriesCollectionControl
     {
         public SeriesListControl()
         {

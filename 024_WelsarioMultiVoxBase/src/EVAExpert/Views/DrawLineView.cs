@@ -17,7 +17,7 @@ namespace Welsario.MultiVox.Base.EVAExpert.Views
         /// </summary>
         private readonly LayoutWnd window; // wnd
         private readonly DrawLineModel drawLineModel; // draw line model
-        private readonly PointTrace.TraceState traceState; // point picked trace state
+        private readonly Models.PointTrace.TraceState traceState; // point picked trace state
         private readonly IPaintWindowOverlays paintOverlays;  // draw some lines
         private readonly ITransformWindow transformWindow; // transform window metric size
 
@@ -27,7 +27,7 @@ namespace Welsario.MultiVox.Base.EVAExpert.Views
         /// <param name="window">The window.</param>
         /// <param name="drawLineModel">The draw line model.</param>
         /// <param name="traceState">State of the trace.</param>
-        public DrawLineView(LayoutWnd window, DrawLineModel drawLineModel, PointTrace.TraceState traceState)
+        public DrawLineView(LayoutWnd window, DrawLineModel drawLineModel, Models.PointTrace.TraceState traceState)
         {
             this.window = window;
             this.paintOverlays = (IPaintWindowOverlays)window;

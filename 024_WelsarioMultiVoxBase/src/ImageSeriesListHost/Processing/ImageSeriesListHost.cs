@@ -10,6 +10,8 @@ using Image = Welsario.MultiVox.Base.DbHost.Image;
 
 namespace Welsario.MultiVox.Base.ImageSeriesListHost.Processing
 {
+    using ImageType = Welsario.MultiVox.Base.DbHost.ImageType;
+
     /// <summary>
     /// Lists the exams and images of series already open in the viewer, with exams filtered per
     /// patient and images grouped by the IDs the tag builders produce.

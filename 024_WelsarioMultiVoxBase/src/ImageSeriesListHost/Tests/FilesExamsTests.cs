@@ -13,6 +13,8 @@ using Image = Welsario.MultiVox.Base.DbHost.Image;
 
 namespace Welsario.MultiVox.Base.ImageSeriesListHost.Tests
 {
+    using ImageType = Welsario.MultiVox.Base.DbHost.ImageType;
+
     /// <summary>
     /// Every test builds its own kernel and series list from a sample folder, so tests share no
     /// state and each must run its own load.

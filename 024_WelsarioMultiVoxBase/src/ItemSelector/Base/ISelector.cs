@@ -1,4 +1,3 @@
-using Welsario.MultiVox.Base.EventAggregation.HardReference;
 using System.Collections.Generic;
 using System.ComponentModel;
 using Welsario.Framework.States;

@@ -1,8 +1,6 @@
 using System;
 using Welsario.Math;
-using Welsario.MultiVox.Base.MultiVox3D.NativeMethods;
 using System.Runtime.InteropServices;
-using Welsario.Math.Mv3DMath;
 using Welsario.MultiVox.Base.Metadata;
 
 namespace Welsario.MultiVox.Base.MultiVoxActivation.Base

@@ -7,8 +7,8 @@ using Welsario.Framework.ActionCommands;
 using Welsario.Framework.ActionCommands.Commands;
 using Welsario.Framework.States;
 using Welsario.MultiVox.Base.Properties;
-using Welsario.WPF;
 
+using Welsario.WPF;
 namespace Welsario.MultiVox.Base.PresetManagement.ViewModel
 {
     /// <summary>

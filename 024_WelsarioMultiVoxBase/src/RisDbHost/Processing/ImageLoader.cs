@@ -8,7 +8,6 @@ using Welsario.DbConnection;
 using Welsario.Framework;
 using Welsario.MultiVox.Info;
 
-using Welsario.MultiVox.Base.RisDbHost.Base.Exceptions;
 using Welsario.MultiVox.Base.DbHost;
 using Welsario.MultiVox.Base.RisDbHost.Base;
 using Welsario.MultiVox.Base.Logs;

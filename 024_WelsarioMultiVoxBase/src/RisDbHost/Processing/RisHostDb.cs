@@ -13,6 +13,7 @@ using Image = Welsario.MultiVox.Base.DbHost.Image;
 
 namespace Welsario.MultiVox.Base.RisDbHost.Processing
     {
+    using ImageType = Welsario.MultiVox.Base.DbHost.ImageType;
     /// <summary>
     /// Provides connection to RIS database with an image storage embedded in it. Supports authentication and recovering.
     /// </summary>

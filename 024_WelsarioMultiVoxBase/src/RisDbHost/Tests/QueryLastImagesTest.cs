@@ -23,7 +23,7 @@ namespace Welsario.MultiVox.Base.RisDbHost.Tests
             {
                 using(IKernel kernel = new StandardKernel(new Module(), new DbHost.Module(), new LogsModule()))
                 {
-                    var patient = RisInstance.Connection.PatientList(patientName).First();
+                    var patient = RisInstance.Connection.PatientList(patientName, PatientFindType.LastName).First();
                     // Picks the latest exam by time.
                     var exam = RisInstance.Connection.GetExamsForPatient(patient).OrderBy(q => q.Time).Last();
 

@@ -10,15 +10,15 @@ using Welsario.MultiVox.Base.DbHost;
 using Ninject;
 using Ninject.Parameters;
 using Ninject.Modules;
-using Welsario.MultiVox.Base.RisDbHost.Configuration;
 
 using NUnit.Framework;
 using Welsario.MultiVox.Base;
-using Welsario.MultiVox.Base.Tools;
 using Welsario.MultiVox.Base.Mammography;
 
 namespace Welsario.MultiVox.Base.RisDbHost.Tests
 {
+    using ImageType = Welsario.MultiVox.Base.DbHost.ImageType;
+
     [TestFixture]
     class TestDb
     {

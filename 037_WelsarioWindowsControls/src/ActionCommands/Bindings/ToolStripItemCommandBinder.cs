@@ -12,6 +12,12 @@ namespace Welsario.Windows.Controls.ActionCommands.Bindings
 		public ToolStripItemCommandBinder(ToolStripItem item, ICommandBase command)
 			: base(command, item)
 		{
+			Item = item;
+			Command = command;
 		}
+
+		public ToolStripItem Item { get; private set; }
+
+		public ICommandBase Command { get; private set; }
 	}
 }

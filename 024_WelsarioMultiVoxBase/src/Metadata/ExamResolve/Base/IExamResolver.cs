@@ -1,5 +1,4 @@
 using System.Xml.Serialization;
-using Welsario.MultiVox.Base.Helpers.Serialization;
 
 namespace Welsario.MultiVox.Base.Metadata.ExamResolve.Base
 {

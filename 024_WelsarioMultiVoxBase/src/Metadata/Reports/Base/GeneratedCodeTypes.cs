@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using System.Xml.Serialization;
-using Welsario.MultiVox.Base.Helpers.Serialization;
 
 namespace Welsario.MultiVox.Base.Metadata.Reports.Base
 {

@@ -1,0 +1,37 @@
+using System;
+using NUnit.Framework;
+using Welsario.MultiVox.Base.LAMath;
+
+namespace Welsario.MultiVox.Base.Tests
+{
+	[TestFixture]
+	public class LAMathTest
+	{
+		[Test]
+		public void EulerDecomposeGivesBackTheBuiltAnglesAndTranslation()
+		{
+			var m = Euler.EulerBuild(0.3, -0.4, 1.1, new Vector3(5, -2, 7));
+			double a, b, g;
+			Vector3 t;
+			Euler.DecomposeEuler(m, out a, out b, out g, out t);
+			Assert.AreEqual(0.3, a, 1e-9);
+			Assert.AreEqual(-0.4, b, 1e-9);
+			Assert.AreEqual(1.1, g, 1e-9);
+			Assert.AreEqual(0, (t - new Vector3(5, -2, 7)).Length, 1e-9);
+		}
+
+		[Test]
+		public void TransformSpaceToNewCoordinatesExpressesPointsInTheNewBasis()
+		{
+			var dx = new Vector3(0, 1, 0);
+			var dy = new Vector3(-1, 0, 0);
+			var dz = new Vector3(0, 0, 2);
+			var m = AlgebraMath.TransformSpaceToNewCoordinates(dx, dy, dz, new Vector3(1, 1, 1));
+			// 2·dx + 3·dy + 1·dz from (1, 1, 1) has coordinates (2, 3, 1) in the new basis.
+			var p = new Vector3(1, 1, 1) + 2 * dx + 3 * dy + dz;
+			Assert.AreEqual(0, (m.TransformPoint(p) - new Vector3(2, 3, 1)).Length, 1e-9);
+
+			Assert.Throws<ArgumentException>(() => AlgebraMath.TransformSpaceToNewCoordinates(dx, dx, dz));
+		}
+	}
+}

@@ -1,0 +1,30 @@
+using System;
+using System.Xml;
+using NUnit.Framework;
+using Welsario.MultiVox.Info;
+
+namespace Welsario.MultiVox.Measurements.Tests
+{
+    [TestFixture]
+    public class InfoTests
+    {
+        [Test]
+        public void PatientKeepsItsDataThroughXml()
+        {
+            var p = new Patient { LastName = "Ivanov", FirstName = "Petr", MiddleName = "Sergeevich", PatientID = "P1", Sex = 1 };
+            p.BirthDate = DateTime.Now.AddDays(-1100);
+            Assert.AreEqual(3, p.Age);
+            Assert.AreEqual("Ivanov P. S.", p.ShortName);
+            Assert.AreEqual("Женский", p.SexString);
+
+            var doc = new XmlDocument();
+            XmlElement e = p.Save(doc, null);
+            var q = new Patient();
+            q.Load(e, null);
+            Assert.AreEqual(p, q);
+            Assert.AreEqual("Ivanov Petr Sergeevich", q.FullName);
+            Assert.AreEqual("P1", q.PatientID);
+            Assert.AreEqual(p.BirthDate.Value.ToString(), q.BirthDate.Value.ToString());
+        }
+    }
+}
