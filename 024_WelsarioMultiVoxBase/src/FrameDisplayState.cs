@@ -11,5 +11,7 @@ namespace Welsario.MultiVox.Base
         public readonly Switcher Highlighted = new Switcher(false);
         public readonly Switcher AllowDrag = new Switcher(false);
         public readonly Switcher ShowFrameIndex = new Switcher(false);
+        public readonly Switcher DragSeries = new Switcher(false);
+        public readonly Switcher FocusOnMouseDown = new Switcher(true);
     }
 }

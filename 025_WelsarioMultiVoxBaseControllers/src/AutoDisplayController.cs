@@ -19,6 +19,7 @@ using Welsario.Windows.Forms;
 using Welsario.Dicom.Services;
 
 using Image = Welsario.Imaging.Image;
+using FilmElement = Welsario.MultiVox.Base.FilmElement;
 
 namespace Welsario.MultiVox.BaseControllers
 {

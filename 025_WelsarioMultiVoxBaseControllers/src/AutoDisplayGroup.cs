@@ -14,6 +14,7 @@ using Welsario.Framework;
 
 namespace Welsario.MultiVox.BaseControllers
 {
+	using Math = System.Math;
     public class AutoDisplayGroup : IDisposable
     {
         private List<IImageSeriesContainer> windows = new List<IImageSeriesContainer>();

@@ -11,6 +11,7 @@ using System.IO;
 using Welsario.EntLib.Logging;
 using Welsario.Framework.IO;
 using Welsario.MultiVox.Base.DicomExport;
+using Image = Welsario.Imaging.Image;
 
 namespace Welsario.MultiVox.BaseControllers
 {

@@ -20,6 +20,7 @@ using Welsario.Imaging.Base;
 namespace Welsario.MultiVox.BaseControllers
 
 {
+	using Math = System.Math;
 	public class DragController: GroupController<IImageSeriesContainer>
 
 	{

@@ -307,7 +307,7 @@ namespace Welsario.MultiVox.BaseControllers
         {
             if (!SerializableSettings<ControllersSettings>.Instance.ShowControlPanelInFullScreenMode)
                 return;
-            if (SerializableSettings<ControllersSettings>.Instance.FullScreenPanelDisplayType != FSPanelDisplayType.FromMouse)
+            if (SerializableSettings<ControllersSettings>.Instance.FullScreenPanelDisplayType != FSPanelDisplayType.MouseHover)
                 return;
 
             // The panel is shown only while the cursor is within 300 pixels to the right of the

@@ -4,7 +4,7 @@ namespace Welsario.MultiVox.BaseControllers {
 	/// <summary>
 	/// Представляет кнопки для проигрывания.
 	/// </summary>
-	public interface IPlayButtonsControl {
+	public partial interface IPlayButtonsControl {
 		/// <summary>
 		/// Событие требования проигрывания.
 		/// </summary>

@@ -20,6 +20,7 @@ using Welsario.Dicom.Imaging;
 using Welsario.MultiVox.Info;
 using Welsario.Codecs.Imaging;
 using Welsario.MultiVox.Base;
+using Image = Welsario.Imaging.Image;
 
 namespace Welsario.MultiVox.BaseControllers
 {

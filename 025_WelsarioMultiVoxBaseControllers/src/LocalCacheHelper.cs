@@ -15,6 +15,8 @@ using Welsario.MultiVox.Configuration;
 using Welsario.MultiVox.Info;
 using Welsario.Dicom.Windows;
 using Welsario.Windows.Forms;
+using Image = Welsario.Imaging.Image;
+using LocalSettings = Welsario.MultiVox.Configuration.LocalSettings;
 
 namespace Welsario.MultiVox.BaseControllers
 {

@@ -12,6 +12,7 @@ using Welsario.Framework;
 using Welsario.EntLib.Logging;
 using Welsario.MultiVox.Info;
 using Welsario.Dicom.Lib;
+using LocalSettings = Welsario.MultiVox.Configuration.LocalSettings;
 
 namespace Welsario.MultiVox.BaseControllers
 {

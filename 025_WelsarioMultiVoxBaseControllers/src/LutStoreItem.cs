@@ -35,7 +35,7 @@ namespace Welsario.MultiVox.BaseControllers
                 // Shape is stored as its integer value, so reordering the LutShape enum would
                 // change what saved presets load as.
                 lutShape = (int)value.Shape;
-                power = value.Power;
+                power = (int)value.Power;
             }
         }
 

@@ -422,7 +422,7 @@ public	class MeasurementsControl : UserControl
 					try
 					{
 						ImageBuffer resultImage = null;
-						foreach (var wnd in Controller.Windows)
+						foreach (Welsario.Imaging.Windows.IFrameSeriesContainer wnd in Controller.Windows)
 						{
 							if (wnd.Frame == image)
 							{

@@ -22,6 +22,7 @@ using Welsario.EntLib.Logging;
 using Ninject;
 using Image = Welsario.Imaging.Image;
 using TextBox = Welsario.Imaging.Overlay.TextBox;
+using LocalSettings = Welsario.MultiVox.Configuration.LocalSettings;
 
 namespace Welsario.MultiVox.BaseControllers
 {
@@ -324,7 +325,7 @@ namespace Welsario.MultiVox.BaseControllers
 			CurrentMeasurement = measurement;
 			// A null windows argument means the measurement may be placed in any registered
 			// window.
-			currentWindows = windows ?? Windows;
+			currentWindows = (IEnumerable)windows ?? Windows;
 			currentMeasurement.StatusChanged += new EventHandler<MeasureStatusChangedArgs>(currentMeasurement_StatusChanged);
 
 			foreach (IMeasureHandlerWnd window in currentWindows)

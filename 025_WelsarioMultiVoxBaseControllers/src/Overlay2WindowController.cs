@@ -4,7 +4,7 @@ using System.Windows.Forms;
 using Welsario.Framework;
 using Welsario.Imaging.Base;
 using Welsario.Imaging.Windows;
-using Welsario.MultiVox.Copyright.Info;
+using static Welsario.MultiVox.Copyright.Info;
 
 namespace Welsario.MultiVox.BaseControllers
 {

@@ -36,7 +36,7 @@ namespace Welsario.MultiVox.BaseControllers
 					throw new InvalidOperationException("User cancel exception");
 				}
 
-				ImageSeries loaded_series = SyncSeriesLoader.LoadSeries(g, MultiVox.Base.RisInstance.Ris);
+				ImageSeries loaded_series = Base.SyncSeriesLoader.LoadSeries(g, MultiVox.Base.RisInstance.Ris);
 
 				try
 				{
@@ -117,7 +117,7 @@ namespace Welsario.MultiVox.BaseControllers
 					throw new InvalidOperationException("User cancel exception");
 				}
 
-				ImageSeries loaded_series = SyncSeriesLoader.LoadSeries(g, MultiVox.Base.RisInstance.Ris);
+				ImageSeries loaded_series = Base.SyncSeriesLoader.LoadSeries(g, MultiVox.Base.RisInstance.Ris);
 
 				seriesList.Add(loaded_series);
 				progress.Value = i++ * 80 / series.Length;

@@ -14,7 +14,7 @@ namespace Welsario.MultiVox.BaseControllers
 	/// <summary>
 	/// Interface for <see cref="PlayButtonsControl"/>.
 	/// </summary>
-	internal interface IPlayButtonsControl
+	public partial interface IPlayButtonsControl
 	{
 	}
 	#endregion

@@ -138,7 +138,7 @@ namespace Welsario.MultiVox.BaseControllers
             }
 
             Range range;
-            if (e == PlayButtonControlEvent.Start)
+            if (e == PlayButtonControlEvent.Begin)
             {
                 foreach (var w in WindowList)
                 {

@@ -9,6 +9,7 @@ using Welsario.Graph;
 using Welsario.Framework;
 
 namespace Welsario.MultiVox.BaseControllers {
+	using Math = System.Math;
 	/// <summary>
 	/// Контроллер, к ведающий показом линеек в снимке
 	/// </summary>

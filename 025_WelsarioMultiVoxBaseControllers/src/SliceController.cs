@@ -10,6 +10,7 @@ using Welsario.Math.Geometry;
 using Welsario.MultiVox.Info;
 using Welsario.Windows.Controls;
 using System.Windows.Forms;
+using Welsario.DrataNix.BaseControllers;
 
 namespace Welsario.MultiVox.BaseControllers
 {

@@ -22,6 +22,7 @@ using Welsario.Dicom.Lib;
 using Welsario.Windows.Forms;
 using Welsario.MultiVox.BaseControllers.FilterBox.CoreFilters;
 using Image = Welsario.Imaging.Image;
+using Rectangle = System.Drawing.Rectangle;
 
 namespace Welsario.MultiVox.BaseControllers
 {

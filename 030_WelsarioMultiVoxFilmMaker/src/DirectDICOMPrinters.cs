@@ -4,7 +4,7 @@ using Welsario.Framework;
 using Welsario.MultiVox.Info;
 using Welsario.Dicom.Services;
 using Welsario.Dicom.Services.Printing;
-using Welsario.Dicom.Lib.BasicFilmBoxModule;
+using static Welsario.Dicom.Lib.BasicFilmBoxModule;
 
 namespace Welsario.MultiVox.FilmMaker
 {
@@ -69,7 +69,7 @@ namespace Welsario.MultiVox.FilmMaker
                 PrinterModeDescription = "",
                 Scale = mode.Scale,
                 Size = mode.Size,
-                FilmSizeID = TypeExtensions.Enum2String<FilmSizeIDEnum>.ToString(mode.FilmSizeID)
+                FilmSizeID = Framework.TypeExtensions.Enum2String<FilmSizeIDEnum>.ToString(mode.FilmSizeID)
             };
         }
     }

@@ -8,6 +8,7 @@ using System.Drawing;
 using Welsario.MultiVox.Configuration;
 using Welsario.Math.MV3DMath;
 using Image = Welsario.Imaging.Image;
+using Rectangle = System.Drawing.Rectangle;
 
 namespace Welsario.MultiVox.FilmMaker
 {

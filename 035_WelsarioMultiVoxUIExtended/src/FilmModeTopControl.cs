@@ -4,7 +4,6 @@ using System.Windows.Forms;
 using Welsario.MultiVox.Base;
 using Welsario.MultiVox.BaseControllers;
 using Welsario.MultiVox.Base.KeyboardProcess;
-using Welsario.MultiVox.Window;
 using Welsario.Imaging.Windows;
 using Welsario.MultiVox.Mode2D;
 using Welsario.MultiVox.Mode2D.Film.Controllers;

@@ -42,7 +42,7 @@ namespace Welsario.MultiVox.DicomViewer
             {
                 // All instances, including those run by other users, share this one file in the
                 // common application data folder; each later launch overwrites it.
-                return Environment.GetFolderPath(Environment.SpecialFolder.CommonApplicationData) + @"\Welsario.DicomViewer.args";
+                return Environment.GetFolderPath(Environment.SpecialFolder.CommonApplicationData) + @"/Welsario.DicomViewer.args";
             }
         }
 

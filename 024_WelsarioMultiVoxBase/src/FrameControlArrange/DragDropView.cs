@@ -7,7 +7,8 @@ namespace Welsario.MultiVox.Base.FrameControlArrange
 {
     /// <summary>
     /// Lets the frame be dragged out of its thumbnail while AllowDrag is on: pressing the left
-    /// button and moving past the system drag distance starts a drag carrying the image.
+    /// button and moving past the system drag distance starts a drag carrying the image, or its
+    /// series while DragSeries is on.
     /// </summary>
     class DragDropView : IDisposable
     {
@@ -41,7 +42,7 @@ namespace Welsario.MultiVox.Base.FrameControlArrange
             if (dragBox == Rectangle.Empty || (e.Button & MouseButtons.Left) == 0 || dragBox.Contains(e.X, e.Y))
                 return;
             dragBox = Rectangle.Empty;
-            var data = new DataObject(image);
+            var data = displayState.DragSeries.Item && image.Series != null ? new DataObject(image.Series) : new DataObject(image);
             if (bitmapCreator.Bitmap != null)
                 data.SetData(DataFormats.Bitmap, bitmapCreator.Bitmap);
             control.DoDragDrop(data, DragDropEffects.Copy | DragDropEffects.Move);
@@ -61,7 +62,8 @@ namespace Welsario.MultiVox.Base.FrameControlArrange
     }
 
     /// <summary>
-    /// Highlights the frame while the mouse is over its thumbnail.
+    /// Highlights the frame while the mouse is over its thumbnail; takes the focus on mouse down
+    /// while FocusOnMouseDown is on.
     /// </summary>
     class FocusItem : IDisposable
     {
@@ -74,6 +76,13 @@ namespace Welsario.MultiVox.Base.FrameControlArrange
             this.control = control;
             control.MouseEnter += control_MouseEnter;
             control.MouseLeave += control_MouseLeave;
+            control.MouseDown += control_MouseDown;
+        }
+
+        void control_MouseDown(object sender, MouseEventArgs e)
+        {
+            if (displayState.FocusOnMouseDown.Item)
+                control.Focus();
         }
 
         void control_MouseEnter(object sender, EventArgs e)
@@ -90,6 +99,7 @@ namespace Welsario.MultiVox.Base.FrameControlArrange
         {
             control.MouseEnter -= control_MouseEnter;
             control.MouseLeave -= control_MouseLeave;
+            control.MouseDown -= control_MouseDown;
         }
     }
 }

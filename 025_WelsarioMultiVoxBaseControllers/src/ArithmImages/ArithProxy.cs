@@ -1,5 +1,6 @@
 namespace Welsario.MultiVox.BaseControllers.ArithmImages
 {
+	using Math = System.Math;
     using System;
     using System.Drawing;
 
@@ -11,6 +12,7 @@ namespace Welsario.MultiVox.BaseControllers.ArithmImages
     using Welsario.MultiVox.Base;
     using Welsario.MultiVox.Base.Extensions;
     using Welsario.Dicom.Lib;
+using Image = Welsario.Imaging.Image;
 
     /// <summary>
     /// Computes one result frame on demand from two source images; it runs only when the buffer is

@@ -9,6 +9,7 @@ using System;
 using Welsario.MultiVox.BaseControllers.ArithmImages.ViewModel;
 using Welsario.MultiVox.Info;
 using Welsario.MultiVox.BaseControllers.FilterBox;
+using Image = Welsario.Imaging.Image;
 
 namespace Welsario.MultiVox.BaseControllers.ArithmImages
 {

@@ -8,9 +8,11 @@ using Welsario.Math;
 using Welsario.Math.MV3DMath;
 using Welsario.Imaging.Native;
 using Welsario.MultiVox.Configuration;
+using Image = Welsario.Imaging.Image;
 
 namespace Welsario.MultiVox.BaseControllers.BinaryOverlay
 {
+	using BinaryOverlay = Welsario.Imaging.BinaryOverlay;
     /// <summary>
     /// Draws the visible binary overlays of the window's current frame into the window's overlay
     /// buffer, mapped from frame pixels to view pixels.

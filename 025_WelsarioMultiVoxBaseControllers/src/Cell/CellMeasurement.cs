@@ -21,6 +21,7 @@ using System.Linq;
 using Welsario.Framework;
 using Welsario.MultiVox.BaseControllers.Properties;
 using System.Windows.Forms;
+using Curve = Welsario.Graph.Curve;
 
 namespace Welsario.MultiVox.BaseControllers.Cell
 {

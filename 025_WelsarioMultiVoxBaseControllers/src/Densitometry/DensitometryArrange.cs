@@ -10,7 +10,7 @@ using Welsario.MultiVox.Base;
 using Welsario.MultiVox.Base.EVAExpert.Controllers;
 using Welsario.MultiVox.BaseControllers.Measure.Base;
 using Welsario.MultiVox.BaseControllers.Measure.OldController;
-using MeasurementsController = Welsario.MultiVox.BaseControllers.Measure.OldController.MeasurementsController;
+using MeasurementsController = Welsario.MultiVox.BaseControllers.MeasurementsController;
 using Ninject;
 using Ninject.Parameters;
 using Ninject.Syntax;

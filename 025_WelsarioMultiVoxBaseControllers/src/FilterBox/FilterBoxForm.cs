@@ -21,6 +21,7 @@ using Welsario.MultiVox.BaseControllers.OverlayController;
 using Welsario.MultiVox.BaseControllers.Properties;
 using Welsario.MultiVox.Info;
 using Welsario.Windows.Forms;
+using Image = Welsario.Imaging.Image;
 
 namespace Welsario.MultiVox.BaseControllers.FilterBox
 {
@@ -472,7 +473,7 @@ namespace Welsario.MultiVox.BaseControllers.FilterBox
 
         public static Information SameStudySeriesInfo(Information sourceInfoEx)
         {
-            return Utils.SameStudySeriesInfo(sourceInfoEx);
+            return Base.SeriesInformation.Utils.SameStudySeriesInfo(sourceInfoEx);
         }
 
         private void button_Process_Click(object sender, EventArgs e)

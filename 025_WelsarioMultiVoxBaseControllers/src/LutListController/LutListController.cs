@@ -11,6 +11,7 @@ using Welsario.MultiVox.BaseControllers.Dialogs;
 using Welsario.Imaging.Dicom;
 using Welsario.Windows.Utils;
 using Welsario.MultiVox.BaseControllers.LutListController.Base;
+using ILutContainer = Welsario.MultiVox.BaseControllers.LutListController.Base.ILutContainer;
 
 namespace Welsario.MultiVox.BaseControllers.LutListController
 {

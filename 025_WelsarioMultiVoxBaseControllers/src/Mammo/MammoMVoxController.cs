@@ -12,6 +12,7 @@ using Welsario.MultiVox.BaseControllers.Mammo.HighpassMammo;
 using Welsario.MultiVox.Base.Progress;
 using Ninject;
 using Welsario.MultiVox.BaseControllers.Mammo.Presenters;
+using LocalSettings = Welsario.MultiVox.Configuration.LocalSettings;
 
 namespace Welsario.MultiVox.BaseControllers.Mammo
 {

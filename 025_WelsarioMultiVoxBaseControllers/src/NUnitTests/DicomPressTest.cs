@@ -2,6 +2,7 @@ using Welsario.Imaging;
 using Welsario.MultiVox.Info;
 using NUnit.Framework;
 using System;
+using Image = Welsario.Imaging.Image;
 
 namespace Welsario.MultiVox.BaseControllers.NUnitTests
 {

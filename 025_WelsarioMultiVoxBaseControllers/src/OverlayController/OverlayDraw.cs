@@ -4,6 +4,8 @@ using Welsario.Framework;
 using Welsario.Imaging;
 using Welsario.MultiVox.Configuration;
 using Welsario.MultiVox.BaseControllers.OverlayController2;
+using Image = Welsario.Imaging.Image;
+using LocalSettings = Welsario.MultiVox.Configuration.LocalSettings;
 
 namespace Welsario.MultiVox.BaseControllers.OverlayController
 {

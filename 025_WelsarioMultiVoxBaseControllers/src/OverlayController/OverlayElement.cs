@@ -5,6 +5,7 @@ using Welsario.Framework;
 using Welsario.Imaging;
 using Welsario.MultiVox.Configuration;
 using Welsario.Imaging.Windows;
+using Image = Welsario.Imaging.Image;
 
 namespace Welsario.MultiVox.BaseControllers.OverlayController
 {
@@ -32,7 +33,7 @@ namespace Welsario.MultiVox.BaseControllers.OverlayController
 		/// </summary>
 		static Timer imageUpdateTimer;
 		static Timer textUpdateTimer;
-		IInfoEx infoEx;
+		MultiVox.Base.IInfoEx infoEx;
 		private DateTime __lastInfoExChangedTime;
 		private void infoEx_InfoChanged(object sender, EventArgs e)
 		{

@@ -2,6 +2,7 @@ using System.Collections.Generic;
 using System.Drawing;
 using Welsario.Imaging;
 using Welsario.MultiVox.Base;
+using Image = Welsario.Imaging.Image;
 
 namespace Welsario.MultiVox.BaseControllers.OverlayController
 {

@@ -3,6 +3,7 @@ using Welsario.MultiVox.Base.LAMath;
 using Welsario.Imaging;
 using Welsario.MultiVox.BaseControllers.OverlayController;
 using Welsario.Imaging.Windows;
+using Image = Welsario.Imaging.Image;
 
 namespace Welsario.MultiVox.BaseControllers.OverlayController2
 {

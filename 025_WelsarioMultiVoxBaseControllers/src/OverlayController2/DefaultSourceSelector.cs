@@ -6,6 +6,7 @@ using Welsario.Framework.IO;
 using Welsario.MultiVox.Configuration;
 using Welsario.MultiVox.BaseControllers.OverlayController;
 using Welsario.Imaging;
+using LocalSettings = Welsario.MultiVox.Configuration.LocalSettings;
 
 namespace Welsario.MultiVox.BaseControllers.OverlayController2
 {

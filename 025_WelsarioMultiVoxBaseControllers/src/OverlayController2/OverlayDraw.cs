@@ -4,6 +4,8 @@ using Welsario.Imaging;
 using Welsario.Imaging.Windows;
 using Welsario.MultiVox.Configuration;
 using Welsario.MultiVox.BaseControllers.OverlayController;
+using Image = Welsario.Imaging.Image;
+using LocalSettings = Welsario.MultiVox.Configuration.LocalSettings;
 
 namespace Welsario.MultiVox.BaseControllers.OverlayController2
 {

@@ -173,5 +173,23 @@ namespace Welsario.MultiVox.BaseControllers.OverlayController2
             window.FrameChanged -= window_FrameChanged;
             window.SeriesChanged -= window_SeriesChanged;
         }
+
+        // The script overlay keeps no info boxes; series and frame are those it follows.
+        ImageSeries OverlayController.IOverlayElement.Series
+        {
+            get { return CurrentSeries; }
+            set { CurrentSeries = value; }
+        }
+
+        Image OverlayController.IOverlayElement.Image
+        {
+            get { return CurrentFrame; }
+            set { CurrentFrame = value; }
+        }
+
+        InfoBox[] OverlayController.IOverlayElement.InfoBoxes
+        {
+            get { return new InfoBox[0]; }
+        }
     }
 }

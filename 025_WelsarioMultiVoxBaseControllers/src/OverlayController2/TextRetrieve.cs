@@ -3,6 +3,7 @@ using System.Drawing;
 using Welsario.Imaging;
 using Welsario.MultiVox.Base;
 using Welsario.MultiVox.BaseControllers.OverlayController;
+using Image = Welsario.Imaging.Image;
 
 namespace Welsario.MultiVox.BaseControllers.OverlayController2
 {

@@ -10,6 +10,7 @@ namespace Welsario.MultiVox.BaseControllers.SelfCrossController {
 	using Welsario.Imaging.Base;
 	using Welsario.Imaging.Windows;
 	using Welsario.MultiVox.Base;
+using Image = Welsario.Imaging.Image;
 
 	public class CrossController : GroupController<IImageSeriesContainer>
     {

@@ -9,6 +9,7 @@ namespace Welsario.MultiVox.BaseControllers.SeriesCombine {
 	using Welsario.MultiVox.Info;
 	using Welsario.MultiVox.Base;
 	using Welsario.MultiVox.BaseControllers.Properties;
+using Image = Welsario.Imaging.Image;
 	#endregion
 	public class SeriesCombineController : GroupController<IImageSeriesContainer> {
 		#region Private(s)

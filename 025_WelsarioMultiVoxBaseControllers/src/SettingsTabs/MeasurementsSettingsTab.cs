@@ -4,8 +4,6 @@ using System.Windows.Forms;
 using Welsario.Windows.Collections;
 using Welsario.Windows.Forms;
 
-using Welsario.MultiVox.BaseControllers.Imaging.Tools.Options;
-using Welsario.MultiVox.BaseControllers.Imaging.Tools;
 using Welsario.Framework;
 using Welsario.MultiVox.Configuration;
 

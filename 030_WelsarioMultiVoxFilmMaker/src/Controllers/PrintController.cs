@@ -4,17 +4,15 @@ using Welsario.Framework;
 using Welsario.Imaging;
 using Welsario.Imaging.Base;
 using Welsario.Imaging.Windows;
-using Welsario.Math.Mv3DMath;
 using Welsario.MultiVox.Base;
 using Welsario.MultiVox.Base.CustomCommands;
 using Welsario.MultiVox.BaseControllers;
 using System.Collections.Generic;
 using Welsario.MultiVox.FilmMaker.Properties;
 using Welsario.MultiVox.FilmMaker.PrintController;
-using DICOMNG;
-using Welsario.MultiVox.FilmMaker.Controllers.Presets;
+using Welsario.MultiVox.Info;
+using RectangleF = System.Drawing.RectangleF;
 using Welsario.Windows.Forms;
-using Welsario.Codecs.Dicom;
 using Welsario.EntLib.Logging;
 
 

@@ -28,6 +28,7 @@ using Image = Welsario.Imaging.Image;
 
 namespace Welsario.MultiVox.FilmMaker.PrintController
 {
+    using Math = System.Math;
 	public partial class DICOMPrintForm : Form
 	{
 	  static readonly ImageSeries RefreshImageSeries = new ImageSeries(Image.FromBitmap(FrameThumbnailControl.RefreshImage));

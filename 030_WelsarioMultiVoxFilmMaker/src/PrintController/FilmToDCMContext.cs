@@ -31,6 +31,14 @@ namespace Welsario.MultiVox.FilmMaker.PrintController
             get { return true; }
         }
 
+        /// <summary>
+        /// Fills no module, so every module takes the defaults and the empty data set.
+        /// </summary>
+        public bool FillDicomModule(GenericImageIOD imageIOD, DicomModule dicomModule, ImageSeries imageSeries, Image image)
+        {
+            return false;
+        }
+
         public bool ForceTransferSyntaxConversion
         {
             get { return false; }

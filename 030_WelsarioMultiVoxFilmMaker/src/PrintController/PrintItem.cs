@@ -10,6 +10,7 @@ using Welsario.EntLib.Logging;
 
 namespace Welsario.MultiVox.FilmMaker.PrintController
 {
+    using Math = System.Math;
     public class PrintItem
     {
         private int? current_page;

@@ -168,7 +168,7 @@ namespace Welsario.MultiVox.FilmMaker.PrintQueueController
 				PrintQueue printQueue = dataGridView_Queue.SelectedRows[0].DataBoundItem as PrintQueue;
 				if (printQueue != null)
 				{
-					RisInstance.PrintFilmRis.SetPrintingStatus(printQueue.Guid, PrintStatus.Aborted);
+					RisInstance.PrintFilmRis.SetPrintingStatus(printQueue.Guid, PrintStatus.Canceled);
 					UpdateQueue();
 				}
 			}
@@ -181,7 +181,7 @@ namespace Welsario.MultiVox.FilmMaker.PrintQueueController
 				PrintQueue printQueue = dataGridView_Queue.SelectedRows[0].DataBoundItem as PrintQueue;
 				if (printQueue != null)
 				{
-					RisInstance.PrintFilmRis.SetPrintingStatus(printQueue.Guid, PrintStatus.Pending);
+					RisInstance.PrintFilmRis.SetPrintingStatus(printQueue.Guid, PrintStatus.Waiting);
 					UpdateQueue();
 
 				}
@@ -205,7 +205,7 @@ namespace Welsario.MultiVox.FilmMaker.PrintQueueController
 						{
 							switch (printQueue.Status)
 							{
-								case PrintStatus.Aborted:
+								case PrintStatus.Canceled:
 									ToolStripMenuItem_Retry.Enabled = false;
 									break;
 								default:
@@ -213,12 +213,12 @@ namespace Welsario.MultiVox.FilmMaker.PrintQueueController
 									break;
 							}
 
-							// The menu opens only for Pending or Processing jobs. Other statuses
+							// The menu opens only for Waiting or Printing jobs. Other statuses
 							// get no menu.
 							switch (printQueue.Status)
 							{
-								case PrintStatus.Pending:
-								case PrintStatus.Processing:
+								case PrintStatus.Waiting:
+								case PrintStatus.Printing:
 									contextMenuStrip_Printing.Show(dataGridView_Queue, e.Location);
 									break;
 							}
@@ -243,7 +243,7 @@ namespace Welsario.MultiVox.FilmMaker.PrintQueueController
 				PrintQueue printQueue = dataGridView_Queue.SelectedRows[0].DataBoundItem as PrintQueue;
 				if (printQueue != null)
 				{
-					RisInstance.PrintFilmRis.SetPrintingStatus(printQueue.Guid, PrintStatus.Pending);
+					RisInstance.PrintFilmRis.SetPrintingStatus(printQueue.Guid, PrintStatus.Waiting);
 					UpdateQueue();
 				}
 			}
@@ -256,7 +256,7 @@ namespace Welsario.MultiVox.FilmMaker.PrintQueueController
 				PrintQueue printQueue = dataGridView_Queue.SelectedRows[0].DataBoundItem as PrintQueue;
 				if (printQueue != null)
 				{
-					RisInstance.PrintFilmRis.SetPrintingStatus(printQueue.Guid, PrintStatus.Aborted);
+					RisInstance.PrintFilmRis.SetPrintingStatus(printQueue.Guid, PrintStatus.Canceled);
 					UpdateQueue();
 				}
 			}
@@ -268,7 +268,7 @@ namespace Welsario.MultiVox.FilmMaker.PrintQueueController
 		}
 
 		/// <summary>
-		/// Both buttons are enabled for any status but Aborted. With no selected row both are
+		/// Both buttons are enabled for any status but Canceled. With no selected row both are
 		/// disabled. A row without a PrintQueue leaves them unchanged.
 		/// </summary>
 		void UpdateButtonsState()
@@ -278,7 +278,7 @@ namespace Welsario.MultiVox.FilmMaker.PrintQueueController
 				PrintQueue printQueue = dataGridView_Queue.SelectedRows[0].DataBoundItem as PrintQueue;
 				if (printQueue != null)
 				{
-					if(printQueue.Status == PrintStatus.Aborted)
+					if(printQueue.Status == PrintStatus.Canceled)
 					{
 						button_Retry.Enabled = false;
 						button_CancelPrinting.Enabled = false;

@@ -3,7 +3,7 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Windows.Forms;
 using Welsario.Dicom.Services.Printing;
-using Welsario.Dicom.Lib.BasicFilmBoxModule;
+using static Welsario.Dicom.Lib.BasicFilmBoxModule;
 
 namespace Welsario.MultiVox.FilmMaker.SettingsTab
 {

@@ -9,6 +9,7 @@ using Welsario.MultiVox.Mode2D;
 
 namespace Welsario.MultiVox.FilmMode
 {
+	using Math = System.Math;
 	public class FilmPanel : Panel
 	{
 		private DBFilm currentFilm;

@@ -19,7 +19,6 @@ using Welsario.MultiVox.BaseControllers;
 using Welsario.Imaging.Windows;
 using Welsario.Imaging;
 using Welsario.Framework;
-using Welsario.MultiVox.Base.Layouts;
 using Welsario.Imaging.Base;
 
 namespace Welsario.MultiVox.Mode2D

@@ -13,6 +13,8 @@ using Welsario.MultiVox.Configuration;
 
 namespace Welsario.MultiVox.Mode2D
 {
+   using Math = System.Math;
+   using ControllerList = Welsario.Imaging.Base.ControllerList;
    /// <summary>
    /// Sheet of image windows laid out by a SheetLayout in unit coordinates (0..1 of the client
    /// area); items, their controls and the layout are kept in step by every layout operation.
@@ -484,9 +486,9 @@ namespace Welsario.MultiVox.Mode2D
          }
          if (SheetLayout != SheetLayout.Layout1x1)
          {
-            // With auto display grouping series separately, double-click does not maximize.
+            // With auto display grouping series in rows, double-click does not maximize.
             if (SerializableSettings<AutoDisplaySettings>.Instance.AutoDisplayActive && SerializableSettings<AutoDisplaySettings>.Instance.GroupMode ==
-                GroupMode.SeriesSeparated)
+                GroupMode.Row)
             {
                 return;
             }

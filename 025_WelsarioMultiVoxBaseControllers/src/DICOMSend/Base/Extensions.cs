@@ -1,4 +1,4 @@
-using Welsario.Dicom.Services.StoreClient;
+using static Welsario.Dicom.Services.StoreClient;
 using Welsario.MultiVox.Info;
 
 namespace Welsario.MultiVox.BaseControllers.DICOMSend.Base

@@ -117,7 +117,7 @@ namespace Welsario.MultiVox.BaseControllers.FilterBox.CoreFilters
             // Core3 gives a 3-wide Gaussian; every other kernel value falls back to 5.
             FilterGauss.FilterImage(
               sourceAccess.Buffer,
-              gaussedBuff, kernel == Kernel.Core3 ? 3 : 5 );
+              gaussedBuff, kernel == Kernel.K3_3 ? 3 : 5 );
             // Sharpening is taken from the source and its blurred copy, weighted by k.
             FilterSharpen.UNSharpImage( sourceAccess.Buffer, destBuffer, gaussedBuff, this.k );
           }

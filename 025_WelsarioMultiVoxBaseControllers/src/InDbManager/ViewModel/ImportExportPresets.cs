@@ -11,6 +11,7 @@ using Telerik.Windows.Controls;
 
 namespace Welsario.MultiVox.BaseControllers.InDbManager.ViewModel
 {
+	using Presets = Welsario.MultiVox.BaseControllers.InDbManager.Model.Presets;
 	/// <summary>
 	/// Lists presets loaded from the database; export writes the checked elements of the current
 	/// preset to XML, and import replaces same-named elements of the current preset with elements

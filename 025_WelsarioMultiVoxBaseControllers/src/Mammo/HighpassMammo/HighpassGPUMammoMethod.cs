@@ -13,6 +13,7 @@ using Welsario.MultiVox.Base;
 
 namespace Welsario.MultiVox.BaseControllers.Mammo.HighpassMammo
 {
+	using Math = System.Math;
     /// <summary>
     /// Single-block variant: the whole image is one block, so its own histogram gives the threshold
     /// directly.

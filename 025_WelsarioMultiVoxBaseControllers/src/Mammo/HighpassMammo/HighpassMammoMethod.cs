@@ -13,6 +13,7 @@ using Welsario.MultiVox.Base;
 
 namespace Welsario.MultiVox.BaseControllers.Mammo.HighpassMammo
 {
+	using Math = System.Math;
     /// <summary>
     /// Tiled variant: image is split into 500-pixel blocks with overlap, histograms of all blocks
     /// are merged into one global threshold, then each block is segmented.

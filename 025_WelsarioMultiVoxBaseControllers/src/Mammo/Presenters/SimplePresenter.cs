@@ -2,6 +2,7 @@ using Welsario.Imaging;
 using Welsario.Imaging.Store;
 using Welsario.MultiVox.BaseControllers.Mammo.Base;
 using Welsario.MultiVox.BaseControllers.Mammo.Containers;
+using Welsario.MultiVox.BaseControllers.Mammo.HealperControls.Presenters;
 using System;
 using System.Drawing;
 using System.Drawing.Imaging;

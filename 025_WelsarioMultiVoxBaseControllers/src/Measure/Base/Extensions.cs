@@ -5,10 +5,8 @@ using System.Linq;
 using Welsario.Imaging.Overlay;
 using Welsario.MultiVox.Base;
 using Welsario.MultiVox.Base.LAMath;
-using Welsario.MultiVox.BaseControllers.Base;
 using Welsario.MultiVox.BaseControllers.Measure.Measurements;
 using Welsario.MultiVox.Measurements;
-using Material = Welsario.MultiVox.BaseControllers.Measure.Measurements.Material;
 using LAPointD = Welsario.MultiVox.Base.LAMath.Vector2;
 
 namespace Welsario.MultiVox.BaseControllers.Measure.Base

@@ -2,6 +2,7 @@ using System.Drawing;
 using Welsario.Imaging;
 using Welsario.MultiVox.BaseControllers.Measure.Base;
 using Welsario.MultiVox.Base.LAMath;
+using Image = Welsario.Imaging.Image;
 
 namespace Welsario.MultiVox.BaseControllers.Measure.Measurements
 {

@@ -6,9 +6,11 @@ using System.Linq;
 using Welsario.Imaging;
 using Welsario.MultiVox.BaseControllers.Measure.Base;
 using Welsario.MultiVox.Base.LAMath;
+using Image = Welsario.Imaging.Image;
 
 namespace Welsario.MultiVox.BaseControllers.Measure.Measurements
 {
+	using Math = System.Math;
 	/// <summary>
 	/// Outline template placed on an image; Transform maps path coordinates to metric space by
 	/// centring, rotating, scaling, then moving to Position.

@@ -10,6 +10,8 @@ using Welsario.MultiVox.Measurements;
 using Welsario.MultiVox.BaseControllers.Measure.ImagingWindows.Base;
 using LAPointF = Welsario.MultiVox.Base.LAMath.Vector2;
 using Welsario.MultiVox.ExtendedMeasurements;
+using IMeasurement = Welsario.MultiVox.BaseControllers.Measure.Base.IMeasurement;
+using IMeasureController = Welsario.MultiVox.BaseControllers.Measure.Base.IMeasureController;
 
 namespace Welsario.MultiVox.BaseControllers.Measure.OldController
 {

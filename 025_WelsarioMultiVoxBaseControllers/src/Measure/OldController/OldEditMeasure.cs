@@ -4,6 +4,7 @@ using Welsario.Imaging.Overlay;
 using Welsario.Imaging.Windows;
 using Welsario.MultiVox.BaseControllers.Measure.Base;
 using Welsario.MultiVox.Measurements;
+using IMeasurement = Welsario.MultiVox.BaseControllers.Measure.Base.IMeasurement;
 
 namespace Welsario.MultiVox.BaseControllers.Measure.OldController
 {

@@ -4,6 +4,7 @@ using Welsario.MultiVox.BaseControllers.Measure.Base;
 using Welsario.MultiVox.BaseControllers.Measure.Measurements;
 using Welsario.MultiVox.ExtendedMeasurements;
 using LAPointF = Welsario.MultiVox.Base.LAMath.Vector2;
+using VLinesMeasurement = Welsario.MultiVox.BaseControllers.Measure.Measurements.VLinesMeasurement;
 
 namespace Welsario.MultiVox.BaseControllers.Measure.OldController
 {
@@ -26,16 +27,16 @@ namespace Welsario.MultiVox.BaseControllers.Measure.OldController
             linesMeasurement.StatusChanged += linesMeasurement_StatusChanged;
         }
 
-        void linesMeasurement_StatusChanged(object sender, Measurements.MeasureStatusChangedArgs e)
+        void linesMeasurement_StatusChanged(object sender, MultiVox.Measurements.MeasureStatusChangedArgs e)
         {
-            if (e.Status == Measurements.MeasureStatus.Completed)
+            if (e.Status == MultiVox.Measurements.MeasureStatus.Completed)
             {
                 Measurement = CreateVLinesShape((VLinesShape)e.Shape, (LayoutWnd)e.Window);
                 Complete = true;
                 e.Cancel = true;
             }
             // Same once-only rule as Finish: with no subscriber nothing is marked finished.
-            if (e.Status == Measurements.MeasureStatus.Abandoned && !finished && Finished != null)
+            if (e.Status == MultiVox.Measurements.MeasureStatus.Abandoned && !finished && Finished != null)
             {
                 finished = true;
                 Finished(this, EventArgs.Empty);

@@ -5,6 +5,7 @@ using System.Linq;
 
 namespace Welsario.MultiVox.BaseControllers.PyramidCompression.Tests
 {
+	using Math = System.Math;
     class DCT
     {
         /// <summary>

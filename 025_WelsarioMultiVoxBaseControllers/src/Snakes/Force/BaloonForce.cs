@@ -4,6 +4,7 @@ using Welsario.MultiVox.Base.LAMath;
 
 namespace Welsario.MultiVox.BaseControllers.Snakes.Force
 {
+	using Math = System.Math;
     /// <summary>
     /// Generates normal force.
     /// </summary>

@@ -5,6 +5,7 @@ using Welsario.MultiVox.Base.LAMath;
 
 namespace Welsario.MultiVox.BaseControllers.Snakes.Force
 {
+	using Math = System.Math;
     /// <summary>
     /// Controlls the value of force.
     /// </summary>

@@ -7,6 +7,7 @@ using Welsario.Imaging.Native;
 
 namespace Welsario.MultiVox.BaseControllers.Snakes.Force
 {
+	using Math = System.Math;
     /// <summary>
     /// Force is gradient force from image.
     /// </summary>

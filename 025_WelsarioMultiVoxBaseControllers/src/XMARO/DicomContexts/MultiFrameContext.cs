@@ -8,6 +8,7 @@ using Welsario.MultiVox.Base;
 using Welsario.MultiVox.Info;
 using Welsario.Framework;
 using Welsario.Framework.TypeExtensions;
+using Image = Welsario.Imaging.Image;
 
 namespace Welsario.MultiVox.BaseControllers.XMARO.DicomContexts
 {
@@ -18,6 +19,13 @@ namespace Welsario.MultiVox.BaseControllers.XMARO.DicomContexts
 	public class MultiFrameContext : XMARUContextBase, IDicomExportContext
 	{
 		public ImageEncoderParameters EncoderParameters { get { return null; } }
+		/// <summary>
+		/// The modules are already in the data set, so each one is left to default handling.
+		/// </summary>
+		public bool FillDicomModule(GenericImageIOD imageIOD, DicomModule dicomModule, ImageSeries imageSeries, Image image)
+		{
+			return false;
+		}
 		public bool ForceToSecondaryCapture { get { return false; } }
 		public bool ForceTransferSyntaxConversion { get { return false; } }
 		public DicomDataSet GetDicomDataSet(Image image)

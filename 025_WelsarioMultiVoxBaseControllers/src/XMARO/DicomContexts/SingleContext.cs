@@ -8,6 +8,7 @@ using Welsario.MultiVox.Base;
 using Welsario.MultiVox.Info;
 using Welsario.Framework;
 using Welsario.Framework.TypeExtensions;
+using Image = Welsario.Imaging.Image;
 
 namespace Welsario.MultiVox.BaseControllers.XMARO.DicomContexts
 {

@@ -9,6 +9,7 @@ using Welsario.MultiVox.Info;
 using Welsario.Framework;
 using Welsario.Framework.TypeExtensions;
 using Welsario.MultiVox.Base.DicomDataSetBuilder;
+using Image = Welsario.Imaging.Image;
 
 namespace Welsario.MultiVox.BaseControllers.XMARO.DicomContexts
 {

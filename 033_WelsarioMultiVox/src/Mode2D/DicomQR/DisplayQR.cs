@@ -1,6 +1,5 @@
 using System.Windows.Forms;
 using Welsario.Imaging.Windows;
-using Welsario.MultiVox.Context.Base;
 using Welsario.MultiVox.Base;
 using Welsario.Framework;
 using Welsario.Dicom.Services;

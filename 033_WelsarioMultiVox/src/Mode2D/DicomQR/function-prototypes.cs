@@ -223,7 +223,7 @@ namespace Welsario.MultiVox.Mode2D.DicomQR
 					this.QueryStateChanged(this, "Begin series session", state);
 				}
 
-				var q = new QueryClient(source.ToDicomConfig());
+				var q = new QueryClient((DicomClientBase.IConfig)source.ToDicomConfig());
 
 				if (this.QueryStateChanged != null)
 				{
@@ -282,7 +282,7 @@ namespace Welsario.MultiVox.Mode2D.DicomQR
 					this.QueryStateChanged(this, "Begin query session", state);
 				}
 
-				var q = new QueryClient(source.ToDicomConfig());
+				var q = new QueryClient((DicomClientBase.IConfig)source.ToDicomConfig());
 
 				if (this.QueryStateChanged != null)
 				{

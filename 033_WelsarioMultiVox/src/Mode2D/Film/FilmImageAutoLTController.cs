@@ -7,7 +7,8 @@ using Welsario.Imaging.Windows;
 using Welsario.MultiVox.Base;
 using Welsario.MultiVox.BaseControllers;
 using Welsario.MultiVox.Mode2D.Film.Controllers;
-using Welsario.MultiVox.Mode2D.Film.Controllers.AutoDisplayGroup;
+using static Welsario.MultiVox.Mode2D.Film.Controllers.AutoDisplayGroup;
+using ControllerList = Welsario.MultiVox.Base.ControllerList;
 
 namespace Welsario.MultiVox.Mode2D.Film
 {

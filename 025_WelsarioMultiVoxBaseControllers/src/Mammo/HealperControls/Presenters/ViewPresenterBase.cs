@@ -8,6 +8,7 @@ using Welsario.MultiVox.BaseControllers.Mammo.Base;
 using Welsario.Imaging;
 using Welsario.Imaging.Windows;
 using System.Windows.Forms;
+using PixelFormat = System.Drawing.Imaging.PixelFormat;
 
 namespace Welsario.MultiVox.BaseControllers.Mammo.HealperControls.Presenters
 {

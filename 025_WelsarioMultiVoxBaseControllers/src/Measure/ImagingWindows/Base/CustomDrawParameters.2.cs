@@ -5,7 +5,7 @@ namespace Welsario.MultiVox.BaseControllers.Measure.ImagingWindows.Base {
 	/// Style overrides where each null field keeps the default. Each setter returns a modified copy
 	/// and leaves the original unchanged, because this is a struct.
 	/// </summary>
-	public struct CustomDrawParameters {
+	public partial struct CustomDrawParameters {
 		public Color? BorderColor;
 		public Color? InternalColor;
 		public float? DrawBorderBlur;

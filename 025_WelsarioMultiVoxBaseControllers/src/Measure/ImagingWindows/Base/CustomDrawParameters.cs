@@ -6,7 +6,7 @@ namespace Welsario.MultiVox.BaseControllers.Measure.ImagingWindows.Base
 	/// <summary>
 	/// Optional overrides for a drawer; null fields keep the drawer's own look.
 	/// </summary>
-	public struct CustomDrawParameters
+	public partial struct CustomDrawParameters
 	{
 		/// <summary>
 		/// рисуемый цвет

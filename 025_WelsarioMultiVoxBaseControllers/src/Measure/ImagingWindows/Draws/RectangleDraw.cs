@@ -9,6 +9,7 @@ using Welsario.MultiVox.Measurements;
 using System.Drawing.Drawing2D;
 using System.Linq;
 using Welsario.MultiVox.Base.LAMath;
+using LAMath = Welsario.MultiVox.Base.LAMath;
 
 namespace Welsario.MultiVox.BaseControllers.Measure.ImagingWindows.Draws
 {

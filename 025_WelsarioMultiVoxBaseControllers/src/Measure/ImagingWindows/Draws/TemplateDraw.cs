@@ -9,6 +9,7 @@ using Welsario.MultiVox.BaseControllers.Measure.Measurements;
 
 namespace Welsario.MultiVox.BaseControllers.Measure.ImagingWindows.Draws
 {
+	using Math = System.Math;
 	public class TemplateDraw : IDraw<TemplateMeasurement>, IRawDraw, System.IDisposable
 	{
 		void IRawDraw.Draw(Graphics graphics, Matrix2D metricToClient, IMeasurement measurement)

@@ -5,6 +5,7 @@ using Welsario.MultiVox.BaseControllers.Measure.Base;
 using Welsario.MultiVox.BaseControllers.Measure.ImagingWindows.Base;
 using Welsario.MultiVox.BaseControllers.Measure.Measurements;
 using Welsario.MultiVox.Measurements;
+using IMeasurement = Welsario.MultiVox.BaseControllers.Measure.Base.IMeasurement;
 
 namespace Welsario.MultiVox.BaseControllers.Measure.ImagingWindows.Draws
 {

@@ -2,6 +2,7 @@ using System;
 using System.Windows.Forms;
 using Welsario.Imaging.Windows;
 using Welsario.Imaging.Base;
+using Welsario.MultiVox.BaseControllers;
 
 namespace Welsario.DrataNix.BaseControllers
 {

@@ -132,7 +132,7 @@ namespace Welsario.MultiVox.Mode2D.DicomQR.Retrieve
                         ImageContextMenuStrip.ResortSeries(
                             series,
                             new ImageContextMenuStrip.SortOptions(
-                                ImageContextMenuStrip.SortEnum.InstanceNumber,
+                                ImageContextMenuStrip.SortEnum.ImageNumber,
                                 true));
 
                         series.Complete = true;

@@ -155,7 +155,7 @@ namespace Welsario.MultiVox.Mode2D.DicomQR.Retrieve
 
         private void _Retrieve_CGET(ConcurrentQueue<StoreInformation> queue)
         {
-            var client = new RetrieveGetClient(Source.ToDicomConfig());
+            var client = new RetrieveGetClient((DicomClientBase.IConfig)Source.ToDicomConfig());
             var retrieveObj = GetRetrieveObject();
 
             using (var storer = storerFactory.CreateStorer())
@@ -208,7 +208,7 @@ namespace Welsario.MultiVox.Mode2D.DicomQR.Retrieve
                 lock (__moveLockObject)
                 {
                     var config = Source.ToDicomConfig();
-                    var mover = new RetrieveMoveClient(config);
+                    var mover = new RetrieveMoveClient((DicomClientBase.IConfig)config);
                     var retrieveObj = GetRetrieveObject();
 
                     // An empty MoveDestination falls back to our calling AE title as the

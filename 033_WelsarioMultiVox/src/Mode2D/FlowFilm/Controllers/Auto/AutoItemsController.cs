@@ -222,7 +222,7 @@ namespace Welsario.MultiVox.Mode2D.FlowFilm.Controllers.Auto
 				sheetView.Windows[i].Frame = null;
 			}
 
-			foreach (var window in Windows)
+			foreach (ImageWnd window in Windows)
 				RegisterWindow(window);
 
 			sheetView.SheetLayoutChanged += sheetView_SheetLayoutChanged;

@@ -18,7 +18,6 @@ using Welsario.MultiVox.Mode2D.FlowFilm.Controllers.ShowPreviewOnDoubleClick;
 using Welsario.MultiVox.Mode2D.FlowFilm.Controllers.SnapshotAdd;
 using Welsario.Imaging.Windows;
 using Telerik.WinControls.UI;
-using Welsario.Logs;
 using System.Threading;
 using System.Reflection;
 

@@ -4,7 +4,7 @@ using Welsario.Imaging;
 using Welsario.Imaging.Base;
 using Welsario.Imaging.Windows;
 using Welsario.MultiVox.Base;
-using Welsario.MultiVox.Base.ModeSwitcher;
+using static Welsario.MultiVox.Base.ModeSwitcher;
 using Welsario.MultiVox.BaseControllers.PreviewForm;
 
 namespace Welsario.MultiVox.Mode2D.FlowFilm.Controllers.ShowPreviewOnDoubleClick

@@ -2,7 +2,7 @@ using System.Collections.Generic;
 using System.Windows.Forms;
 using Welsario.Imaging.Base;
 using Welsario.Imaging.Windows;
-using Welsario.MultiVox.Base.ModeSwitcher;
+using static Welsario.MultiVox.Base.ModeSwitcher;
 using Welsario.MultiVox.Mode2D.Properties;
 using Welsario.MultiVox.Mode2D.FlowFilm.Controllers;
 
