@@ -11,6 +11,7 @@ namespace Welsario.Graph
         Left = 1,
         Top = 2,
         Center = Left | Top,
+        Middle = Center,
         First = Left,
         Second = Top,
     }

@@ -62,6 +62,7 @@ namespace Welsario.Graph
         private HorizontalAxis m_XAxis;
         private VerticalAxis m_YAxis;
         private float m_MinX = 0, m_MaxX = 1, m_MinY = 0, m_MaxY = 1;
+        private float m_LimitMinX = float.MinValue, m_LimitMaxX = float.MaxValue, m_LimitMinY = float.MinValue, m_LimitMaxY = float.MaxValue;
         private float m_CurvesLeftMargin, m_CurvesRightMargin, m_CurvesTopMargin, m_CurvesBottomMargin;
         private bool m_DrawEmptyGraph;
 
@@ -104,10 +105,23 @@ namespace Welsario.Graph
             get { return m_YAxis; }
         }
 
-        public float MinX { get { return m_MinX; } set { m_MinX = value; } }
-        public float MaxX { get { return m_MaxX; } set { m_MaxX = value; } }
-        public float MinY { get { return m_MinY; } set { m_MinY = value; } }
-        public float MaxY { get { return m_MaxY; } set { m_MaxY = value; } }
+        public float MinX { get { return m_MinX; } set { m_MinX = Clamp(value, m_LimitMinX, m_LimitMaxX); } }
+        public float MaxX { get { return m_MaxX; } set { m_MaxX = Clamp(value, m_LimitMinX, m_LimitMaxX); } }
+        public float MinY { get { return m_MinY; } set { m_MinY = Clamp(value, m_LimitMinY, m_LimitMaxY); } }
+        public float MaxY { get { return m_MaxY; } set { m_MaxY = Clamp(value, m_LimitMinY, m_LimitMaxY); } }
+
+        /// <summary>
+        /// Bounds the shown range never leaves, whether set, zoomed or scaled automatically.
+        /// </summary>
+        public float LimitMinX { get { return m_LimitMinX; } set { m_LimitMinX = value; } }
+        public float LimitMaxX { get { return m_LimitMaxX; } set { m_LimitMaxX = value; } }
+        public float LimitMinY { get { return m_LimitMinY; } set { m_LimitMinY = value; } }
+        public float LimitMaxY { get { return m_LimitMaxY; } set { m_LimitMaxY = value; } }
+
+        private static float Clamp(float v, float min, float max)
+        {
+            return v < min ? min : v > max ? max : v;
+        }
 
         /// <summary>
         /// Free room that ScaleAuto leaves left of the curves, in percent of the X span.
@@ -150,10 +164,10 @@ namespace Welsario.Graph
             if (minX == maxX) { minX -= 0.5f; maxX += 0.5f; }
             if (minY == maxY) { minY -= 0.5f; maxY += 0.5f; }
             float dx = maxX - minX, dy = maxY - minY;
-            m_MinX = minX - dx * m_CurvesLeftMargin / 100f;
-            m_MaxX = maxX + dx * m_CurvesRightMargin / 100f;
-            m_MinY = minY - dy * m_CurvesBottomMargin / 100f;
-            m_MaxY = maxY + dy * m_CurvesTopMargin / 100f;
+            MinX = minX - dx * m_CurvesLeftMargin / 100f;
+            MaxX = maxX + dx * m_CurvesRightMargin / 100f;
+            MinY = minY - dy * m_CurvesBottomMargin / 100f;
+            MaxY = maxY + dy * m_CurvesTopMargin / 100f;
         }
 
         /// <summary>

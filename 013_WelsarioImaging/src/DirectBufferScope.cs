@@ -38,4 +38,16 @@ namespace Welsario.Imaging
             m_Buffer = null;
         }
     }
+
+    public static class DirectBufferScopeExtensions
+    {
+        /// <summary>
+        /// Same as <see cref="DirectImageBufferProxy.GetBufferScope"/>: direct access to the
+        /// ImageBuffer behind the data until the scope is disposed.
+        /// </summary>
+        public static DirectBufferScope GetBufferScope(this IImageBuffer buffer)
+        {
+            return DirectImageBufferProxy.GetBufferScope(buffer);
+        }
+    }
 }

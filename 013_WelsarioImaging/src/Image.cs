@@ -50,6 +50,7 @@ namespace Welsario.Imaging
         public event EventHandler BinaryOverlaysChanged;
         public event EventHandler FrameDbInfoChanged;
         public event EventHandler MeasurementsChanged;
+        public event EventHandler ShapeCollectionChanged;
 
         private object m_InfoEx;
         private bool m_IsDisposed;
@@ -270,6 +271,46 @@ namespace Welsario.Imaging
         public ShapeCollection Measurements
         {
             get { return m_Measurements; }
+        }
+
+        /// <summary>
+        /// Makes this frame show and edit the shapes of another collection (for example those of
+        /// the source frame a computed frame was made from).
+        /// </summary>
+        public void BindShapeCollection(ShapeCollection shapes)
+        {
+            m_Measurements = shapes ?? new ShapeCollection();
+            if (ShapeCollectionChanged != null)
+                ShapeCollectionChanged(this, EventArgs.Empty);
+        }
+
+        /// <summary>
+        /// Unbinds a collection set by BindShapeCollection: the frame gets its own empty one.
+        /// </summary>
+        public void ResetShapeCollection()
+        {
+            BindShapeCollection(new ShapeCollection());
+        }
+
+        /// <summary>
+        /// Puts another pixel buffer behind the frame (same size and format, e.g. one read back
+        /// from a file); the frame owns it from now on. The former buffer is not disposed.
+        /// </summary>
+        public void SetData(IImageBuffer data)
+        {
+            Initialize(data);
+            m_OwnsData = true;
+            OnDataChanged(EventArgs.Empty);
+        }
+
+        /// <summary>
+        /// Lets go of a temporary frame without disposing its pixel buffer, which stays with
+        /// whoever made it.
+        /// </summary>
+        public void Detach()
+        {
+            m_OwnsData = false;
+            Dispose();
         }
 
         /// <summary>

@@ -143,6 +143,14 @@ namespace Welsario.Imaging
             return true;
         }
 
+        /// <summary>
+        /// Removes the frame at index, as Remove(Image) does.
+        /// </summary>
+        public void Remove(int index)
+        {
+            Remove(m_Images[index]);
+        }
+
         public bool Contains(Image image)
         {
             return m_Images.Contains(image);

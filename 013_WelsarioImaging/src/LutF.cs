@@ -20,6 +20,7 @@ namespace Welsario.Imaging
         {
             None,
             WLLINEAR,
+            WLLinear = WLLINEAR,
         }
 
         /// <summary>

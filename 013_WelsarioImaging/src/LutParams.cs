@@ -78,6 +78,22 @@ namespace Welsario.Imaging
         }
 
         /// <summary>
+        /// Takes width, level, power, shape and colour ranges from p in place, so holders of this
+        /// object (and its ParametersChanged listeners) see the change once.
+        /// </summary>
+        public void SetLutParams(LutParams p)
+        {
+            m_Width = p.m_Width;
+            m_Level = p.m_Level;
+            m_Power = p.m_Power;
+            m_Shape = p.m_Shape;
+            m_ColorRangeList.Clear();
+            foreach (ColorRange range in p.m_ColorRangeList)
+                m_ColorRangeList.Add(range.Clone());
+            OnParametersChanged();
+        }
+
+        /// <summary>
         /// The window from left to right: width right - left, level their middle.
         /// </summary>
         public static LutParams FromLeftRight(float left, float right)

@@ -8,6 +8,7 @@ namespace Welsario.Imaging
         Linear,
         Logarithmic,
         Exponential,
-        SShape
+        SShape,
+        Sinusoidal = SShape
     }
 }

@@ -15,6 +15,10 @@ namespace Welsario.Imaging
         // save writes GZIP-compressed into its own binary box.
         Empty = EmptyImageBuffer,
         FILE = DataBaseFile,
-        GZIPCompressed = NONE
+        GZIPCompressed = NONE,
+        // A frame read by ModuleType (DCMImageBufferStore) from the DICOM file FileName at
+        // FrameIndex, whether written by the viewer or kept in the local cache: a module store.
+        Dicom = Module,
+        StoreLocalCache = Module
     }
 }

@@ -3,6 +3,14 @@ namespace Welsario.Imaging
 	public static class ImageBufferExtensions
 	{
 		/// <summary>
+		/// Value of the pixel at (x, y) read as luminance (<see cref="ColorComponent.Y"/>).
+		/// </summary>
+		public static int GetValue(this IImageBuffer buffer, int x, int y)
+		{
+			return buffer.GetValue(x, y, ColorComponent.Y);
+		}
+
+		/// <summary>
 		/// Fills every pixel byte of the buffer with v, as <see cref="ImageBuffer.Initialize"/> does;
 		/// row padding is left untouched.
 		/// </summary>

@@ -27,6 +27,14 @@ namespace Welsario.MultiVox.Base
             get { return synchronizedProgress; }
         }
 
+        /// <summary>
+        /// As below, the progress window without an owner.
+        /// </summary>
+        public void Process(SendOrPostCallback callback, object state)
+        {
+            Process(callback, state, null);
+        }
+
         public void Process(SendOrPostCallback callback, object state, IWin32Window parent)
         {
             Exception error = null;

@@ -15,6 +15,11 @@ namespace Welsario.MultiVox.Base
         [Enum2String("JPEG Lossy")]
         JPEGLossy,
         [Enum2String("JPEG Lossless")]
-        JPEGLossless
+        JPEGLossless,
+        // Names stored in the series database attributes: 8-bit lossy JPEG and lossless JPEG.
+        [Enum2String("JPEG Lossy")]
+        Jpeg8 = JPEGLossy,
+        [Enum2String("JPEG Lossless")]
+        Jpeg16 = JPEGLossless
     }
 }

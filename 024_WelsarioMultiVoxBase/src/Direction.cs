@@ -8,6 +8,7 @@ namespace Welsario.MultiVox.Base
         /// <summary>
         /// Values are bit flags; All combines both directions and equals 3.
         /// </summary>
-        All = Horizontal | Vertical
+        All = Horizontal | Vertical,
+        Both = All
     }
 }

@@ -551,7 +551,10 @@ using Welsario.MultiVox.Base.Properties;
 
         public enum SortEnum
         {
-            Echo, ImageNumber, ImageTime, SlicePosition
+            Echo, ImageNumber, ImageTime, SlicePosition,
+            // ImageNumber sorts by (0020,0013), the Instance Number.
+            InstanceNumber = ImageNumber,
+            Instance = ImageNumber
         }
         public class SortOptions
         {

@@ -469,7 +469,8 @@ namespace Welsario.MultiVox.Base
         {
             MainMenu.Items.Remove(ModeItem);
             InitParams.MainForm.Controls.Remove(MainMenu);
-            if (InitParams.MainForm is Form)
+            // Mono's MainMenuStrip setter does not take null; the next mode's ShowMode sets its own.
+            if (InitParams.MainForm is Form && Type.GetType("Mono.Runtime") == null)
                 ((Form)InitParams.MainForm).MainMenuStrip = null;
 
             MainSplitLayout.Hide();

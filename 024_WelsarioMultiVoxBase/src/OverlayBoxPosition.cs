@@ -22,6 +22,17 @@ namespace Welsario.MultiVox.Base
 		[EnumMember]
 		LeftBottom,
 		[EnumMember]
-		Left
+		Left,
+		/// <summary>
+		/// Not at an edge: the middle of the box.
+		/// </summary>
+		[EnumMember]
+		Centre,
+
+		// Corner names the overlay text code uses, as aliases of the corners above.
+		TopLeft = LeftTop,
+		TopRight = RightTop,
+		BottomRight = RightBottom,
+		BottomLeft = LeftBottom
 	}
 }

@@ -7,6 +7,7 @@ using Welsario.MultiVox.BaseControllers.Overlay2D;
 using Welsario.MultiVox.Base;
 using Welsario.Imaging.Overlay;
 using Image = Welsario.Imaging.Image;
+using Rectangle = System.Drawing.Rectangle;
 
 namespace Welsario.MultiVox.BaseControllers
 {

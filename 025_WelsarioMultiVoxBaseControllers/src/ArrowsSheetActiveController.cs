@@ -9,7 +9,6 @@ using System.Drawing;
 using System.Windows.Controls;
 using MessageBox = System.Windows.Forms.MessageBox;
 using UserControl = System.Windows.Forms.UserControl;
-using Tag = System.Tuple<Welsario.Imaging.Windows.TagWnd, System.Windows.Forms.Label>;
 using Welsario.MultiVox.Context;
 using Welsario.MultiVox.Dialogs;
 

@@ -45,6 +45,17 @@ namespace Welsario.MultiVox.BaseControllers
         }
         internal static List<AutoDisplayController> s_Instances = new List<AutoDisplayController>();
 
+        /// <summary>
+        /// Lock flags this controller reads from the other controllers of a window.
+        /// </summary>
+        public static class EControllerLock
+        {
+            /// <summary>
+            /// Another controller changes window/level, so the wheel must not scroll the group.
+            /// </summary>
+            public const ControllerLockType WindowLevel = ControllerLockType.Lut;
+        }
+
         private AutoDisplayControl autoDisplayControl;
 
         private List<AutoDisplayGroup> groups = new List<AutoDisplayGroup>();

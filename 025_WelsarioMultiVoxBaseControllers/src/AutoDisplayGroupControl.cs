@@ -146,13 +146,13 @@ namespace Welsario.MultiVox.BaseControllers
                 case ScrollByButtonsControl.ButtonEnum.Next:
                     // Row mode steps one frame at a time. Other modes step by the number of items
                     // on one sheet.
-                    if (group.Controller.AutoDisplayControl.GroupMode == Base.GroupMode.Row)
+                    if (group.Controller.AutoDisplayControl.GroupMode == GroupMode.Row)
                         animationScrollDelta = 1;
                     else
                         animationScrollDelta = SelectedItemPerSheetCount;
                     break;
                 case ScrollByButtonsControl.ButtonEnum.Previous:
-                    if (group.Controller.AutoDisplayControl.GroupMode == Base.GroupMode.Row)
+                    if (group.Controller.AutoDisplayControl.GroupMode == GroupMode.Row)
                         animationScrollDelta = -1;
                     else
                         animationScrollDelta = -SelectedItemPerSheetCount;

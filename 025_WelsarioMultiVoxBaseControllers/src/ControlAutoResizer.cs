@@ -32,7 +32,7 @@ namespace Welsario.MultiVox.BaseControllers
 		{
 		}
 
-		public ControlAutoResizer(Control parentControl, Control[] controls)
+		public ControlAutoResizer(Control parentControl, params Control[] controls)
 		{
 			this.parentControl = parentControl;
 			this.controls = controls;

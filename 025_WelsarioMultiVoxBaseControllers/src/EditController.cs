@@ -13,6 +13,7 @@ using Welsario.Framework;
 using Welsario.MultiVox.Configuration;
 using Welsario.MultiVox.Dialogs;
 using Welsario.Imaging.Overlay;
+using LocalSettings = Welsario.MultiVox.Configuration.LocalSettings;
 
 #endregion
 

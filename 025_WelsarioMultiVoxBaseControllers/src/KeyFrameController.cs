@@ -19,12 +19,13 @@ using Welsario.Imaging.Base;
 using Welsario.Imaging.Windows;
 using Welsario.MultiVox.Base;
 using Welsario.MultiVox.BaseControllers;
-using Welsario.MultiVox.Base.ModeSwitcher;
+using static Welsario.MultiVox.Base.ModeSwitcher;
 using Welsario.MultiVox.Dialogs;
 using Welsario.MultiVox.BaseControllers.FilterBox;
 using Welsario.MultiVox.Utils;
 using Welsario.MultiVox.Base.Scheduling;
 using Welsario.Imaging.Base.AutomaticProtocol;
+using Information = Welsario.MultiVox.Info.Information;
 
 namespace Welsario.MultiVox.BaseControllers
 {

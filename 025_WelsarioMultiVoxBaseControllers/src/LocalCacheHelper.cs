@@ -26,7 +26,7 @@ namespace Welsario.MultiVox.BaseControllers
         {
             // ImageBuffer.ImageBufferPool is used when it is set. Otherwise each access creates a
             // new heap pool.
-            get { return ImageBuffer.ImageBufferPool ?? new HeapMemoryPool(); }
+            get { return (IMemoryPool)ImageBuffer.ImageBufferPool ?? new HeapMemoryPool(); }
         }
 
         #region Loading

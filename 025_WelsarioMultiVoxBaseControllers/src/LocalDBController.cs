@@ -13,7 +13,7 @@ using Welsario.Dicom.Lib.Data;
 using System.Windows.Forms;
 using Welsario.Dicom.Imaging.WinMetadata;
 using Welsario.Dicom.Imaging.Series;
-using Welsario.Math.Mv3DMath;
+using Welsario.Math.MV3DMath;
 
 namespace Welsario.MultiVox.BaseControllers
 {

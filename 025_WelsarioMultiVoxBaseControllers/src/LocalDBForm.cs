@@ -16,6 +16,7 @@ using Welsario.MultiVox.Base.LocalDB;
 using Welsario.MultiVox.BaseControllers.Properties;
 using Welsario.MultiVox.Configuration;
 using Welsario.Windows.Forms;
+using LocalDB = Welsario.MultiVox.Base.LocalDB;
 
 
 namespace Welsario.MultiVox.BaseControllers
@@ -28,7 +29,7 @@ namespace Welsario.MultiVox.BaseControllers
             this.ownerMode = ownerMode;
             InitializeComponent();
             if (SerializableSettings<UISettings>.Instance.UseDarkScheme)
-                new Welsario.Windows.Forms.BackColorOperator(this);
+                new BackColorOperator(this);
 
             // Only the designer's columns are shown, each bound to a DisplayItem property by name.
             dataGridView_Items.AutoGenerateColumns = false;
@@ -382,7 +383,7 @@ namespace Welsario.MultiVox.BaseControllers
                                 bpr.SynchronizedProgress.Maximum = di.rows.Length;
                                 // A single storage context is shared by every removal in this
                                 // loop.
-                                using (Base.LocalDB.Storage.IContext context = Base.LocalDB.Storage.QueryContext())
+                                using (Base.LocalDB.IContext context = Base.LocalDB.Storage.QueryContext())
                                 {
                                     foreach (var row in di.rows)
                                     {
@@ -520,14 +521,14 @@ namespace Welsario.MultiVox.BaseControllers
             public DisplayItem(LocalDB.Storage.DicomItem[] rows)
             {
                 this.rows = rows;
-                accessionNumber = Base.Extensions.ToStringList(rows.Select((w) => w.AccessionNumber).Distinct());
+                accessionNumber = Base.StringListExtensions.ToStringList(rows.Select((w) => w.AccessionNumber).Distinct().ToArray());
                 birthDate = rows[0].BirthDate;
-                description = Base.Extensions.ToStringList(rows.Select((w) => w.Description).Distinct());
-                modality = Base.Extensions.ToStringList(rows.Select((w) => w.Modality).Distinct());
-                patientID = Base.Extensions.ToStringList(rows.Select((w) => w.PatientID).Distinct());
-                patientName = Base.Extensions.ToStringList(rows.Select((w) => w.PatientName).Distinct());
-                referringPhysician = Base.Extensions.ToStringList(rows.Select((w) => w.ReferringPhysician).Distinct());
-                seriesNumber = Base.Extensions.ToStringList(rows.Where((w) => w.SeriesNumber.HasValue).Select((w) => w.SeriesNumber.ToString()).Distinct());
+                description = Base.StringListExtensions.ToStringList(rows.Select((w) => w.Description).Distinct().ToArray());
+                modality = Base.StringListExtensions.ToStringList(rows.Select((w) => w.Modality).Distinct().ToArray());
+                patientID = Base.StringListExtensions.ToStringList(rows.Select((w) => w.PatientID).Distinct().ToArray());
+                patientName = Base.StringListExtensions.ToStringList(rows.Select((w) => w.PatientName).Distinct().ToArray());
+                referringPhysician = Base.StringListExtensions.ToStringList(rows.Select((w) => w.ReferringPhysician).Distinct().ToArray());
+                seriesNumber = Base.StringListExtensions.ToStringList(rows.Where((w) => w.SeriesNumber.HasValue).Select((w) => w.SeriesNumber.ToString()).Distinct().ToArray());
                 time = rows[0].StudyDateTime;
             }
         }

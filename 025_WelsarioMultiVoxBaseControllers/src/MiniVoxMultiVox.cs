@@ -24,6 +24,7 @@ using Welsario.MultiVox.SeriesBrowserControl;
 using Welsario.Windows.Controls;
 using Welsario.Windows.Forms;
 using ModeSwitcher=Welsario.MultiVox.Base.ModeSwitcher;
+using LocalSettings = Welsario.MultiVox.Configuration.LocalSettings;
 
 
 namespace Welsario.MultiVox.BaseControllers

@@ -206,3 +206,11 @@ namespace Welsario.MultiVox.Base.Extensions
 namespace Welsario.MultiVox.Context.Interfaces
 {
 }
+
+namespace Welsario.Context
+{
+}
+
+namespace Welsario.Imaging.Base.Extensions
+{
+}

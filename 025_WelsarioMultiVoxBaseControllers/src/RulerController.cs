@@ -7,6 +7,9 @@ using Welsario.Imaging.Windows;
 using Welsario.Imaging.Base;
 using Welsario.Graph;
 using Welsario.Framework;
+using Welsario.MultiVox.Base;
+using LocalSettings = Welsario.MultiVox.Configuration.LocalSettings;
+using Overlay = Welsario.Imaging.Overlay;
 
 namespace Welsario.MultiVox.BaseControllers {
 	using Math = System.Math;

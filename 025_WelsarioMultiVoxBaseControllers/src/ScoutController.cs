@@ -11,6 +11,7 @@ using Welsario.MultiVox.BaseControllers.Properties;
 using System.Drawing;
 using System.Diagnostics;
 using Image = Welsario.Imaging.Image;
+using ControllerList = Welsario.MultiVox.Base.ControllerList;
 
 namespace Welsario.MultiVox.BaseControllers
 {

@@ -98,7 +98,7 @@ namespace Welsario.MultiVox.BaseControllers
             var activeWindows = new List<IActiveBorderContainer>();
             var nonActiveWindows = new List<IActiveBorderContainer>();
 
-            foreach (var awnd in Windows)
+            foreach (IActiveBorderContainer awnd in Windows)
             {
                 if (awnd is IImageSeriesContainer)
                 {

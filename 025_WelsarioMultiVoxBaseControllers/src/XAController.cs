@@ -23,6 +23,7 @@ using Welsario.Windows.Forms;
 using Welsario.MultiVox.BaseControllers.FilterBox.CoreFilters;
 using Image = Welsario.Imaging.Image;
 using Rectangle = System.Drawing.Rectangle;
+using Curve = Welsario.Graph.Curve;
 
 namespace Welsario.MultiVox.BaseControllers
 {

@@ -7,6 +7,14 @@ namespace Welsario.MultiVox.Configuration
     {
         Assembly,
         LocalFile,
-        StreamStorage
+        StreamStorage,
+
+        // Names the overlay code uses for the same sources: the editable overlays are the stored
+        // ones, the automatic choice takes the embedded scripts.
+        Embedded = Assembly,
+        AutoOverlaySelector = Assembly,
+        File = LocalFile,
+        Storage = StreamStorage,
+        FromSettings = StreamStorage
     }
 }

@@ -16,5 +16,14 @@ namespace Welsario.MultiVox.Configuration
         TwoPanels = TwoPanelsType,
         FullScreen = FullScreenPanelType,
         TwoPanelsLeftDockWithControllerSwitch = TwoPanelsLeftDockType,
+
+        // Names the modes combine as flags; each pair ORs to the layout it stands for.
+        Seriesshow = CommonPanelStyle,
+        Controller = CommonPanelStyle,
+        WithFileList = TwoPanelsType,
+        WithScannerControl = TwoPanelsType,
+        Extended = CommonPanelStyle,
+        Lite = CommonPanelStyle,
+        Slices = FullScreenPanelType,
     }
 }

@@ -10,6 +10,7 @@ namespace Welsario.Windows.Forms
 	public class DialogComponent : Component
 	{
 		private IWin32Window m_Owner;
+		private FormStartPosition m_StartPosition = FormStartPosition.CenterParent;
 
 		[Browsable(false)]
 		[DefaultValue(null)]
@@ -19,8 +20,20 @@ namespace Welsario.Windows.Forms
 			set { m_Owner = value; }
 		}
 
+		/// <summary>
+		/// Where the form opens.
+		/// </summary>
+		[Category("Layout")]
+		[DefaultValue(FormStartPosition.CenterParent)]
+		public FormStartPosition StartPosition
+		{
+			get { return m_StartPosition; }
+			set { m_StartPosition = value; }
+		}
+
 		protected DialogResult ShowDialog(Form form)
 		{
+			form.StartPosition = m_StartPosition;
 			IWin32Window owner = m_Owner ?? Form.ActiveForm;
 			return owner != null ? form.ShowDialog(owner) : form.ShowDialog();
 		}

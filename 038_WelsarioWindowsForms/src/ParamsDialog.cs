@@ -33,6 +33,20 @@ namespace Welsario.Windows.Forms
 		readonly List<IParamsPageControl> pages = new List<IParamsPageControl>();
 
 		public ParamsDialog()
+			: this(RegisteredTypes())
+		{
+		}
+
+		static Type[] RegisteredTypes()
+		{
+			lock (pageTypes)
+				return pageTypes.ToArray();
+		}
+
+		/// <summary>
+		/// Shows only the given page types, registered or not.
+		/// </summary>
+		public ParamsDialog(Type[] types)
 		{
 			Size = new Size(640, 480);
 			StartPosition = FormStartPosition.CenterParent;
@@ -49,9 +63,6 @@ namespace Welsario.Windows.Forms
 			AcceptButton = ok;
 			CancelButton = cancel;
 
-			Type[] types;
-			lock (pageTypes)
-				types = pageTypes.ToArray();
 			foreach (var type in types)
 			{
 				var control = ControlFactory(type);

@@ -18,6 +18,7 @@ using System;
 using static System.Environment;
 using Welsario.Framework;
 using Ninject;
+using LocalSettings = Welsario.MultiVox.Configuration.LocalSettings;
 
 namespace Welsario.MultiVox.DicomViewer
 {

@@ -69,7 +69,7 @@ namespace Welsario.MultiVox.DicomViewer
             // already exist.
             InitModes();
 
-            Text = Info.Product + " DICOM Viewer";
+            Text = Copyright.Info.Product + " DICOM Viewer";
             Disposed += MainForm_Disposed;
         }
 

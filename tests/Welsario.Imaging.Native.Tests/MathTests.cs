@@ -119,5 +119,60 @@ namespace Welsario.Imaging.Native.Tests
 				Assert.AreEqual(30, points[0].Y, 0.2);
 			}
 		}
+	
+		[Test]
+		public void FiltersSmoothSharpenAndDropImpulses()
+		{
+			using (var image = new ImageBuffer(5, 5, PixelFormat.sY2))
+			using (var dest = new ImageBuffer(5, 5, PixelFormat.sY2))
+			{
+				Fill(image, (x, y) => x == 2 && y == 2 ? 160 : 0);
+				Welsario.Math.Filters.FilterGauss.FilterImage(image, dest, 3);
+				// [1 2 1]/4 along each axis: 160/4 at the centre, 160/8 beside it, 160/16 diagonally.
+				Assert.AreEqual(40, At(dest, 2, 2));
+				Assert.AreEqual(20, At(dest, 3, 2));
+				Assert.AreEqual(10, At(dest, 1, 1));
+				Welsario.Math.Filters.FilterSharpen.FilterImage(image, dest);
+				Assert.AreEqual(800, At(dest, 2, 2));
+				Assert.AreEqual(-160, At(dest, 2, 1));
+				Welsario.Math.Filters.FilterMedian.FilterImage(image, dest, 3);
+				Assert.AreEqual(0, At(dest, 2, 2));
+			}
+		}
+
+		[Test]
+		public unsafe void PyramidRebuildsSourceAndAmplifiesDetail()
+		{
+			using (var image = new ImageBuffer(9, 7, PixelFormat.YF))
+			using (var dest = new ImageBuffer(9, 7, PixelFormat.YF))
+			{
+				Fill(image, (x, y) => x * 3 + y * y + (x == 4 && y == 3 ? 20 : 0));
+				using (var pyramid = new Welsario.Math.Pyramid(image, 4))
+				{
+					Assert.AreEqual(new Size(2, 1), pyramid.Buffers[3].Size);
+					pyramid.ComposePyramid(dest, new[] { 1f, 1f, 1f }, 1);
+					Assert.AreEqual(12 + 9 + 20, ((float*)((byte*)dest.Pointer.ToPointer() + 3 * dest.Pitch))[4], 1e-3);
+					pyramid.ComposePyramid(dest, new[] { 2f, 1f, 1f }, 1);
+					Assert.Greater(((float*)((byte*)dest.Pointer.ToPointer() + 3 * dest.Pitch))[4], 41 + 5);
+				}
+			}
+		}
+	
+		[Test]
+		public void MergeFindsWhereBottomFrameContinuesTopFrame()
+		{
+			System.Func<int, int, float> scene = (x, y) => (float)(100 * System.Math.Sin(x / 5.0) * System.Math.Cos(y / 7.0) + y);
+			using (var top = new ImageBuffer(48, 40, PixelFormat.YF))
+			using (var bottom = new ImageBuffer(48, 40, PixelFormat.YF))
+			{
+				Fill(top, scene);
+				Fill(bottom, (x, y) => scene(x, y + 25));
+				var processor = new MergeImagesProcessor(top, bottom, new[] { -0.5, 0.5 }, new[] { -4.8, 4.8 }, new[] { 10.0, 36.0 }, 4, null);
+				var corner = new[] { new PointF(0, 0) };
+				processor.GetResiultMatrix().TransformPoints(corner);
+				Assert.AreEqual(0, corner[0].X, 0.5);
+				Assert.AreEqual(25, corner[0].Y, 0.5);
+			}
+		}
 	}
 }

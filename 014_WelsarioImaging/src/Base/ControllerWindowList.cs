@@ -8,7 +8,7 @@ namespace Welsario.Imaging.Base
     /// List of controller windows
     /// </summary>
     /// <typeparam name="T">Some T : IControllerWindow</typeparam>
-    public class ControllerWindowList<T> : IEnumerable where T : IControllerWindow
+    public class ControllerWindowList<T> : IEnumerable<T> where T : IControllerWindow
     {
         /// <summary>
         /// Delegate for notify about controller operations
@@ -130,10 +130,14 @@ namespace Welsario.Imaging.Base
         /// Retrieves enumerator to iterate wudow list
         /// </summary>
         /// <returns>Enumerator object</returns>
-        public IEnumerator GetEnumerator ()
+        public IEnumerator<T> GetEnumerator ()
         {
             // Enumerates the live list; changing it during enumeration throws.
             return m_List.GetEnumerator ();
+        }
+        IEnumerator IEnumerable.GetEnumerator ()
+        {
+            return GetEnumerator ();
         }
         #endregion
         /// <summary>

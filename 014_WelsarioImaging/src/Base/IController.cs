@@ -111,6 +111,36 @@ namespace Welsario.Imaging.Base
     /// <summary>
     /// Lock flags as the callers name them
     /// </summary>
+    public static class ControllerLock
+    {
+        /// <summary>
+        /// Another controller drags with the mouse, so dragging must not scroll slices
+        /// </summary>
+        public const ControllerLockType MouseScrolling = ControllerLockType.MouseDrag;
+    }
+    /// <summary>
+    /// Lock flags as the callers name them
+    /// </summary>
+    public static class ControllerLockFlag
+    {
+        /// <summary>
+        /// A measurement (length, profile, ...) is being drawn; Escape belongs to it
+        /// </summary>
+        public const ControllerLockType Length = ControllerLockType.Measure;
+    }
+    /// <summary>
+    /// Lock flags as the callers name them
+    /// </summary>
+    public static class LockControl
+    {
+        public static class LockFlags
+        {
+            public const ControllerLockType Lut = ControllerLockType.Lut;
+        }
+    }
+    /// <summary>
+    /// Lock flags as the callers name them
+    /// </summary>
     public static class LockFlags
     {
         public const ControllerLockType Slice = ControllerLockType.SliceChanging;

@@ -14,7 +14,9 @@ namespace Welsario.MultiVox.Base.Controllers
 	public class WPFSwitchController : GroupController<LayoutWnd>
 	{
 		private readonly UserControl hostControl;
-		private readonly ElementHost elementHost;
+		// Typed as Control so the class loads where WPF interop is missing (Mono); the ElementHost
+		// is only made when the controller is built.
+		private readonly Control elementHost;
 
 		private readonly IWPFViewComposition composition;
 

@@ -99,6 +99,29 @@ namespace Welsario.MultiVox.Base.LAMath
             return segments.Sum() / segments.Count();
         }
 
+        /// <summary>
+        /// Index of the first smallest value; -1 for an empty sequence.
+        /// </summary>
+        public static int MinIndex(this IEnumerable<float> source)
+        {
+            int index = -1, i = 0;
+            float min = float.MaxValue;
+            foreach (var v in source)
+            {
+                if (index < 0 || v < min) { min = v; index = i; }
+                i++;
+            }
+            return index;
+        }
+
+        /// <summary>
+        /// Index of the first largest value; -1 for an empty sequence.
+        /// </summary>
+        public static int MaxIndex(this IEnumerable<float> source)
+        {
+            return source.Select(v => -v).MinIndex();
+        }
+
         public static IEnumerable<double> Lengths(this IEnumerable<Vector2> source)
         {
             // The leading zero makes the result as long as the source, so the first point sits at

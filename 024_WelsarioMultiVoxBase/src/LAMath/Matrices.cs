@@ -80,6 +80,13 @@ namespace Welsario.MultiVox.Base.LAMath
             return new Vector2(v.X * M11 + v.Y * M21, v.X * M12 + v.Y * M22);
         }
 
+        /// <summary>Transforms the points of the array in place.</summary>
+        public void TransformPoints(Vector2[] points)
+        {
+            for (int i = 0; i < points.Length; i++)
+                points[i] = TransformPoint(points[i]);
+        }
+
         public Vector2[] TransformedPoints(Vector2[] points)
         {
             var m = this;

@@ -20,6 +20,11 @@ namespace Welsario.MultiVox.Base.LAMath
             X = x; Y = y;
         }
 
+        public Vector2(PointF p)
+        {
+            X = p.X; Y = p.Y;
+        }
+
         public double Length { get { return Math.Sqrt(X * X + Y * Y); } }
 
         public double LengthSquare { get { return X * X + Y * Y; } }

@@ -2,11 +2,14 @@ using System;
 
 namespace Welsario.MultiVox.Base.LocalDB
 {
-    /// <summary>
-    /// An open session on the local database, handed to several Storage calls in a row;
-    /// disposing it closes the session.
-    /// </summary>
-    public interface IContext : IDisposable
+    public static partial class Storage
     {
+        /// <summary>
+        /// An open session on the local database, handed to several Storage calls in a row;
+        /// disposing it closes the session.
+        /// </summary>
+        public interface IContext : IDisposable
+        {
+        }
     }
 }

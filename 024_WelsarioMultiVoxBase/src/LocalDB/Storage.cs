@@ -588,6 +588,14 @@ namespace Welsario.MultiVox.Base.LocalDB
             }
         }
 
+        /// <summary>
+        /// Items of the patients whose name starts with patientName, of any patient ID.
+        /// </summary>
+        public static DicomItem[] ItemsForPatient(string patientName)
+        {
+            return ItemsForPatient(patientName, "");
+        }
+
         public static DicomItem[] ItemsForPatient(string patientName, string patientID)
         {
             using (var connection = QueryConnection())

@@ -16,22 +16,13 @@ namespace Welsario.MultiVox.Base.Native
             return new Point2D_Double() {X = point.X, Y = point.Y};
         }
 
-    
-        /// <summary>
-        /// Native view of a frame with its pixel spacing; the frame's memory stays in place until
-        /// the scope is disposed.
-        /// </summary>
-        public interface INativeMetricScope : System.IDisposable
-        {
-            NativeMetricImage NativeMetric { get; }
-        }
 
-        public static INativeMetricScope ToNativeMetricScope(this Welsario.Imaging.Image image)
+        public static Welsario.MultiVox.Base.Extensions.INativeMetricScope ToNativeMetricScope(this Welsario.Imaging.Image image)
         {
             return new NativeMetricScope(image);
         }
 
-        private sealed class NativeMetricScope : INativeMetricScope
+        private sealed class NativeMetricScope : Welsario.MultiVox.Base.Extensions.INativeMetricScope
         {
             private readonly Welsario.Imaging.IImageBufferPointerScope pointerScope;
             private readonly Welsario.Imaging.ImageBuffer buffer;
@@ -60,5 +51,19 @@ namespace Welsario.MultiVox.Base.Native
                 pointerScope.Dispose();
             }
         }
+    }
+}
+
+namespace Welsario.MultiVox.Base.Extensions
+{
+    using Welsario.MultiVox.Base.Native;
+
+    /// <summary>
+    /// Native view of a frame with its pixel spacing; the frame's memory stays in place until
+    /// the scope is disposed.
+    /// </summary>
+    public interface INativeMetricScope : System.IDisposable
+    {
+        NativeMetricImage NativeMetric { get; }
     }
 }

@@ -72,6 +72,13 @@ namespace Welsario.MultiVox.Base.Progress
             // The same progress instance feeds the dialog and the action.
             Do(() => action(progress), progress);
         }
+
+        public T Do<T>(Func<IProgressEx, T> func)
+        {
+            T result = default(T);
+            Do(progress => { result = func(progress); });
+            return result;
+        }
         /// <summary>
         /// Opens form that shows progress of some job. It doesn't block current thread, it simply shows window that reflect real progress data and blocks control to parent window. 
         /// </summary>

@@ -18,6 +18,11 @@ namespace Welsario.MultiVox.Base.Progress
         /// <param name="action"></param>
         void Do(Action<IProgressEx> action);
 
+        /// <summary>
+        /// As Do(action), returning the function's result.
+        /// </summary>
+        T Do<T>(Func<IProgressEx, T> func);
+
 
         /// <summary>
         /// Выполняет действие в фоне, одновременно отображая текущий статус.

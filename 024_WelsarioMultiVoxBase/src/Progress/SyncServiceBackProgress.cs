@@ -40,6 +40,11 @@ namespace Welsario.MultiVox.Base.Progress
             {
                 action(new SyncServiceBackProgress.PEX());
             }
+
+            public T Do<T>(Func<IProgressEx, T> func)
+            {
+                return func(new SyncServiceBackProgress.PEX());
+            }
             
             public void Do(Action action, Welsario.Framework.IProgress progress)
             {

@@ -139,6 +139,11 @@ namespace Welsario.MultiVox.Base.Properties
 			get { return ResourceManager.GetString("String_LocalDBInitializationFailed", Culture); }
 		}
 
+		public static string String_LocalStorage
+		{
+			get { return ResourceManager.GetString("String_LocalStorage", Culture); }
+		}
+
 		public static string String_Marks
 		{
 			get { return ResourceManager.GetString("String_Marks", Culture); }

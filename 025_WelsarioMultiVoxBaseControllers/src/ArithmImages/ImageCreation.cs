@@ -3,6 +3,7 @@ using System.Linq;
 using Welsario.Dicom.Lib;
 using Welsario.Framework;
 using Welsario.Imaging;
+using Welsario.MultiVox.Base;
 using Welsario.MultiVox.Base.Extensions;
 using Welsario.MultiVox.Base.DicomDataSetBuilder;
 using System;
@@ -65,7 +66,7 @@ namespace Welsario.MultiVox.BaseControllers.ArithmImages
             Information info = s_images.First().Key.Series.InfoEx as Information;
             if (info != null)
             {
-                arith_image.InfoEx = info.SameStudySeriesInfo();
+                arith_image.InfoEx = Base.SeriesInformation.Utils.SameStudySeriesInfo(info);
 
                 foreach (Image s2_image in arith_image)
                 {

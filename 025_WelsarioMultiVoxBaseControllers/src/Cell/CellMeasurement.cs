@@ -22,6 +22,7 @@ using Welsario.Framework;
 using Welsario.MultiVox.BaseControllers.Properties;
 using System.Windows.Forms;
 using Curve = Welsario.Graph.Curve;
+using Rectangle = System.Drawing.Rectangle;
 
 namespace Welsario.MultiVox.BaseControllers.Cell
 {

@@ -22,6 +22,7 @@ using Welsario.MultiVox.BaseControllers.Properties;
 using Welsario.MultiVox.Info;
 using Welsario.Windows.Forms;
 using Image = Welsario.Imaging.Image;
+using ControllerList = Welsario.Imaging.Base.ControllerList;
 
 namespace Welsario.MultiVox.BaseControllers.FilterBox
 {

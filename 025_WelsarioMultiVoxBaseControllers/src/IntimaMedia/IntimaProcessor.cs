@@ -12,6 +12,7 @@ using Welsario.Math.MV3DMath;
 using Welsario.Imaging.Windows;
 using Welsario.Graph;
 using System.Collections.Generic;
+using Curve = Welsario.Graph.Curve;
 
 namespace Welsario.MultiVox.BaseControllers.IntimaMedia
 {

@@ -21,7 +21,7 @@ namespace Welsario.MultiVox.BaseControllers.OverlayController
 		}
 		internal IOverlayDraw CreateDraw(IOverlayDataProvider overlayDataProvider)
 		{
-			return new OverlayDraw(scriptEngine, sourceSelector, overlayDataProvider);
+			return new OverlayController2.OverlayDraw(scriptEngine, sourceSelector, overlayDataProvider);
 		}
 		internal IOverlayDraw CreateDraw()
 		{

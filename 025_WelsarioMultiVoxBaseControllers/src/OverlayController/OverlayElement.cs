@@ -6,6 +6,7 @@ using Welsario.Imaging;
 using Welsario.MultiVox.Configuration;
 using Welsario.Imaging.Windows;
 using Image = Welsario.Imaging.Image;
+using LocalSettings = Welsario.MultiVox.Configuration.LocalSettings;
 
 namespace Welsario.MultiVox.BaseControllers.OverlayController
 {
@@ -72,7 +73,7 @@ namespace Welsario.MultiVox.BaseControllers.OverlayController
 				image = value;
 				if (image != null)
 				{
-					infoEx = image.InfoEx;
+					infoEx = image.InfoEx as MultiVox.Base.IInfoEx;
 					image.InfoExChanged += image_InfoExChanged;
 				}
 				UpdateBoxesText();

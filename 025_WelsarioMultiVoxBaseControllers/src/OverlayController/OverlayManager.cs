@@ -4,6 +4,7 @@ using Welsario.Imaging.Windows;
 using Welsario.MultiVox.Configuration;
 using Welsario.MultiVox.BaseControllers.OverlayController2;
 using Welsario.EntLib.Logging;
+using LocalSettings = Welsario.MultiVox.Configuration.LocalSettings;
 
 namespace Welsario.MultiVox.BaseControllers.OverlayController
 {

@@ -13,6 +13,7 @@ using Welsario.MultiVox.FilmMaker.PrintController;
 using Welsario.MultiVox.Info;
 using RectangleF = System.Drawing.RectangleF;
 using Welsario.Windows.Forms;
+using Welsario.Windows.Controls;
 using Welsario.EntLib.Logging;
 
 

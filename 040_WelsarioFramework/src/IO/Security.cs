@@ -18,7 +18,7 @@ namespace Welsario.Framework.IO
 		/// <summary>
 		/// Lets everyone (the World SID) read and write the file.
 		/// </summary>
-		public static void AddReadWriteRightsToWorldSid(FileInfo file)
+		public static void AddReadWriteRightsToWorldSid(this FileInfo file)
 		{
 			FileSecurity security = file.GetAccessControl();
 			security.AddAccessRule(new FileSystemAccessRule(World, FileSystemRights.Read | FileSystemRights.Write | FileSystemRights.Modify, AccessControlType.Allow));
@@ -28,7 +28,7 @@ namespace Welsario.Framework.IO
 		/// <summary>
 		/// Lets everyone read and write the folder and, by inheritance, what it holds.
 		/// </summary>
-		public static void AddReadWriteRightsToWorldSid(DirectoryInfo directory)
+		public static void AddReadWriteRightsToWorldSid(this DirectoryInfo directory)
 		{
 			DirectorySecurity security = directory.GetAccessControl();
 			security.AddAccessRule(new FileSystemAccessRule(World, FileSystemRights.Read | FileSystemRights.Write | FileSystemRights.Modify,

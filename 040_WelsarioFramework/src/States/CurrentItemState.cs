@@ -39,8 +39,15 @@ namespace Welsario.Framework.States
 			set { Item = (T)value; }
 		}
 
+		/// <summary>
+		/// Called on every change, before the events.
+		/// </summary>
+		public Action ItemChangedAction { get; set; }
+
 		protected virtual void OnItemChanged(T oldItem, T newItem)
 		{
+			if (ItemChangedAction != null)
+				ItemChangedAction();
 			if (ItemChanged != null)
 				ItemChanged(this, EventArgs.Empty);
 			if (ValueChanged != null)

@@ -30,7 +30,7 @@ namespace Welsario.MultiVox.BaseControllers.Densitometry.View
             this.window = window;
             this.markersState = markersState;
 
-            disposablesCollection.Add(windowElementItemFabric.CreateItem(window, markersDisplayCollection));
+            disposablesCollection.Add(windowElementItemFabric.CreateItem((IPaintGraphicsOverlays)window, markersDisplayCollection));
 
             // Both a frame switch and any change to the markers collection rebuild the display
             // list, so the two event kinds are reduced to a plain signal.

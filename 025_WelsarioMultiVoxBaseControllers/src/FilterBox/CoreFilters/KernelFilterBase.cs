@@ -62,7 +62,7 @@ namespace Welsario.MultiVox.BaseControllers.FilterBox.CoreFilters
                 get { return series; }
             }
             
-            public KernelFilterSession(ImageSeries series, Kernel kernel, int iter, PixelFormat[] quickFormats)
+            public KernelFilterSession(ImageSeries series, Kernel kernel, int iter, params PixelFormat[] quickFormats)
             {
                 this.formats = quickFormats;
                 this.series = series;

@@ -99,17 +99,17 @@ namespace Welsario.MultiVox.BaseControllers.FilterBox.Moire
                                 // conversion so out-of-range values don't wrap.
                                 if (destBuffer.Format == PixelFormat.Y)
                                 {
-                                    buffer.ThresholdF(0.0f, 255.0f);
+                                    ImageSubtract.ThresholdF(buffer, 0.0f, 255.0f);
                                 }
 
                                 if (destBuffer.Format == PixelFormat.Y2)
                                 {
-                                    buffer.ThresholdF(0, 65536.0f);
+                                    ImageSubtract.ThresholdF(buffer, 0, 65536.0f);
                                 }
 
                                 if (destBuffer.Format == PixelFormat.sY2)
                                 {
-                                    buffer.ThresholdF(-32768, 32767.0f);
+                                    ImageSubtract.ThresholdF(buffer, -32768, 32767.0f);
                                 }
 
                                 Welsario.Imaging.ImageConverters.Convert(roi, destBuffer);

@@ -412,7 +412,7 @@ namespace Welsario.MultiVox.BaseControllers.PyramidCompression.Tests
                 img.Lut.Params = frame.Lut.Params;
             }
             img.Lut.Inversion = frame.Lut.Inversion;
-            img.ToFile(string.Format("cu_{0}.png", id));
+            img.ToFile(string.Format("cu_{0}.png", id), (DrawOverlays)null);
             img.Detach();
         }
 

@@ -7,6 +7,7 @@ using Welsario.MultiVox.Base.Context;
 using System.Linq;
 using Welsario.MultiVox.Base;
 using Ninject;
+using NUnit.Framework;
 
 namespace Welsario.MultiVox.BaseControllers.Tests.AMPTests
 {

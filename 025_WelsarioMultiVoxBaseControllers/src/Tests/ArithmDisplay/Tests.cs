@@ -21,8 +21,8 @@ namespace Welsario.MultiVox.BaseControllers.Tests.ArithmDisplay
 			using (new MVoxTestContextHelper(false, false))
 			{
 				ImageSeriesList.Default.Clear();
-				var items = LocalDB.Storage.ItemsForPatient(TestConsts.CT_Filter, "").ToArray();
-				LocalDB.Storage.UpdateAddedDateStateForItems(items);
+				var items = Base.LocalDB.Storage.ItemsForPatient(TestConsts.CT_Filter, "").ToArray();
+				Base.LocalDB.Storage.UpdateAddedDateStateForItems(items);
 				LocalCacheHelper.AsyncDicomLoading(LocalCacheHelper.GetLoadingItems(items.Select(w => w.FilePath).ToArray()), false);
 
 				// Only single-component CT series are taken; the dialog works on two of them.

@@ -19,8 +19,8 @@ namespace Welsario.MultiVox.BaseControllers.Tests.DispersionCalc
 			using (new MVoxTestContextHelper(false, false))
 			{
 				ImageSeriesList.Default.Clear();
-				var items = LocalDB.Storage.ItemsForPatient(TestConsts.CT_Filter, "").ToArray();
-				LocalDB.Storage.UpdateAddedDateStateForItems(items);
+				var items = Base.LocalDB.Storage.ItemsForPatient(TestConsts.CT_Filter, "").ToArray();
+				Base.LocalDB.Storage.UpdateAddedDateStateForItems(items);
 				LocalCacheHelper.AsyncDicomLoading(LocalCacheHelper.GetLoadingItems(items.Select(w => w.FilePath).ToArray()), false);
 
 				// Only series with more than one component per pixel are used; First throws if

@@ -394,10 +394,10 @@ namespace Welsario.MultiVox.Mode2D.DicomQR
 
         void SaveState()
         {
-            // This reads the Period property by reflection from the object ToComboObject produced,
+            // This reads the Value property by reflection from the object ToComboObject produced,
             // so a period must be selected.
             SerializableSettings<QRUserSettings>.Instance.Period = 
-                (Period)comboBox_Period.SelectedItem.GetType().GetProperty("Period").GetValue(comboBox_Period.SelectedItem, null);
+                (Period)comboBox_Period.SelectedItem.GetType().GetProperty("Value").GetValue(comboBox_Period.SelectedItem, null);
 
             SerializableSettings<QRUserSettings>.Instance.LastModalityFilter = Modalities;
 

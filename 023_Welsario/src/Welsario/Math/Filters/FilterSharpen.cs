@@ -6,6 +6,34 @@ namespace Welsario.Math.Filters
     public class FilterSharpen
     {
         /// <summary>
+        /// 3x3 sharpening: each sample becomes 5 times itself less its four neighbours (edge
+        /// pixels repeated), clamped to the format's range; a flat area stays as it is.
+        /// </summary>
+        public static void FilterImage(ImageBuffer source, ImageBuffer dest)
+        {
+            FilterPlanes.CheckPair(source, dest);
+            int width = source.Width, height = source.Height;
+            float[][] planes = FilterPlanes.Read(source);
+            for (int c = 0; c < planes.Length; c++)
+            {
+                if (FilterPlanes.IsAlpha(source.Format, c))
+                    continue;
+                float[] p = planes[c], result = new float[p.Length];
+                for (int y = 0; y < height; y++)
+                {
+                    int up = System.Math.Max(y - 1, 0) * width, down = System.Math.Min(y + 1, height - 1) * width;
+                    for (int x = 0; x < width; x++)
+                    {
+                        int left = System.Math.Max(x - 1, 0), right = System.Math.Min(x + 1, width - 1);
+                        result[y * width + x] = 5 * p[y * width + x] - p[up + x] - p[down + x] - p[y * width + left] - p[y * width + right];
+                    }
+                }
+                planes[c] = result;
+            }
+            FilterPlanes.Write(planes, dest);
+        }
+
+        /// <summary>
         /// Unsharp masking: dest = source + k * (source - smoothed), clamped to the format's range.
         /// smoothedImage is only size-checked but is read with source's sample type. Example:
         /// source 100, smoothed 80, k 0.5 gives 110. k 0 copies source; k -1 gives smoothed.

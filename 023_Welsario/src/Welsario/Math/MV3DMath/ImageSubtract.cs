@@ -567,6 +567,14 @@ namespace Welsario.Math.MV3DMath
         }
 
         /// <summary>
+        /// Averages all buffers into dest, every frame with weight 1.
+        /// </summary>
+        public static void Middle(Imaging.IImageBuffer[] buffers, Imaging.ImageBuffer dest, Welsario.Framework.IProgress progress)
+        {
+            Middle(buffers, dest, progress, null);
+        }
+
+        /// <summary>
         /// Averages all buffers into dest. When coeff is given, each frame is scaled by its weight,
         /// but the total is still divided by buffers.Length, not by the sum of the weights. For
         /// example, two frames of 100 with weights 2 and 2 give 200.

@@ -7,10 +7,9 @@ using Welsario.MultiVox.Base.Testing;
 using Welsario.MultiVox.BaseControllers.Tests;
 using Welsario.MultiVox.BaseControllers.VideoExport.AVIModule;
 using Welsario.MultiVox.BaseControllers.VideoExport.Base;
-using Welsario.MultiVox.BaseControllers.VideoExport.FF.NinjectModule;
 using Ninject;
 using NUnit.Framework;
-using Module = Welsario.MultiVox.BaseControllers.VideoExport.FF.NinjectModule.Module;
+using Module = Welsario.MultiVox.BaseControllers.VideoExport.FF.Module;
 
 namespace Welsario.MultiVox.BaseControllers.VideoExport.FF.Tests
 {

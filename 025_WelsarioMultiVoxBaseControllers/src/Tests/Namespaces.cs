@@ -1,0 +1,4 @@
+// Namespace that the test files name in using directives but take no types from.
+namespace Welsario.MultiVox.Base.Context
+{
+}
