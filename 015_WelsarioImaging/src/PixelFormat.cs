@@ -56,6 +56,10 @@ namespace Welsario.Imaging
 		private readonly bool m_Signed;
 		private readonly bool m_ByPlain;
 
+		/// <summary>
+		/// No format chosen yet: zero bytes per component.
+		/// </summary>
+		public static readonly PixelFormat Undefined = new PixelFormat();
 		public static readonly PixelFormat Y = new PixelFormat(1, ColorCoding.Y);
 		public static readonly PixelFormat Y2 = new PixelFormat(2, ColorCoding.Y);
 		public static readonly PixelFormat sY2 = new PixelFormat(2, ColorCoding.Y, true, false);

@@ -8,7 +8,9 @@ namespace Welsario.MultiVox.Base
 	public enum PatientFindType
 	{
 		LastName,
-		CardCode
+		CardCode,
+		// Either field.
+		Any
 	}
 
 	/// <summary>

@@ -61,7 +61,7 @@ namespace Welsario.MultiVox.Base
     /// Returns Guid.Empty when there are no notes, no ParentSeries child or an empty Guid
     /// attribute; a malformed Guid throws.
     /// </summary>
-    public static Guid ParentSeriesGuid(ImageSeries series)
+    public static Guid ParentSeriesGuid(this ImageSeries series)
     {
       if (series.SeriesDbInfo == null)
         return Guid.Empty;

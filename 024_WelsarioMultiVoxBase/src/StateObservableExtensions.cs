@@ -1,6 +1,9 @@
 namespace Welsario.MultiVox.Base
 {
     using System;
+    using System.Collections.Generic;
+    using System.Collections.ObjectModel;
+    using System.Collections.Specialized;
     using System.Reactive;
     using System.Reactive.Linq;
     using Welsario.Framework.States;
@@ -24,6 +27,35 @@ namespace Welsario.MultiVox.Base
             return Observable.FromEventPattern<EventHandler, EventArgs>(
                 h => collection.ItemsChanged += h,
                 h => collection.ItemsChanged -= h);
+        }
+
+        /// <summary>
+        /// The collection's CollectionChanged events.
+        /// </summary>
+        public static IObservable<EventPattern<NotifyCollectionChangedEventArgs>> ToObservableEventPattern<T>(this ObservableCollection<T> collection)
+        {
+            return Observable.FromEventPattern<NotifyCollectionChangedEventHandler, NotifyCollectionChangedEventArgs>(
+                h => collection.CollectionChanged += h,
+                h => collection.CollectionChanged -= h);
+        }
+
+        /// <summary>
+        /// The state's ItemChanged events.
+        /// </summary>
+        public static IObservable<EventPattern<EventArgs>> ToObservableEventPattern<T>(this ICurrentItemState<T> state)
+        {
+            return Observable.FromEventPattern<EventHandler, EventArgs>(
+                h => state.ItemChanged += h,
+                h => state.ItemChanged -= h);
+        }
+
+        /// <summary>
+        /// Adds the items one by one, each raising its own CollectionChanged.
+        /// </summary>
+        public static void AddRange<T>(this ObservableCollection<T> collection, IEnumerable<T> items)
+        {
+            foreach (var item in items)
+                collection.Add(item);
         }
     }
 }

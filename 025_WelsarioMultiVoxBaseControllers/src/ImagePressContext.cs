@@ -88,9 +88,9 @@ namespace Welsario.MultiVox.BaseControllers
                 // Spaces become '^', the DICOM component separator. For example, "Smith John"
                 // becomes "Smith^John".
                 patientModule.Name = patient.FullName.Replace(' ', '^').ToEng();
-                if (patient.Sex == enSexType.stMale)
+                if (patient.Sex == Sex.Male)
                     patientModule.Sex = "M";
-                else if (patient.Sex == enSexType.stFemale)
+                else if (patient.Sex == Sex.Female)
                     patientModule.Sex = "F";
                 else
                     patientModule.Sex = "O";

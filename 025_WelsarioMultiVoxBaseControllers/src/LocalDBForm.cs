@@ -383,7 +383,7 @@ namespace Welsario.MultiVox.BaseControllers
                                 bpr.SynchronizedProgress.Maximum = di.rows.Length;
                                 // A single storage context is shared by every removal in this
                                 // loop.
-                                using (Base.LocalDB.IContext context = Base.LocalDB.Storage.QueryContext())
+                                using (Base.LocalDB.Storage.IContext context = Base.LocalDB.Storage.QueryContext())
                                 {
                                     foreach (var row in di.rows)
                                     {

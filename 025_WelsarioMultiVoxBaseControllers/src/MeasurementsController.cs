@@ -696,9 +696,9 @@ namespace Welsario.MultiVox.BaseControllers
 			}
 			else
 			{
-				// A canceled measurement restarts on a click, but only in one of the windows it
-				// was started for.
-				if (currentMeasurement.Status == MeasureStatus.Canceled)
+				// A measurement not started yet, or a canceled one, starts on a click, but only in
+				// one of the windows it was started for.
+				if (currentMeasurement.Status == MeasureStatus.None || currentMeasurement.Status == MeasureStatus.Canceled)
 				{
 					bool isThisWindow = false;
 					foreach (IMeasureHandlerWnd currentWnd in currentWindows)

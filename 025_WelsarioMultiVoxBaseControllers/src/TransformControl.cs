@@ -178,6 +178,15 @@ namespace Welsario.MultiVox.BaseControllers
             }
         }
 
+        /// <summary>
+        /// Raised when the apply-to-series button is switched on or off.
+        /// </summary>
+        internal event EventHandler IsAutoChanged
+        {
+            add { toolStripButton_ApplyToSeriesAuto.CheckedChanged += value; }
+            remove { toolStripButton_ApplyToSeriesAuto.CheckedChanged -= value; }
+        }
+
         public bool IsAuto
         {
             get

@@ -57,6 +57,33 @@ namespace Welsario.MultiVox.BaseControllers
             set { m_Control.IsAuto = value; }
         }
 
+        public event EventHandler IsAutoCheckedChange
+        {
+            add { m_Control.IsAutoChanged += value; }
+            remove { m_Control.IsAutoChanged -= value; }
+        }
+
+        /// <summary>
+        /// The next left-button drag on an active window chooses the area to zoom to.
+        /// </summary>
+        public void PerformZoomArea()
+        {
+            ZoomArea();
+        }
+
+        public void PerformRestoreGeometry()
+        {
+            RestoreTransform();
+        }
+
+        /// <summary>
+        /// Fits the frames into the size of the first active window, as the toolbar button does.
+        /// </summary>
+        public void PerformFitToWindow()
+        {
+            m_Control.toolStripButton_FitWindow_Click(this, EventArgs.Empty);
+        }
+
         /// <summary>
         /// True while the key (a System.Windows.Forms.Keys value) is held down in this application.
         /// </summary>

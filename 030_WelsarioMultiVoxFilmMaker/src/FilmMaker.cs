@@ -9,6 +9,8 @@ using Welsario.MultiVox.Configuration;
 using Welsario.Math.MV3DMath;
 using Image = Welsario.Imaging.Image;
 using Rectangle = System.Drawing.Rectangle;
+using OverlayController = Welsario.MultiVox.BaseControllers.OverlayController;
+using LocalSettings = Welsario.MultiVox.Configuration.LocalSettings;
 
 namespace Welsario.MultiVox.FilmMaker
 {

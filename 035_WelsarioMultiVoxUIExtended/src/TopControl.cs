@@ -804,7 +804,7 @@ namespace Welsario.MultiVox.UI.Extended
 
         private void toolStripButton_PrintOnPaper_Click(object sender, EventArgs e)
         {
-            printController.Print(quick: true);
+            printController.Print(fastPrint: true);
         }
 
         private void toolStripButton_Cursor_CheckedChanged(object sender, EventArgs e)
@@ -834,7 +834,7 @@ namespace Welsario.MultiVox.UI.Extended
             // A null template leaves nothing printed.
             if (template != null)
             {
-                printController.Print(quick: true, template: template);
+                printController.Print(fastPrint: true, template: template);
             }       
         }
 

@@ -48,5 +48,25 @@ namespace Welsario.Imaging.Tests
 			Assert.AreEqual("abc", back.Text);
 			Assert.AreEqual(3f, back.MetricFontSize);
 		}
+	
+		[Test]
+		public unsafe void BinaryOverlay_OnlyVisibleBitsDrawnOverWindow()
+		{
+			using (var bits = new ImageBuffer(3, 1, PixelFormat.Y))
+			using (var mask = new ImageBuffer(3, 1, PixelFormat.Y))
+			using (var window = new ImageBuffer(3, 1, PixelFormat.BGRA))
+			{
+				byte* b = (byte*)bits.Pointer.ToPointer();
+				b[0] = 1; b[1] = 2; b[2] = 0;
+				mask.Initialize(0);
+				window.Initialize(0);
+				// Overlay bit 0 shown, bit 1 hidden.
+				Native.BinaryOverlayBufferDraw.OverlayOROperation(bits, mask, new[] { true, false });
+				Native.BinaryOverlayBufferDraw.DrawOR(mask, window, Color.White);
+				Assert.AreEqual(255, window.GetValue(0, 0, ColorComponent.Y));
+				Assert.AreEqual(0, window.GetValue(1, 0, ColorComponent.Y));
+				Assert.AreEqual(0, window.GetValue(2, 0, ColorComponent.Y));
+			}
+		}
 	}
 }

@@ -33,5 +33,32 @@ namespace Welsario.MultiVox.Base.Tests
 
 			Assert.Throws<ArgumentException>(() => AlgebraMath.TransformSpaceToNewCoordinates(dx, dx, dz));
 		}
+	
+
+		[Test]
+		public void NativeMatrixInverseUndoesTheProductOnAColumn()
+		{
+			// The snake step's use: a 3x3 system, a column of 3 values (new Matrix(1, 3)).
+			using (var a = new LAMatrix.Matrix(3, 3, new double[] { 4, 1, 0, 1, 3, 1, 0, 1, 2 }))
+			using (var inverse = a.Invert())
+			using (var x = new LAMatrix.Matrix(1, 3))
+			using (var ax = new LAMatrix.Matrix(1, 3))
+			using (var back = new LAMatrix.Matrix(1, 3))
+			{
+				x.Load(new double[] { 1, -2, 5 });
+				LAMatrix.Matrix.Multiply(a, x, ax);
+				var product = new double[3];
+				ax.Store(product);
+				Assert.AreEqual(new double[] { 2, 0, 8 }, product);
+
+				LAMatrix.Matrix.Multiply(inverse, ax, back);
+				var result = new double[3];
+				back.Store(result);
+				Assert.AreEqual(1, result[0], 1e-9);
+				Assert.AreEqual(-2, result[1], 1e-9);
+				Assert.AreEqual(5, result[2], 1e-9);
+				Assert.Throws<ArgumentException>(() => LAMatrix.Matrix.Multiply(x, a, back));
+			}
+		}
 	}
 }

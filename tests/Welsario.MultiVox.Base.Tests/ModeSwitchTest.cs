@@ -78,7 +78,8 @@ namespace Welsario.MultiVox.Base.Tests
 			return mode.MainMenu.Items.OfType<ToolStripMenuItem>().First(w => w.Text == text);
 		}
 
-		[Test]
+		// A failure inside ModeSwitcher.Add shows a modal error box; the timeout ends the test then.
+		[Test, Timeout(120000)]
 		public void SwitchingModesTurnsTheirControllersOnAndOff()
 		{
 			using (var form = new Form())

@@ -1,49 +1,33 @@
 using System;
 using System.IO;
+using System.Linq;
 using System.Net;
 using System.Net.Sockets;
-using System.Threading;
 using NUnit.Framework;
 using Welsario.Dicom.Lib;
 using Welsario.Dicom.Services;
+using Welsario.Framework;
+using Welsario.MultiVox.Base.LocalDB;
 using Welsario.MultiVox.Mode2D.DicomQR;
+using Welsario.MultiVox.Mode2D.DicomQR.Retrieve;
+using Welsario.PacsServer;
 
 namespace Welsario.MultiVox.Tests
 {
 	/// <summary>
-	/// The study query of the Q/R window (Session) against a C-FIND SCP built here on the
-	/// program's DICOM server classes: it answers one study and keeps the identifier it got.
+	/// The Q/R window's query (Session) and retrieve (Retriever with the local-storage storer)
+	/// against the PACS stand-in (stubs/Welsario.PacsServer) over a folder of three images in two
+	/// studies. The program finds the PACS through its Q/R settings (QRSettings.Items), and the
+	/// PACS sends C-MOVE results to the AE title and port of those settings.
 	/// </summary>
 	[TestFixture]
 	public class QueryRetrieveTests
 	{
-		const string StudyUid = "1.2.826.0.1.3680043.2.1125.77.1";
+		const string StudyCT = "1.2.826.0.1.3680043.2.1125.77.1";
+		const string StudyMR = "1.2.826.0.1.3680043.2.1125.77.2";
 
-		class FindScp : IDicomMessageProcessorBuilder, IDicomMessageProcessor
-		{
-			public DicomDataSet Received;
-
-			public IDicomMessageProcessor CreateInstance(string aeTitle) { return this; }
-			public bool IsSupportAbstractSyntax(string name)
-			{
-				return DicomLib.SOPClassUID.GetServiceType(name) == DicomLib.ServiceType.QueryRetrieveService;
-			}
-			public void ConfigureSession(DicomServerSession session) { }
-
-			public bool ProcessMessage(IDimseConnector connector, PresentationContextInfo context, DicomServParams command, Stream data)
-			{
-				var rq = (DicomCFindRqParams)command;
-				Received = context.ReadDataSet(data);
-				var study = new DicomDataSet();
-				study.Add(new DicomElement(0x00080052, DicomLib.VR.CS, "STUDY"));
-				study.Add(new DicomElement(0x00100010, DicomLib.VR.PN, "Test^Patient"));
-				study.Add(new DicomElement(0x0020000D, DicomLib.VR.UI, StudyUid));
-				connector.SendMessage(context, new DicomCFindRspParams(rq, DicomCFindRspParams.ResponseStatusEnum.Pending), study);
-				connector.SendMessage(context, new DicomCFindRspParams(rq, DicomCFindRspParams.ResponseStatusEnum.Success));
-				return true;
-			}
-			public void OnLeaveSession(IDimseConnector connector) { }
-		}
+		string folder;
+		PacsStandIn pacs;
 
 		static int FreePort()
 		{
@@ -54,66 +38,72 @@ namespace Welsario.MultiVox.Tests
 			return p;
 		}
 
-		static string Text(object value)
+		static void WriteImage(string path, string patientID, string modality, string study, int instance)
 		{
-			var a = value as Array;
-			if (a == null) return Convert.ToString(value);
-			var parts = new string[a.Length];
-			for (int i = 0; i < a.Length; i++)
-				parts[i] = a.GetValue(i) is DateTime ? ((DateTime)a.GetValue(i)).ToString("yyyyMMdd") : Convert.ToString(a.GetValue(i));
-			return string.Join("\\", parts);
+			var ds = new DicomDataSet();
+			ds.Add(new DicomElement(0x00080016, DicomLib.VR.UI, DicomLib.SOPClassUID.STORE_SC));
+			ds.Add(new DicomElement(0x00080018, DicomLib.VR.UI, study + ".1." + instance));
+			ds.Add(new DicomElement(0x00080020, DicomLib.VR.DA, DateTime.Now.Date));
+			ds.Add(new DicomElement(0x00080060, DicomLib.VR.CS, modality));
+			ds.Add(new DicomElement(0x00100010, DicomLib.VR.PN, "Test^" + patientID));
+			ds.Add(new DicomElement(0x00100020, DicomLib.VR.LO, patientID));
+			ds.Add(new DicomElement(0x0020000D, DicomLib.VR.UI, study));
+			ds.Add(new DicomElement(0x0020000E, DicomLib.VR.UI, study + ".1"));
+			ds.Add(new DicomElement(0x00200011, DicomLib.VR.IS, 1));
+			ds.Add(new DicomElement(0x00200013, DicomLib.VR.IS, instance));
+			using (var stream = File.Create(path))
+			using (var writer = new DicomFileWriter(stream))
+				writer.Write(ds);
 		}
 
-		static QRSettings.QRSourceItem Source(int port)
+		[OneTimeSetUp]
+		public void StartPacs()
 		{
-			return new QRSettings.QRSourceItem { Name = "PACS", AETitle = "TESTSCP", Address = "127.0.0.1", Port = port };
+			folder = Path.Combine(Path.GetTempPath(), "mvqr-" + Guid.NewGuid().ToString("N"));
+			Directory.CreateDirectory(Path.Combine(folder, "pacs"));
+			WriteImage(Path.Combine(folder, "pacs", "ct1.dcm"), "P-1", "CT", StudyCT, 1);
+			WriteImage(Path.Combine(folder, "pacs", "ct2.dcm"), "P-1", "CT", StudyCT, 2);
+			WriteImage(Path.Combine(folder, "pacs", "mr1.dcm"), "P-2", "MR", StudyMR, 1);
+
+			var settings = SerializableSettings<QRSettings>.Instance;
+			settings.CallingAETitle = "MVTEST";
+			settings.QRCMovePort = FreePort();
+			settings.BackgroundLoading = false;
+			pacs = new PacsStandIn(Path.Combine(folder, "pacs"), FreePort(), "TESTPACS");
+			pacs.MoveDestinations["MVTEST"] = new IPEndPoint(IPAddress.Loopback, settings.QRCMovePort);
+			pacs.Start();
+			settings.Items = new[]
+			{
+				new QRSettings.QRSourceItem { Name = "PACS", AETitle = pacs.AETitle, Address = "127.0.0.1", Port = pacs.Port, UseMOVE = true }
+			};
 		}
 
-		static CStudyResponce[] Find(QRSettings.QRSourceItem source, Query query)
+		[OneTimeTearDown]
+		public void StopPacs()
+		{
+			pacs.Stop();
+			Directory.Delete(folder, true);
+		}
+
+		static CStudyResponce[] Find(Query query)
 		{
 			var session = new Session();
-			return session.EndQuery(session.BeginQuery(source, query, null, null));
+			return session.EndQuery(session.BeginQuery(SerializableSettings<QRSettings>.Instance.Items[0], query, null, null));
 		}
 
 		[Test]
-		public void StudyQuery_SendsFilterKeysAndReturnsFoundStudies()
+		public void StudyQuery_FindsTheStudiesOfThePacs_AndOnlyThoseMatchingTheFilter()
 		{
-			var scp = new FindScp();
-			int port = FreePort();
-			var engine = new DicomServerEngine(new DicomServerEngineConfig2
-			{
-				EndPoint = new IPEndPoint(IPAddress.Loopback, port),
-				AETitle = "TESTSCP",
-				CheckCalledAETitle = true,
-				MaxPDataLen = 16384,
-				AlternateAETitles = new string[0],
-				Clients = new IDicomServerClientConfig[0],
-				BuildersList = new IDicomMessageProcessorBuilder[] { scp }
-			});
-			engine.Start();
-			try
-			{
-				for (int i = 0; i < 100; i++)
-				{
-					try { using (new TcpClient("127.0.0.1", port)) break; }
-					catch (SocketException) { Thread.Sleep(50); }
-				}
-				// The last week runs from seven days back up to the start of tomorrow.
-				var period = Period.LastWeek.ToDateTimePeriod();
-				Assert.AreEqual(new DateTime?[] { DateTime.Now.Date.AddDays(-7), DateTime.Now.Date.AddDays(1) }, period);
-				var found = Find(Source(port), new Query { PatientID = "P-1", Modalities = new[] { "CT", "MR" }, DateFrom = period[0], DateTo = period[1] });
+			var all = Find(new Query());
+			CollectionAssert.AreEquivalent(new[] { StudyCT, StudyMR }, all.Select(s => s.studyReponse.StudyInstanceUID).ToArray());
+			Assert.AreEqual("PACS", all[0].source.Name);
 
-				Assert.AreEqual(1, found.Length);
-				Assert.AreEqual(StudyUid, found[0].studyReponse.StudyInstanceUID);
-				Assert.AreEqual("PACS", found[0].source.Name);
-				Assert.AreEqual("P-1", Text(scp.Received.GetData(0x00100020)));
-				Assert.AreEqual("CT\\MR", Text(scp.Received.GetData(0x00080061)));
-				Assert.IsNotNull(scp.Received.FindItem(0x00080020));
-			}
-			finally
-			{
-				engine.Dispose();
-			}
+			var period = Period.LastWeek.ToDateTimePeriod();
+			var found = Find(new Query { PatientID = "P-1", Modalities = new[] { "CT" }, DateFrom = period[0], DateTo = period[1] });
+			Assert.AreEqual(new[] { StudyCT }, found.Select(s => s.studyReponse.StudyInstanceUID).ToArray());
+			Assert.AreEqual("P-1", found[0].studyReponse.PatientID);
+
+			Assert.IsEmpty(Find(new Query { PatientID = "P-1", Modalities = new[] { "MR" } }));
 		}
 
 		[Test]
@@ -122,9 +112,56 @@ namespace Welsario.MultiVox.Tests
 			var session = new Session();
 			string last = null;
 			session.QueryStateChanged += (s, text, state) => last = text;
-			var result = session.EndQuery(session.BeginQuery(Source(FreePort()), new Query(), null, null));
+			var source = new QRSettings.QRSourceItem { Name = "none", AETitle = "NONE", Address = "127.0.0.1", Port = FreePort() };
+			var result = session.EndQuery(session.BeginQuery(source, new Query(), null, null));
 			Assert.IsNull(result);
 			Assert.AreEqual("C-Find request failed", last);
+		}
+
+		class ProgressRecord : IDicomProgressContainer
+		{
+			public bool Finished;
+			public void Progress(IRetrieveProgressResponse progress) { }
+			public void Finish() { Finished = true; }
+			public bool IsCanceled { get { return false; } }
+		}
+
+		[Test]
+		public void StudyMove_StoresTheFoundStudyInTheLocalStorage()
+		{
+			string dbPath = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.CommonApplicationData), "MVXLocalDB.sdf");
+			bool dbExisted = File.Exists(dbPath);
+			string storagePath = SerializableSettings<LocalDBSettings>.Instance.StoragePath;
+			SerializableSettings<LocalDBSettings>.Instance.StoragePath = Path.Combine(folder, "storage");
+			StoreInformation[] stored = new StoreInformation[0];
+			try
+			{
+				Storage.Init();
+				var study = Find(new Query { PatientID = "P-1" }).Single();
+				var progress = new ProgressRecord();
+
+				stored = new Retriever(study, null, progress, new MultiVoxStorerFactory(), null).GetItems().ToArray();
+
+				CollectionAssert.AreEquivalent(new[] { StudyCT + ".1.1", StudyCT + ".1.2" }, stored.Select(s => s.InstanceUID).ToArray());
+				Assert.IsTrue(stored.All(s => File.Exists(s.FilePath) && s.FilePath.StartsWith(Path.Combine(folder, "storage"))));
+				CollectionAssert.AreEquivalent(stored.Select(s => s.FilePath).ToArray(), Storage.FilesWithStudyInstanceUID(StudyCT));
+				Assert.IsEmpty(Storage.FilesWithStudyInstanceUID(StudyMR));
+				Assert.IsTrue(progress.Finished);
+			}
+			finally
+			{
+				SerializableSettings<LocalDBSettings>.Instance.StoragePath = storagePath;
+				if (!dbExisted)
+				{
+					if (File.Exists(dbPath)) File.Delete(dbPath);
+				}
+				else
+				{
+					using (var context = Storage.QueryContext())
+						foreach (var s in stored)
+							Storage.RemoveItem(s.InstanceUID, context);
+				}
+			}
 		}
 	}
 }

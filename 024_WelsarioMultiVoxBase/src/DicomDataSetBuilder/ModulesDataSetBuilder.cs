@@ -5,13 +5,17 @@ using Welsario.Dicom.Lib;
 namespace Welsario.MultiVox.Base.DicomDataSetBuilder
 {
     /// <summary>
-    /// Copies the chosen modules from a source data set. Elements missing from the source are
-    /// left out, without the Type 1 check.
+    /// Copies modules from a source data set: the general ones every image has (patient, study,
+    /// series, equipment, image) and those added with AddModuleType. Elements missing from the
+    /// source are left out, without the Type 1 check.
     /// </summary>
     public class ModulesDataSetBuilder : IDataSetBuilder
     {
         private readonly DicomDataSet source;
-        private readonly List<Type> moduleTypes = new List<Type>();
+        private readonly List<Type> moduleTypes = new List<Type>
+        {
+            typeof(PatientModule), typeof(StudyModule), typeof(SeriesModule), typeof(EquipmentModule), typeof(ImageModule)
+        };
 
         public ModulesDataSetBuilder(DicomDataSet source)
         {
@@ -20,7 +24,8 @@ namespace Welsario.MultiVox.Base.DicomDataSetBuilder
 
         public void AddModuleType(Type moduleType)
         {
-            moduleTypes.Add(moduleType);
+            if (!moduleTypes.Contains(moduleType))
+                moduleTypes.Add(moduleType);
         }
 
         public void UpdateDataSet(DicomDataSet dataSet)

@@ -170,11 +170,11 @@ namespace Welsario.MultiVox.BaseControllers.DICOMSend
 
 			textBox_CallingAetitle.Text = SerializableSettings<ControllersSettings>.Instance.DICOMSendCallingAETitile;
 
-			dateTimePicker_BirthDate.MinDate = DateTime.MinValue;
-			dateTimePicker_BirthDate.MaxDate = DateTime.MaxValue;
+			dateTimePicker_BirthDate.MinDate = DateTimePicker.MinimumDateTime;
+			dateTimePicker_BirthDate.MaxDate = DateTimePicker.MaximumDateTime;
 
-			dateTimePicker_StudyDate.MinDate = DateTime.MinValue;
-			dateTimePicker_StudyDate.MaxDate = DateTime.MaxValue;
+			dateTimePicker_StudyDate.MinDate = DateTimePicker.MinimumDateTime;
+			dateTimePicker_StudyDate.MaxDate = DateTimePicker.MaximumDateTime;
 			
 			UpdateDestinationCombo();
 

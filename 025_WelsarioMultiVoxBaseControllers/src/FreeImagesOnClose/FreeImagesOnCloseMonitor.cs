@@ -11,7 +11,8 @@ namespace Welsario.MultiVox.BaseControllers.FreeImagesOnClose {
 			watcher = Observable
 				.FromEventPattern<Welsario.Imaging.SeriesEventArgs>(h => { Welsario.Imaging.ImageSeriesList.Default.SeriesRemoved += h; }, h => { Welsario.Imaging.ImageSeriesList.Default.SeriesRemoved -= h; })
 				.Delay(TimeSpan.FromSeconds(Welsario.Framework.SerializableSettings<Welsario.MultiVox.Configuration.LocalSettings>.Instance.RemoveSeriesFromCacheOnClose_TimeOffsetSec))
-				.ObserveOnDispatcher()
+				// Back on the thread that built the monitor (the UI thread of the WinForms viewer).
+				.ObserveOn(System.Threading.SynchronizationContext.Current ?? new System.Threading.SynchronizationContext())
 				.Subscribe(w => { FreeSeries(w.EventArgs.Series); });
 		}
 

@@ -119,7 +119,7 @@ namespace Welsario.MultiVox.BaseControllers.PatientOrientation
 		/// Draws the text with a dark shadow; alignX/alignY place the anchor within the text box (0
 		/// left/top, 1 right/bottom).
 		/// </summary>
-		private static void DrawLetter(Graphics graphics, Font font, string text, PointF anchor, float alignX, float alignY)
+		internal static void DrawLetter(Graphics graphics, Font font, string text, PointF anchor, float alignX, float alignY)
 		{
 			SizeF textSize = graphics.MeasureString(text, font);
 			var at = new PointF(anchor.X - textSize.Width * alignX, anchor.Y - textSize.Height * alignY);

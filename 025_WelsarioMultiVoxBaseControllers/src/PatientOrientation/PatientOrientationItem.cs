@@ -84,5 +84,31 @@ namespace Welsario.MultiVox.BaseControllers.PatientOrientation
 				return vector.X >= 0 ? xLetter : Invert(xLetter);
 			return vector.Y >= 0 ? yLetter : Invert(yLetter);
 		}
+
+		/// <summary>
+		/// Draws the letters at the right, left, bottom and top edges of a film cell, as the window
+		/// overlay does. areaTransform places the cell on the film; with the image's own transform
+		/// it gives the directions the letters stand for. An image without orientation draws nothing.
+		/// </summary>
+		public static void DrawLetters(Image image, System.Drawing.Graphics g, System.Drawing.Rectangle area, System.Drawing.Font font, Matrix2D areaTransform)
+		{
+			if (image == null)
+				return;
+			var orientation = OrientationFromImage(image);
+			if (string.IsNullOrEmpty(orientation.XLetter) || string.IsNullOrEmpty(orientation.YLetter))
+				return;
+			using (Matrix2D clientImage = image.Transform)
+			{
+				if (areaTransform != null)
+					clientImage.Multiply(areaTransform, Order.Append);
+				clientImage.Invert();
+				string right = TransformLetter(new Vector(1, 0), orientation.XLetter, orientation.YLetter, clientImage);
+				string bottom = TransformLetter(new Vector(0, 1), orientation.XLetter, orientation.YLetter, clientImage);
+				PatientOrientationController.DrawLetter(g, font, right, new System.Drawing.PointF(area.Right - 4, area.Top + area.Height / 2f), 1f, 0.5f);
+				PatientOrientationController.DrawLetter(g, font, Invert(right), new System.Drawing.PointF(area.Left + 4, area.Top + area.Height / 2f), 0f, 0.5f);
+				PatientOrientationController.DrawLetter(g, font, bottom, new System.Drawing.PointF(area.Left + area.Width / 2f, area.Bottom - 4), 0.5f, 1f);
+				PatientOrientationController.DrawLetter(g, font, Invert(bottom), new System.Drawing.PointF(area.Left + area.Width / 2f, area.Top + 4), 0.5f, 0f);
+			}
+		}
 	}
 }

@@ -64,6 +64,36 @@ namespace Welsario.MultiVox.BaseControllers.ScoutContainers
             return lines;
         }
 
+        /// <summary>
+        /// Draws on a film cell where the images of the other film elements cut the plane of
+        /// image (same frame of reference only), solid lines of penWidth film pixels; transform
+        /// maps the image's metric points onto the film.
+        /// </summary>
+        public static void DrawScoutItems(Graphics g, Welsario.Imaging.Matrix2D transform, Image image, FilmElement[] elements, float penWidth)
+        {
+            SimplePlane own = image == null ? null : SimplePlane.MakeFromImage(image);
+            if (own == null || elements == null)
+                return;
+            bool grayscale = SerializableSettings<Welsario.Imaging.LocalSettings>.Instance.UseGrayscalePalette;
+            Color colour = grayscale ? SerializableSettings<Configuration.LocalSettings>.Instance.ScoutLineGrayscaleColor : Color.Yellow;
+            using (var pen = new Pen(colour, penWidth))
+            {
+                foreach (FilmElement element in elements)
+                {
+                    if (element == null || element.Image == null || ReferenceEquals(element.Image, image))
+                        continue;
+                    SimplePlane plane = SimplePlane.MakeFromImage(element.Image);
+                    if (plane == null || !SimplePlane.IsTheSameCoord(own, plane))
+                        continue;
+                    PointF[] points = own.GetLineInMainSystem(plane);
+                    if (points == null)
+                        continue;
+                    transform.TransformPoints(points);
+                    g.DrawLine(pen, points[0], points[1]);
+                }
+            }
+        }
+
         private static Image FrameOf(IPaintWindowOverlays window)
         {
             var container = window as IFrameSeriesContainer;

@@ -281,7 +281,7 @@ namespace Welsario.MultiVox.FilmMaker.Controllers
 			int yres = renderSize.Height;
 			var buffer = new ImageBuffer(xres, yres, PixelFormat.BGRA);
 			var filmMaker = new FilmMaker(new System.Drawing.Size(xres, yres), elements,
-				interimageGap: 1)
+				gap: 1)
 			{
 				PrintRulers = SerializableSettings<ControllersSettings>.Instance.ShowRulers,
 				WhiteElements = true

@@ -28,6 +28,7 @@ using Welsario.Windows.Forms;
 using Welsario.MultiVox.Mode2D.Properties;
 using Welsario.MultiVox.Mode2D.Film;
 using Welsario.MultiVox.Mode2D.Film.Controllers;
+using MeasurementsStore = Welsario.MultiVox.Measurements.MeasurementsStore;
 
 namespace Welsario.MultiVox.FilmMode
 {

@@ -29,6 +29,7 @@ using Welsario.MultiVox.Mode2D.Mode2DExtensions.MagicGlass;
 using Welsario.Framework.ActionCommands;
 using Welsario.MultiVox.BaseControllers;
 using Welsario.Framework.States;
+using LocalSettings = Welsario.MultiVox.Configuration.LocalSettings;
 
 
 namespace Welsario.MultiVox.Mode2D

@@ -37,6 +37,7 @@ using Welsario.MultiVox.Mode2D.FlowFilm.Controllers.Starter;
 using Welsario.Windows.Forms;
 using Microsoft.Practices.EnterpriseLibrary.Common.Configuration;
 using Telerik.WinControls.Themes;
+using LocalSettings = Welsario.MultiVox.Configuration.LocalSettings;
 
 namespace Welsario.MultiVox.Mode2D
 {

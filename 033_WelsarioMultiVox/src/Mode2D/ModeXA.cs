@@ -14,6 +14,7 @@ namespace Welsario.MultiVox.Mode2D
     using System.ComponentModel;
     using System.Drawing;
     using System.Windows.Forms;
+    using LicenseProvider = Welsario.MultiVox.Base.LicenseProvider;
 
     [Mode("XA-mode", 0, ModePanelsType.Extended, false)]
     public class ModeXA : ModeBase

@@ -20,6 +20,7 @@ using Welsario.Imaging.Windows;
 using Welsario.Imaging;
 using Welsario.Framework;
 using Welsario.Imaging.Base;
+using LocalSettings = Welsario.MultiVox.Configuration.LocalSettings;
 
 namespace Welsario.MultiVox.Mode2D
 {

@@ -10,6 +10,7 @@ using Welsario.MultiVox.Measurements;
 using Welsario.MultiVox.BaseControllers.Measure.ImagingWindows.Base;
 using LAPointF = Welsario.MultiVox.Base.LAMath.Vector2;
 using Welsario.MultiVox.ExtendedMeasurements;
+using VLinesMeasurement = Welsario.MultiVox.BaseControllers.Measure.Measurements.VLinesMeasurement;
 using IMeasurement = Welsario.MultiVox.BaseControllers.Measure.Base.IMeasurement;
 using IMeasureController = Welsario.MultiVox.BaseControllers.Measure.Base.IMeasureController;
 

@@ -40,7 +40,7 @@ namespace Welsario.MultiVox.BaseControllers.Measure.OldController
 
         void editShapeMeasurement_StatusChanged(object sender, MeasureStatusChangedArgs e)
         {
-            if (e.Status == Measurements.MeasureStatus.Completed)
+            if (e.Status == MultiVox.Measurements.MeasureStatus.Completed)
             {
                 Finish();
             }

@@ -36,7 +36,7 @@ namespace Welsario.MultiVox.BaseControllers.Measure.OldController
 
         void simpleMeasurement_StatusChanged(object sender, MeasureStatusChangedArgs e)
         {
-            if (e.Status == Measurements.MeasureStatus.Completed)
+            if (e.Status == MultiVox.Measurements.MeasureStatus.Completed)
             {
                 
                 measurement = measurementFactory((TOld)e.Shape, (LayoutWnd)e.Window);
@@ -47,7 +47,7 @@ namespace Welsario.MultiVox.BaseControllers.Measure.OldController
             }
             // An abandoned drawing reports Finished once, so the controller clears its current
             // measure.
-            if (e.Status == Measurements.MeasureStatus.Abandoned && !finished)
+            if (e.Status == MultiVox.Measurements.MeasureStatus.Abandoned && !finished)
             {
                 OnFinished();
             }

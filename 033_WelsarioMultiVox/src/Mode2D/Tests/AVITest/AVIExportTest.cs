@@ -10,6 +10,7 @@ using System.IO;
 using System.Linq;
 using Welsario.MultiVox.BaseControllers.Tests.Utils;
 using Welsario.Framework;
+using LocalSettings = Welsario.MultiVox.Configuration.LocalSettings;
 
 namespace Welsario.MultiVox.Mode2D.Tests.AVITest
 {

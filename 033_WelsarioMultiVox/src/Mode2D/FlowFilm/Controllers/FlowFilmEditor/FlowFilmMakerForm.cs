@@ -79,7 +79,7 @@ namespace Welsario.MultiVox.Mode2D.FlowFilm.Controllers.FlowFilmEditor
             // subscribed afterwards.
             foreach (var w in sheetView.Windows)
             {
-                RegisterWindow(w);
+                RegisterWindow((ImageWnd)w);
             }
 
             sheetView.WindowCreated += sheetView_WindowCreated;
@@ -113,7 +113,7 @@ namespace Welsario.MultiVox.Mode2D.FlowFilm.Controllers.FlowFilmEditor
         {
             foreach (var w in sheetView.Windows)
             {
-                UnRegisterWindow(w);
+                UnRegisterWindow((ImageWnd)w);
             }
             disposableList.Dispose();
         }
