@@ -20,4 +20,12 @@ namespace Welsario.MultiVox.Base
 		/// </summary>
 		IMethodConstantsArea GetArea(string areaName);
 	}
+
+	/// <summary>
+	/// Per-machine settings, read by area like IMethodConstants.
+	/// </summary>
+	public interface IMachineConstants
+	{
+		IMethodConstantsArea GetArea(string areaName);
+	}
 }

@@ -11,10 +11,6 @@ namespace Welsario.Configuration.Data
 {
 }
 
-namespace Welsario.Configuration.Data.NodesSelector
-{
-}
-
 namespace Welsario.Controls.ThumbnailSeries
 {
 }
@@ -56,14 +52,6 @@ namespace Welsario.Dicom.Windows.Services
 }
 
 namespace Welsario.Drawing
-{
-}
-
-namespace Welsario.Framework35.NodesHierarchy.Base
-{
-}
-
-namespace Welsario.Framework35.NodesHierarchy.ViewModel
 {
 }
 

@@ -53,7 +53,7 @@ namespace Welsario.MultiVox.BaseControllers.InDbManager
         {
             // The wait cursor is set while the manager window loads. It is not restored here.
             Cursor.Current = Cursors.WaitCursor;
-            var m = new PresetsManager.PresetsManager(new Presets());
+            var m = new PresetsManager.PresetsManager(new Model.Presets());
             // Gives the WPF dialog the host's WinForms control as its owner, so it stays modal
             // over the host window.
             new WindowInteropHelper(m).Owner = DependencyInjection.Get<IHost>().ParentControl.Handle;

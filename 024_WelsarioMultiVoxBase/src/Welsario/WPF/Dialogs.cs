@@ -42,6 +42,14 @@ namespace Welsario.WPF
             this.owner = owner;
         }
 
+        /// <summary>
+        /// Owned by the window of the handle; IntPtr.Zero (a window not shown yet) means no owner.
+        /// </summary>
+        public WinFormsMessageBox(IntPtr ownerHandle)
+            : this(ownerHandle == IntPtr.Zero ? null : new WindowOwner(() => ownerHandle))
+        {
+        }
+
         public void ShowMessageBox(string message)
         {
             MessageBox.Show(owner, message);
@@ -65,6 +73,16 @@ namespace Welsario.WPF
             this.owner = owner;
         }
 
+        /// <summary>
+        /// Owned by a WPF window; its handle is read when a dialog opens, once the window is shown.
+        /// The window is typed by its WindowsBase base, so reflecting on the constructors needs no
+        /// PresentationFramework (missing under Mono).
+        /// </summary>
+        public WinFormsDialogsSelector(System.Windows.Threading.DispatcherObject owner)
+            : this(new WindowOwner(() => new System.Windows.Interop.WindowInteropHelper((System.Windows.Window)owner).Handle))
+        {
+        }
+
         public string SelectSaveFile(string fileName, string filter)
         {
             using (var dialog = new SaveFileDialog { FileName = fileName, Filter = filter })
@@ -79,6 +97,24 @@ namespace Welsario.WPF
             {
                 return dialog.ShowDialog(owner) == DialogResult.OK ? dialog.FileName : null;
             }
+        }
+    }
+
+    /// <summary>
+    /// A WinForms owner whose handle is read on each use.
+    /// </summary>
+    internal class WindowOwner : IWin32Window
+    {
+        private readonly Func<IntPtr> handle;
+
+        public WindowOwner(Func<IntPtr> handle)
+        {
+            this.handle = handle;
+        }
+
+        public IntPtr Handle
+        {
+            get { return handle(); }
         }
     }
 }

@@ -14,7 +14,7 @@ namespace Welsario.MultiVox.BaseControllers.Tests.PresetSettingsManager
             // The second flag differs from the capture test's context.
             using (new MVoxTestContextHelper(false, true))
             {
-                var manager = new Welsario.MultiVox.BaseControllers.PresetsManager.PresetsManager(new Presets());
+                var manager = new Welsario.MultiVox.BaseControllers.PresetsManager.PresetsManager(new InDbManager.Model.Presets());
                 manager.ShowDialog();
                 // The dialog's dispatcher is shut down after it closes so that no WPF thread
                 // outlives the test.
