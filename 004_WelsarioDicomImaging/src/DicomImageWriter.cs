@@ -512,6 +512,9 @@ namespace Welsario.Dicom.Imaging
                 }
                 else if (imageIOD is ISeriesModule)
                 {
+                    // An image with no source data set (a film page) has no series UID yet.
+                    if (((ISeriesModule)imageIOD).Series.SeriesInstanceUID == null)
+                        ((ISeriesModule)imageIOD).Series.SeriesInstanceUID = DicomLib.NewUID(RootUID);
                     seriesInstanceUID = GetRepeatableSeriesInstanceUID(
                         uidsCommonPart,
                         ((ISeriesModule)imageIOD).Series.SeriesInstanceUID);

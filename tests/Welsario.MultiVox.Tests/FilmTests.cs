@@ -65,6 +65,7 @@ namespace Welsario.MultiVox.Tests
 			var buffer = new ImageBuffer(64, 64, PixelFormat.Y);
 			buffer.Initialize(value);
 			var image = new Image(buffer);
+			// The film code reads the image's series (overlays, scouts).
 			new ImageSeries(image);
 			return image;
 		}
@@ -79,7 +80,17 @@ namespace Welsario.MultiVox.Tests
 			return sum / n;
 		}
 
-		[Test, Timeout(300000)]
+		static System.Collections.Generic.IEnumerable<Control> Controls(Control parent)
+		{
+			foreach (Control c in parent.Controls)
+			{
+				yield return c;
+				foreach (var d in Controls(c))
+					yield return d;
+			}
+		}
+
+		[Test, Timeout(120000)]
 		public void FilmOfTwoImages_IsPrintedOnTheDirectDicomPrinterOfTheSettings()
 		{
 			string folder = Path.Combine(Path.GetTempPath(), "mvfilm-" + Guid.NewGuid().ToString("N"));
@@ -112,7 +123,32 @@ namespace Welsario.MultiVox.Tests
 				using (var form = new DICOMPrintForm(new[] { cells }))
 				{
 					Assert.AreEqual(mode.Guid, form.CurrentPrinterMode.Guid);
-					form.ProcessPrinting();
+					// As a user would, wait for the preview before printing: its render thread
+					// measures text too, and libgdiplus text is not safe on two threads at once.
+					var preview = Controls(form).OfType<Welsario.Imaging.Windows.ImageWnd>().Single();
+					var placeholder = preview.Series;
+					for (int i = 0; i < 1200 && preview.Series == placeholder; i++)
+					{
+						Application.DoEvents();
+						System.Threading.Thread.Sleep(50);
+					}
+					Assert.AreNotSame(placeholder, preview.Series, "the preview is rendered");
+					// A failed print ends in a modal message box: close it and fail with its text.
+					string errorBox = null;
+					using (var closer = new Timer { Interval = 200 })
+					{
+						closer.Tick += delegate
+						{
+							foreach (var box in Application.OpenForms.Cast<Form>().Where(f => f.GetType().Name.Contains("MessageBox")).ToArray())
+							{
+								errorBox = "message box \"" + box.Text + "\"";
+								box.Close();
+							}
+						};
+						closer.Start();
+						form.ProcessPrinting();
+					}
+					Assert.IsNull(errorBox, "the print ended in a message box (Printing fail)");
 				}
 
 				var films = Directory.GetFiles(folder, "*.dcm");

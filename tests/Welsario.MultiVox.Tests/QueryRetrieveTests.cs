@@ -3,10 +3,12 @@ using System.IO;
 using System.Linq;
 using System.Net;
 using System.Net.Sockets;
+using System.Windows.Forms;
 using NUnit.Framework;
 using Welsario.Dicom.Lib;
 using Welsario.Dicom.Services;
 using Welsario.Framework;
+using Welsario.MultiVox.Base;
 using Welsario.MultiVox.Base.LocalDB;
 using Welsario.MultiVox.Mode2D.DicomQR;
 using Welsario.MultiVox.Mode2D.DicomQR.Retrieve;
@@ -104,6 +106,34 @@ namespace Welsario.MultiVox.Tests
 			Assert.AreEqual("P-1", found[0].studyReponse.PatientID);
 
 			Assert.IsEmpty(Find(new Query { PatientID = "P-1", Modalities = new[] { "MR" } }));
+		}
+
+		static T Find<T>(Control parent, string name) where T : Control
+		{
+			return (T)parent.Controls.Find(name, true).Single();
+		}
+
+		[Test]
+		public void SearchInTheQRWindow_ListsTheStudiesOfTheChosenSource()
+		{
+			MultiVoxInstance.MainContext = new WindowsFormsSynchronizationContext();
+			SerializableSettings<QRUserSettings>.Instance.LastSourceGuid = SerializableSettings<QRSettings>.Instance.Items[0].Id;
+			SerializableSettings<QRUserSettings>.Instance.Period = Period.None;
+			using (var form = new QRForm())
+			{
+				form.Show();
+				Find<TextBox>(form, "textBox_PatientID").Text = "P-2";
+				Find<Button>(form, "button_Search").PerformClick();
+				var grid = Find<DataGridView>(form, "dataGridView_Result");
+				for (int i = 0; i < 200 && grid.Rows.Count == 0; i++)
+				{
+					Application.DoEvents();
+					System.Threading.Thread.Sleep(50);
+				}
+				Assert.AreEqual(1, grid.Rows.Count);
+				Assert.AreEqual("P-2", grid.Rows[0].Cells["PatientIDColumn"].Value);
+				form.Close();
+			}
 		}
 
 		[Test]
