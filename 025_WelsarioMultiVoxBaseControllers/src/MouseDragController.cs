@@ -49,6 +49,17 @@ namespace Welsario.MultiVox.BaseControllers
             }
         }
 
+        /// <summary>
+        /// While Z, M or R is held the right button belongs to this controller, so the LUT drag
+        /// does not start as well.
+        /// </summary>
+        public override ControllerLockType GetLockFlags(IControllerWindow window)
+        {
+            if (m_Dict[(IMouseDragWnd)window].IsMouseLocked)
+                return ControllerLockState.Mouse;
+            return ControllerLockType.None;
+        }
+
         protected override void RegisterWindow(IMouseDragWnd window)
         {
             m_Dict.Add(window, new MouseWndDrag(window, this));

@@ -23,6 +23,8 @@ namespace Welsario.MultiVox.BaseControllers
 
         private readonly TransformControl m_Control;
         private readonly Dictionary<IMouseDragWnd, ZoomAreaTracker> m_ZoomArea = new Dictionary<IMouseDragWnd, ZoomAreaTracker>();
+        // Pan, zoom and rotate by a right drag with Z, M or R held: the modes register only this controller
+        private readonly MouseDragController m_MouseDrag = new MouseDragController();
         private bool m_ZoomAreaMode;
 
         public TransformController()
@@ -266,12 +268,14 @@ namespace Welsario.MultiVox.BaseControllers
         protected override void RegisterWindow(IMouseDragWnd window)
         {
             m_ZoomArea.Add(window, new ZoomAreaTracker(this, window));
+            m_MouseDrag.Add(window);
         }
 
         protected override void UnRegisterWindow(IMouseDragWnd window)
         {
             m_ZoomArea[window].Dispose();
             m_ZoomArea.Remove(window);
+            m_MouseDrag.Remove(window);
         }
 
         public override UserControl UserControl

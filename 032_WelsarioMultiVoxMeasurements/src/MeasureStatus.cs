@@ -42,19 +42,28 @@ namespace Welsario.MultiVox.Measurements
 
     // Further states that measurements and controllers in other parts set and read
     Idle,
-    Ready,
     Started,
-    Aborted,
-    Abandoned,
-    Interrupted,
-    Injection,
-    Success,
-    Begin,
-    End,
 
     /// <summary>
-    /// Same value as <see cref="Complete"/>; the plug-in measurements and controllers read it under this name
+    /// Same value as <see cref="Complete"/>; the plug-in measurements and controllers read it under these names
     /// </summary>
-    Completed = Complete
+    Completed = Complete,
+    Success = Complete,
+    Begin = Complete,
+    Injection = Complete,
+
+    /// <summary>
+    /// Same value as <see cref="Finished"/>; the calibration line reads it under this name
+    /// </summary>
+    End = Finished,
+
+    /// <summary>
+    /// Same value as <see cref="Canceled"/>: the lines measurement sets it as Ready before a start and
+    /// after a cancel; the plug-in measurements read it under the other names
+    /// </summary>
+    Ready = Canceled,
+    Aborted = Canceled,
+    Abandoned = Canceled,
+    Interrupted = Canceled
   }
 }

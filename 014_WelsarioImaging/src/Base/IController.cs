@@ -72,12 +72,14 @@ namespace Welsario.Imaging.Base
         LockSeriesChanging = SeriesChange,
         Mouse = MouseDrag,
         Wheel = ModeWheel,
+        // DrawBorderController asks for the graphics overlays under this name
+        Changing = NeedGraphics,
+        // PlayButtonsController locks windows under this name while video plays
+        Image = VideoMode,
         AutoFrameSync = 0x1000,
-        Changing = 0x2000,
         ContextMenu = 0x4000,
         Ctrl = 0x8000,
         EraseMode = 0x10000,
-        Image = 0x20000,
         IrisChanged = 0x40000,
         Latter = 0x80000,
         LeftButton = 0x100000,
