@@ -170,6 +170,10 @@ namespace Welsario.Imaging.Overlay
         /// </summary>
         private static void DrawArrow(Graphics g, Pen dp, Brush br, PointF p11, PointF p22, bool drawWater)
         {
+            // A label on the grip has no arrow: its direction would be 0/0 and the head NaN points,
+            // which libgdiplus draws as lines to the window's corner.
+            if (p11 == p22)
+                return;
             var vn = Vector.Subtract(p22, p11);
             vn = vn / vn.Scalar;
 
