@@ -1,4 +1,5 @@
 using System.IO;
+using System.Linq;
 using Welsario.Dicom.Lib;
 
 namespace Welsario.MultiVox.BaseControllers
@@ -70,8 +71,9 @@ namespace Welsario.MultiVox.BaseControllers
 		public void LoadCD()
 		{
 			DicomDir dicomDir = null;
-			// Only the root folder is searched, with the file name pattern "dicomdir".
-			foreach (var dicomdirFile in driveInfo.RootDirectory.GetFiles("dicomdir"))
+			// Only the root folder is searched, for a file named DICOMDIR in any case (file names
+			// are case-sensitive on Linux).
+			foreach (var dicomdirFile in driveInfo.RootDirectory.GetFiles().Where(f => string.Equals(f.Name, "dicomdir", System.StringComparison.OrdinalIgnoreCase)))
 			{
 				// A file that cannot be opened or parsed is skipped silently and the next match is
 				// tried; when no file parses, the result is null.
