@@ -25,10 +25,15 @@ namespace Welsario.MultiVox.Mode2D.DicomQR
 			numericUpDown_MovePort.Maximum = 65535;
 			checkBox_BackgroundLoading.Text = "Background loading";
 			checkBox_BackgroundLoading.AutoSize = true;
+			// Mono's DataGridView fails on its own new row over a bound list (OnUserAddedRow), so a
+			// source is added with this button; a selected row is deleted with the Delete key.
+			var button_AddSource = new Button { Text = "Add source", AutoSize = true };
+			button_AddSource.Click += (s, e) => sources.AddNew();
+			dataGridView_Sources.AllowUserToAddRows = false;
 			top.Controls.AddRange(new Control[]
 			{
 				new Label { Text = "AE Title", AutoSize = true }, textBox_CallingAETitle,
-				new Label { Text = "Port", AutoSize = true }, numericUpDown_MovePort, checkBox_BackgroundLoading
+				new Label { Text = "Port", AutoSize = true }, numericUpDown_MovePort, checkBox_BackgroundLoading, button_AddSource
 			});
 			dataGridView_Sources.Dock = DockStyle.Fill;
 			Controls.Add(dataGridView_Sources);
