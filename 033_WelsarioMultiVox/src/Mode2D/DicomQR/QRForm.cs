@@ -559,7 +559,7 @@ namespace Welsario.MultiVox.Mode2D.DicomQR
             // 
             // comboBox_Period
             // 
-            this.comboBox_Period.DisplayMember = "Name";
+            this.comboBox_Period.DisplayMember = "Text";
             this.comboBox_Period.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
             this.comboBox_Period.FormattingEnabled = true;
             resources.ApplyResources(this.comboBox_Period, "comboBox_Period");
@@ -732,13 +732,13 @@ namespace Welsario.MultiVox.Mode2D.DicomQR
             // label8
             // 
             resources.ApplyResources(this.label8, "label8");
-            this.label8.ForeColor = System.Drawing.SystemColors.InactiveCaptionText;
+            this.label8.ForeColor = System.Drawing.SystemColors.GrayText;
             this.label8.Name = "label8";
             // 
             // label_State
             // 
             resources.ApplyResources(this.label_State, "label_State");
-            this.label_State.ForeColor = System.Drawing.SystemColors.InactiveCaptionText;
+            this.label_State.ForeColor = System.Drawing.SystemColors.GrayText;
             this.label_State.Name = "label_State";
             // 
             // label10
