@@ -23,7 +23,7 @@ namespace Welsario.MultiVox.Tests
 	/// PACS sends C-MOVE results to the AE title and port of those settings.
 	/// </summary>
 	[TestFixture]
-	public class QueryRetrieveTests
+	public partial class QueryRetrieveTests
 	{
 		const string StudyCT = "1.2.826.0.1.3680043.2.1125.77.1";
 		const string StudyMR = "1.2.826.0.1.3680043.2.1125.77.2";
