@@ -62,14 +62,17 @@ namespace Welsario.Imaging
         /// <summary>
         /// Maps every pixel of src (Y, Y2 or sY2) through the table into dst: Y for a 1-byte
         /// destination (blue byte of the entry), BGR or BGRA for a colour one. Values outside the
-        /// table take its first or last entry.
+        /// table take its first or last entry. An 8-bit colour src (BGR, BGRA) is copied as it is
+        /// into a colour dst, as the image window shows colour frames.
         /// </summary>
         public unsafe void Convert(ImageBuffer src, ImageBuffer dst)
         {
             if (src.Size != dst.Size)
                 throw new ArgumentException("Size must be equal");
-            if (src.Format.Components != 1 || src.Format.BytesPerComponent > 2)
+            bool colour = src.Format.Components >= 3 && src.Format.BytesPerComponent == 1 && dst.Format.BytesPerPixel >= 3;
+            if (!colour && (src.Format.Components != 1 || src.Format.BytesPerComponent > 2))
                 throw new ArgumentException("Source must be a one-component 8- or 16-bit image");
+            int sbpp = src.Format.BytesPerPixel;
             int dbpp = dst.Format.BytesPerPixel;
             for (int y = 0; y < src.Height; y++)
             {
@@ -77,6 +80,15 @@ namespace Welsario.Imaging
                 byte* d = (byte*)dst.Pointer.ToPointer() + (long)y * dst.Pitch;
                 for (int x = 0; x < src.Width; x++, d += dbpp)
                 {
+                    if (colour)
+                    {
+                        d[0] = s[x * sbpp];
+                        d[1] = s[x * sbpp + 1];
+                        d[2] = s[x * sbpp + 2];
+                        if (dbpp == 4)
+                            d[3] = 255;
+                        continue;
+                    }
                     int v = src.Format.BytesPerComponent == 1 ? s[x] : src.Format.Signed ? ((short*)s)[x] : (int)((ushort*)s)[x];
                     uint e = m_Data[Math.Max(0, Math.Min(m_Data.Length - 1, v + m_Offset))];
                     d[0] = (byte)e;

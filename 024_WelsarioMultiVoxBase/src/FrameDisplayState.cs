@@ -9,7 +9,7 @@ namespace Welsario.MultiVox.Base
     {
         public readonly Switcher Selected = new Switcher(false);
         public readonly Switcher Highlighted = new Switcher(false);
-        public readonly Switcher AllowDrag = new Switcher(false);
+        public readonly Switcher AllowDrag = new Switcher(true);
         public readonly Switcher ShowFrameIndex = new Switcher(false);
         public readonly Switcher DragSeries = new Switcher(false);
         public readonly Switcher FocusOnMouseDown = new Switcher(true);

@@ -1,11 +1,15 @@
 using System;
 using System.Globalization;
+using System.Security.Cryptography;
+using System.Text;
 using Welsario.Dicom.Lib;
 
 namespace Welsario.MultiVox.Info
 {
 	/// <summary>
 	/// Builds patient and exam information from the patient and study tags of a DICOM data set.
+	/// Patient and exam Guids are derived from the patient ID and name and from the study UID, so
+	/// series of one patient and one study get equal patients and exams.
 	/// </summary>
 	public static class InformationBuilder
 	{
@@ -20,6 +24,7 @@ namespace Welsario.MultiVox.Info
 			patient.FirstName = Part(name, 1);
 			patient.MiddleName = Part(name, 2);
 			patient.PatientID = GetString(dataSet, DicomLib.Tags.PatientID);
+			patient.Guid = NameGuid(patient.PatientID + "^" + GetString(dataSet, DicomLib.Tags.PatientName));
 			patient.BirthDate = GetDate(dataSet, DicomLib.Tags.PatientBirthDate);
 			switch ((GetString(dataSet, DicomLib.Tags.PatientSex) ?? "").Trim().ToUpperInvariant())
 			{
@@ -42,11 +47,20 @@ namespace Welsario.MultiVox.Info
 			exam.Modality = GetString(dataSet, DicomLib.Tags.Modality);
 			exam.StudyName = GetString(dataSet, DicomLib.Tags.StudyDescription);
 			exam.StudyUID = GetString(dataSet, DicomLib.Tags.StudyInstanceUID);
+			exam.Guid = NameGuid(string.IsNullOrEmpty(exam.StudyUID) ? patient.Guid + "^" + exam.Time.Ticks : exam.StudyUID);
+			exam.PatientGuid = patient.Guid;
+			exam.CurrentCard = patient.PatientID;
 			var accession = GetString(dataSet, DicomLib.Tags.AccessionNumber);
 			if (!string.IsNullOrEmpty(accession))
 				exam.AccessionNumbers = new[] { accession };
 
-			return new Information { Patient = patient, Exam = exam };
+			return new Information { Patient = patient, Exam = exam, Modality = exam.Modality };
+		}
+
+		static Guid NameGuid(string name)
+		{
+			using (var md5 = MD5.Create())
+				return new Guid(md5.ComputeHash(Encoding.UTF8.GetBytes(name)));
 		}
 
 		static string Part(string[] parts, int index)

@@ -131,6 +131,7 @@ namespace Welsario.Imaging.Windows
             view.Dispose();
             view = new Matrix2D();
             OnTransformChanged();
+            UpdateImage(true);
         }
 
         void OnTransformChanged()
@@ -264,7 +265,7 @@ namespace Welsario.Imaging.Windows
 
         public int SliceIndex
         {
-            get { return Frame == null || Series == null ? -1 : Series.IndexOf(Frame); }
+            get { return Frame == null || Series == null ? 0 : Series.IndexOf(Frame); }
             set
             {
                 if (Series == null || value < 0 || value >= Series.Count) return;
