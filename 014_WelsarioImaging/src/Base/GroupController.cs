@@ -31,6 +31,7 @@ namespace Welsario.Imaging.Base
             // or unwires the window through them.
             WindowList.WindowAdded += new ControllerWindowList<T>.ControllerWindowHandler(WindowList_WindowAdded);
             WindowList.WindowRemoved += new ControllerWindowList<T>.ControllerWindowHandler(WindowList_WindowRemoved);
+            MessageLoopFilter.Add();
         }
         /// <summary>
         /// Retrieve list of all controllers of type TT

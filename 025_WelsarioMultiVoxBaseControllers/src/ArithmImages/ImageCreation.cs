@@ -107,10 +107,11 @@ namespace Welsario.MultiVox.BaseControllers.ArithmImages
             if (im1.DataSet != null)
             {
                 var mdsb = new ModulesDataSetBuilder(im1.DataSet);
+                // The SOP class is needed for the new SOP identity below, plane or not.
+                mdsb.AddModuleType(typeof(SOPCommonModule));
 
                 if (im1.FramePlane() != null)
                 {
-                    mdsb.AddModuleType(typeof(SOPCommonModule));
                     mdsb.AddModuleType(typeof(FrameofReferenceModule));
                     mdsb.AddModuleType(typeof(ImagePlaneModule));
                 }
