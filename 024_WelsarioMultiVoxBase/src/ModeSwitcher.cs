@@ -167,7 +167,7 @@ namespace Welsario.MultiVox.Base {
             catch (Exception ex) {
                 // A licence failure is reported with a message box and rethrown before any other
                 // error handling.
-                if (ex.InnerException is System.ComponentModel.LicenseException) {
+                if (ex is System.ComponentModel.LicenseException || ex.InnerException is System.ComponentModel.LicenseException) {
                     MessageBox.Show("License exception");
                     throw ex;
                 }

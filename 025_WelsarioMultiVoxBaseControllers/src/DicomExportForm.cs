@@ -76,6 +76,7 @@ namespace Welsario.MultiVox.BaseControllers
         [Deployment, HaspDeployment]
         public static void WriteCD(IWin32Window owner)
         {
+            new HaspDeploymentAttribute().Check();
             MessageBox.Show(owner, Resources.String_DICOMCDNotFound, Resources.String_DICOMExport);
         }
 

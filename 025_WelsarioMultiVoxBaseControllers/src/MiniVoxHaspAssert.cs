@@ -6,12 +6,13 @@ namespace Welsario.MultiVox.BaseControllers
     public static class MiniVoxHaspAssert
     {
         /// <summary>
-        /// The attributes carry the behaviour here. The body only writes a verbose log line.
+        /// Throws LicenseException without a HASP key; otherwise writes a verbose log line.
         /// </summary>
         [Deployment]
         [HaspDeployment]
         public static void AssertMiniVox()
         {
+            new HaspDeploymentAttribute().Check();
             Log.WriteVerbose("MiniVox license asserion");
         }
     }

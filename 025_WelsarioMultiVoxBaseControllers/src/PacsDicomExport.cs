@@ -17,6 +17,7 @@ namespace Welsario.MultiVox.BaseControllers
 		[Deployment, HaspDeployment]
 		public static void ToFolderExport(DirectoryInfo targetInfo, Guid[] series, IProgress progress)
 		{
+			new HaspDeploymentAttribute().Check();
 
 			if (!targetInfo.Exists)
 			{
@@ -95,6 +96,7 @@ namespace Welsario.MultiVox.BaseControllers
 		[Deployment, HaspDeployment]
 		public static void WriteCD(Guid[] series, IProgress progress)
 		{
+			new HaspDeploymentAttribute().Check();
 
 			// The CD staging folder is emptied first so files from an earlier burn are not
 			// included.

@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Linq;
 using System.Windows.Forms;
 using Welsario.Framework;
 using Welsario.MultiVox.Configuration;
@@ -13,6 +14,7 @@ using Welsario.MultiVox.Base;
 using Welsario.MultiVox.BaseControllers;
 using Welsario.MultiVox.BaseControllers.Loupe;
 using Welsario.MultiVox.Context;
+using Welsario.MultiVox.FilmMaker;
 using Welsario.MultiVox.Mode2D.Film.Controllers;
 using Microsoft.Practices.EnterpriseLibrary.Common.Configuration;
 
@@ -62,15 +64,16 @@ namespace Welsario.MultiVox.FilmMode
             Welsario.Windows.Forms.ParamsDialog.Add<FilmSettingsTab>();
 
 
-            // If the RIS is already connected, the printers are read now. Otherwise they are read
-            // when the Connected event fires. Either way AvailablePrinters stays unset while there
-            // is no PrintFilmRis.
+            // The direct DICOM printers of the settings are offered as in the DICOM print dialog.
+            // If the RIS is already connected, its printers are added now. Otherwise they are
+            // added when the Connected event fires.
+            FilmMakerContext.AvailablePrinters = SerializableSettings<DirectDICOMPrinters>.Instance.Printers;
             if (RisConnector.RisConnected)
             {
                 if (RisInstance.PrintFilmRis != null)
                 {
                     FilmMakerContext.AvailablePrinters = 
-                        RisInstance.PrintFilmRis.GetPrinters();
+                        SerializableSettings<DirectDICOMPrinters>.Instance.Printers.Concat(RisInstance.PrintFilmRis.GetPrinters()).ToArray();
                 }
             }
             else
@@ -94,7 +97,7 @@ namespace Welsario.MultiVox.FilmMode
                     a =>
                     {
                         FilmMakerContext.AvailablePrinters = 
-                            RisInstance.PrintFilmRis.GetPrinters();
+                            SerializableSettings<DirectDICOMPrinters>.Instance.Printers.Concat(RisInstance.PrintFilmRis.GetPrinters()).ToArray();
                     }, null);
             }            
         }

@@ -192,6 +192,7 @@ namespace Welsario.MultiVox.Mode2D
 		[HaspDeployment]
 		public override void InitControllerList(ModeInitParams p)
 		{
+			new HaspDeploymentAttribute().Check();
 			// The base call must come first, because everything below uses ControllerList.
 			base.InitControllerList(p);            
 

@@ -131,6 +131,7 @@ namespace Welsario.MultiVox.Mode2D
         [Deployment, HaspDeployment]
         public override void InitControllerList(ModeInitParams p)
         {
+            new HaspDeploymentAttribute().Check();
             base.InitControllerList(p);
 
             // The arranger is created before any window can be added. Register and unregister both
