@@ -40,6 +40,7 @@ namespace Welsario.MultiVox.Modes.Tests
 		string folder;
 		DicomPrinter printer;
 		readonly List<string> boxes = new List<string>();
+		string[] startBoxes;
 
 		/// <summary>
 		/// Closes the message boxes the start shows (a modal box would stop the test) and keeps
@@ -107,6 +108,7 @@ namespace Welsario.MultiVox.Modes.Tests
 				form.Show();
 				Application.DoEvents();
 			}
+			startBoxes = boxes.ToArray();
 		}
 
 		[OneTimeTearDown]
@@ -123,7 +125,108 @@ namespace Welsario.MultiVox.Modes.Tests
 			CollectionAssert.AreEquivalent(new[] { typeof(FilmMode.FilmMode), typeof(MultiVoxLiteMode) },
 				ModeSwitcher.Switcher.Modes.Select(m => m.GetType()));
 			// 2D-mode and Additional monitor ([HaspDeployment]) and XA-mode (its licence flag).
-			Assert.AreEqual(3, boxes.Count(b => b.Contains("License exception")), string.Join("; ", boxes));
+			Assert.AreEqual(3, startBoxes.Count(b => b.Contains("License exception")), string.Join("; ", startBoxes));
+		}
+
+		static Image Flat(byte value)
+		{
+			var buffer = new ImageBuffer(64, 64, PixelFormat.Y);
+			buffer.Initialize(value);
+			return new Image(buffer);
+		}
+
+		static float Mean(ImageBuffer buffer, int x0, int x1)
+		{
+			float sum = 0;
+			int n = 0;
+			for (int y = buffer.Height / 4; y < buffer.Height * 3 / 4; y += 7)
+				for (int x = x0; x < x1; x += 7, n++)
+					sum += buffer.GetValue(x, y, ColorComponent.Y);
+			return sum / n;
+		}
+
+		static T Find<T>(Control parent, string name) where T : Control
+		{
+			return Controls(parent).OfType<T>().Single(c => c.Name == name);
+		}
+
+		[Test, Timeout(180000)]
+		public void FilmMaker_PrintsAFilmOfTwoImages_OnTheDirectDicomPrinter()
+		{
+			ModeSwitcher.Switcher.Switch(typeof(FilmMode.FilmMode));
+			var mode = ModeSwitcher.Switcher.Get<FilmMode.FilmMode>();
+			var series = new ImageSeries(new[] { Flat(40), Flat(220) });
+			ImageSeriesList.Default.Add(series);
+
+			// The film panel: the series fills the film, the printer and its smallest grey mode
+			// are chosen, then Print.
+			var panel = (FilmParametersControl)mode.ControllerList.Get<FilmParametersController>().UserControl;
+			panel.Controller.FillBySeries(series);
+			var printers = Find<ComboBox>(panel, "comboBox_Printers");
+			printers.SelectedItem = printers.Items.Cast<DicomPrinter>().Single(p => p.Guid == printer.Guid);
+			var modes = Find<ComboBox>(panel, "comboBox_PrinterModes");
+			modes.SelectedItem = modes.Items.Cast<PrinterMode>().Where(m => !m.IsColor).OrderBy(m => m.Size.Width * m.Size.Height).First();
+			var printerMode = (PrinterMode)modes.SelectedItem;
+
+			// The print dialog: once its preview is drawn (its render thread measures text, and
+			// libgdiplus text is not safe on two threads at once), OK.
+			using (var ok = new Timer { Interval = 200 })
+			{
+				ok.Tick += delegate
+				{
+					var dialog = Application.OpenForms.OfType<DICOMPrintForm>().SingleOrDefault();
+					var preview = dialog == null ? null : Controls(dialog).OfType<ImageWnd>().Single();
+					if (preview != null && preview.Series != null && preview.Series.Count == 1 && preview.Series[0].Width > 1)
+					{
+						ok.Stop();
+						Find<Button>(dialog, "button_OK").PerformClick();
+					}
+				};
+				ok.Start();
+				boxes.Clear();
+				using (CloseBoxes())
+					Find<ToolStrip>(panel, "toolStrip1").Items["button_PrintFilm"].PerformClick();
+			}
+			Assert.IsEmpty(boxes, "the print ended in a message box");
+
+			var films = Directory.GetFiles(folder, "*.dcm");
+			Assert.AreEqual(1, films.Length, "one film image box");
+			var film = DicomImageReader.GetImages(films[0]).Single();
+			using (var scope = DirectImageBufferProxy.GetBufferScope(film.Data))
+			{
+				Assert.AreEqual(printerMode.Size, scope.Buffer.Size);
+				// The darker image is on the left of the film, the brighter one on the right.
+				Assert.Less(Mean(scope.Buffer, 0, scope.Buffer.Width / 2), Mean(scope.Buffer, scope.Buffer.Width / 2, scope.Buffer.Width));
+			}
+		}
+
+		static ToolStripItem MenuItem(ModeBase mode, string text)
+		{
+			return mode.MainMenu.Items.OfType<ToolStripMenuItem>().SelectMany(m => m.DropDownItems.Cast<ToolStripItem>()).First(m => m.Name == text || m.Text == text);
+		}
+
+		[Test, Timeout(120000)]
+		public void Lite_ShowsADroppedSeries_AndItsPanelsActOnIt()
+		{
+			ModeSwitcher.Switcher.Switch(typeof(MultiVoxLiteMode));
+			var mode = ModeSwitcher.Switcher.Get<MultiVoxLiteMode>();
+			var sheet = (SheetView)mode.UserControl;
+			var series = new ImageSeries(new[] { Flat(60), Flat(100) });
+			ImageSeriesList.Default.Add(series);
+
+			// The series dropped from the series browser onto the first window.
+			var window = sheet.Windows.OrderBy(w => w.Index).First();
+			typeof(Control).GetMethod("OnDragDrop", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance)
+				.Invoke(window, new object[] { new DragEventArgs(new DataObject(series), 0, 10, 10, DragDropEffects.Copy, DragDropEffects.Copy) });
+			Assert.AreSame(series[0], ((ImageWnd)window).Frame);
+
+			// Layout 1x1 shows the active window over the whole sheet; Inversion inverts its image.
+			sheet.ActivateWindow(window);
+			MenuItem(mode, "toolStripMenuItem_1x1").PerformClick();
+			Assert.AreEqual(SheetWindowMode.Maximized, window.SheetMode);
+			Assert.IsFalse(sheet.Windows.Any(w => w != window && w.Visible));
+			MenuItem(mode, "Inversion menu").PerformClick();
+			Assert.IsTrue(((ImageWnd)window).LUT.Inversion);
 		}
 	}
 }
