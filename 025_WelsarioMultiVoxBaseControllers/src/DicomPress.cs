@@ -55,8 +55,15 @@ namespace Welsario.MultiVox.BaseControllers
 
 				di.Refresh();
 				// Other accounts get read and write rights because files written here are later
-				// reopened by the image store.
-				di.AddReadWriteRightsToWorldSid();
+				// reopened by the image store; best effort, as a file system without ACLs (Mono on
+				// Linux) keeps its own.
+				try
+				{
+					di.AddReadWriteRightsToWorldSid();
+				}
+				catch (PlatformNotSupportedException)
+				{
+				}
 			}
 			return di;
 		}
@@ -176,7 +183,13 @@ namespace Welsario.MultiVox.BaseControllers
 		/// <param name="fi"></param>
 		private static void UpdateGroup(Image[] group, FileInfo fi)
 		{
-			fi.AddReadWriteRightsToWorldSid();
+			try
+			{
+				fi.AddReadWriteRightsToWorldSid();
+			}
+			catch (PlatformNotSupportedException)
+			{
+			}
 			DicomDataSet binfo;
 			using (var stream = new FileStream(fi.FullName, FileMode.Open, FileAccess.Read, FileShare.Read))
 			using (var reader = new DicomFileReader(stream))

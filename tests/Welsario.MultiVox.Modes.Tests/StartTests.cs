@@ -32,7 +32,7 @@ namespace Welsario.MultiVox.Modes.Tests
 	/// direct DICOM printer of the settings on the print server stand-in; each test does one
 	/// mode's job in the window it opens.
 	/// </summary>
-	[TestFixture, Apartment(ApartmentState.STA)]
+	[TestFixture]
 	public class StartTests
 	{
 		MainForm form;
