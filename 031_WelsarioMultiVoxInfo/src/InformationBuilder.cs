@@ -78,13 +78,16 @@ namespace Welsario.MultiVox.Info
 		}
 
 		/// <summary>
-		/// DA and TM values come either parsed or as their DICOM text (yyyyMMdd, HHmmss.ffffff).
+		/// DA and TM values come either parsed (a TM as a TimeSpan) or as their DICOM text (yyyyMMdd,
+		/// HHmmss.ffffff).
 		/// </summary>
 		static DateTime? GetDate(DicomDataSet dataSet, DicomLib.Tags tag)
 		{
 			var value = dataSet.GetData((uint)tag);
 			if (value is DateTime)
 				return (DateTime)value;
+			if (value is TimeSpan)
+				return DateTime.MinValue + (TimeSpan)value;
 			var dates = value as DateTime[];
 			if (dates != null)
 				return dates.Length > 0 ? dates[0] : (DateTime?)null;

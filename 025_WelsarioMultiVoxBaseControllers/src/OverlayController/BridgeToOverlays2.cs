@@ -14,9 +14,9 @@ namespace Welsario.MultiVox.BaseControllers.OverlayController
 		private readonly DefaultImageDataProvider defaultDataProvider = new DefaultImageDataProvider();
 		public IOverlayElement GetElement(LayoutWnd window, OverlayDisplayState displayState)
 		{
-			// Each element gets its own data provider. CreateDraw() and GetTextRetrieve() share
-			// the field instance.
-			DefaultImageDataProvider defaultDataProvider = new DefaultImageDataProvider();
+			// Each element gets its own data provider, bound to its window for the window zoom.
+			// CreateDraw() and GetTextRetrieve() share the field instance.
+			DefaultImageDataProvider defaultDataProvider = new DefaultImageDataProvider { Window = window as ITransformWindow };
 			return new OverlayElement2(window, scriptEngine, displayState, sourceSelector, defaultDataProvider);
 		}
 		internal IOverlayDraw CreateDraw(IOverlayDataProvider overlayDataProvider)

@@ -20,6 +20,9 @@ namespace Welsario.MultiVox.BaseControllers.OverlayController2
 				};
 			using (var imageToClient = ImageWindow.CreateImageToClientTransform(image, size))
 			{
+				if (Window != null)
+					using (var view = Window.Transform)
+						imageToClient.Multiply(view, Order.Append);
 				return new DataForImageOverlays
 				{
 					Image = image,
@@ -30,6 +33,12 @@ namespace Welsario.MultiVox.BaseControllers.OverlayController2
 				};
 			}
 		}
+
+		/// <summary>
+		/// The screen window whose own zoom and pan count in CurrentScale; null where the frame's
+		/// transform alone places the image (films, text).
+		/// </summary>
+		public ITransformWindow Window { get; set; }
 
 		/// <summary>
 		/// Override to pass extra per-image data to scripts through Tag.

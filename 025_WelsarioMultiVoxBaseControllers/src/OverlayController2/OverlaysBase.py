@@ -9,7 +9,8 @@ def info_of(image):
     """Series information of the image (Welsario.MultiVox.Info.Information), or None."""
     if image is None:
         return None
-    info = image.InfoEx
+    # The image's InfoEx is the ImageOverlayInfo that pairs it with its series information.
+    info = getattr(image.InfoEx, "Information", None)
     if info is None and image.Series is not None:
         info = image.Series.InfoEx
     return info
