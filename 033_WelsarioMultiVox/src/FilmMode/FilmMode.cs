@@ -268,8 +268,6 @@ namespace Welsario.MultiVox.FilmMode
 
             ControllerList.Add<MiscController>();
             ControllerList.Add<ActiveWindowsController>();
-            ControllerList.Add(filmParametersController);
-            ControllerList.Get<FilmParametersController>();                 
             ControllerList.Add<DragController>();            
             ControllerList.Add<LayoutController>();
             ControllerList.Add<SliceController>();
@@ -283,6 +281,11 @@ namespace Welsario.MultiVox.FilmMode
             ControllerList.Add(measurementsController);
 
             ControllerList.Add<RulerController>();
+
+            // The controller panels fill one panel, the last added on top: the film parameters
+            // (printers and Print) are added after the other panels so that they show.
+            ControllerList.Add(filmParametersController);
+            ControllerList.Get<FilmParametersController>();                 
 
             ControllerList.Add<FilmMaker.PrintQueueController.PrintQueueController>();
             ControllerList.Add(autoLTController);
