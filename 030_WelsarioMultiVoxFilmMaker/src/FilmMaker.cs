@@ -165,6 +165,9 @@ namespace Welsario.MultiVox.FilmMaker
 				}
 				// The caller owns the returned buffer; the two working buffers are disposed here.
 				ImageBuffer resultBuffer = new ImageBuffer(filmSize.Width, rowsCount, pixelFormat);
+				// Opaque: the conversion to BGRA leaves the fourth byte unwritten, and libgdiplus
+				// draws a 32-bit RGB bitmap of that memory with it as alpha.
+				resultBuffer.Initialize(255);
 				ImageConverters.Convert(fBuffer, resultBuffer);
 				return resultBuffer;
 			}

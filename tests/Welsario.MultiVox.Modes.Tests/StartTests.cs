@@ -33,7 +33,7 @@ namespace Welsario.MultiVox.Modes.Tests
 	/// mode's job in the window it opens.
 	/// </summary>
 	[TestFixture]
-	public class StartTests
+	public partial class StartTests
 	{
 		MainForm form;
 		PrintServerStandIn server;
@@ -225,7 +225,7 @@ namespace Welsario.MultiVox.Modes.Tests
 			MenuItem(mode, "toolStripMenuItem_1x1").PerformClick();
 			Assert.AreEqual(SheetWindowMode.Maximized, window.SheetMode);
 			Assert.IsFalse(sheet.Windows.Any(w => w != window && w.Visible));
-			MenuItem(mode, "Inversion menu").PerformClick();
+			MenuItem(mode, "Invert").PerformClick();
 			Assert.IsTrue(((ImageWnd)window).LUT.Inversion);
 		}
 	}

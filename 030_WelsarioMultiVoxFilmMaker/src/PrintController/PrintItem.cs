@@ -42,8 +42,9 @@ namespace Welsario.MultiVox.FilmMaker.PrintController
                         {
                             pd.Document = print;
                             // The page setup dialog shows margins in millimetres when conv is
-                            // true, so stored hundredths of an inch are converted first.
-                            SetupPageSettings(pd.PageSettings, true);
+                            // true, so stored hundredths of an inch are converted first. Mono's
+                            // dialog leaves the margins as they are, so there they stay unconverted.
+                            SetupPageSettings(pd.PageSettings, Type.GetType("Mono.Runtime") == null);
                             if (pd.ShowDialog(parent) == DialogResult.OK)
                             {
                                 // Orientation and margins are stored only when page setup is
@@ -59,6 +60,10 @@ namespace Welsario.MultiVox.FilmMaker.PrintController
                                 using (PrintPreviewDialog ppd = new PrintPreviewDialog())
                                 {
                                 
+                                    // Mono's print dialog wraps the document's controller in a status
+                                    // dialog, and its preview then prints through that controller in
+                                    // place of drawing pages: the default controller is restored.
+                                    print.PrintController = null;
                                     ppd.Document = print;
                                     ppd.ShowDialog(parent);
                                 }
@@ -160,11 +165,12 @@ namespace Welsario.MultiVox.FilmMaker.PrintController
 
             int x_res = e.PageSettings.PrinterResolution.X;
             int y_res = e.PageSettings.PrinterResolution.Y;
-            // Resolution values of 40 or less are treated as not real dpi and replaced by the
-            // graphics dpi.
-            if (x_res <= 40)
+            // Resolution values of 40 or less are treated as not real dpi, and a resolution above
+            // the graphics dpi (a preview page, drawn at screen dpi under Mono) does not fit its
+            // pixels: both are replaced by the graphics dpi.
+            if (x_res <= 40 || x_res > e.Graphics.DpiX)
                 x_res = (int)e.Graphics.DpiX;
-            if (y_res <= 40)
+            if (y_res <= 40 || y_res > e.Graphics.DpiY)
                 y_res = (int)e.Graphics.DpiY;
 
             //need working with pixels
