@@ -140,9 +140,9 @@ namespace Welsario.MultiVox.Mode2D.Film.Controllers
             }
             else
             {
-                // Key 17 is Ctrl; its state is read now because it may change before the posted
-                // work runs.
-                bool wasControlKey = IsKeyPressed(17);
+                // Ctrl's state is read now because it may change before the posted work runs;
+                // through ModifierKeys, as user32's GetKeyState is not there under Mono.
+                bool wasControlKey = (Control.ModifierKeys & Keys.Control) == Keys.Control;
                 var window = sender as IImageSeriesContainer;
                 SynchronizationContext.Current.Post(a =>
                 {
