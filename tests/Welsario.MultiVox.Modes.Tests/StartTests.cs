@@ -33,7 +33,7 @@ namespace Welsario.MultiVox.Modes.Tests
 	/// mode's job in the window it opens.
 	/// </summary>
 	[TestFixture]
-	public class StartTests
+	public partial class StartTests
 	{
 		MainForm form;
 		PrintServerStandIn server;
