@@ -42,14 +42,14 @@ namespace Welsario.MultiVox.BaseControllers
             remove.DropDownItems.Add(Resources.String_EditController_RemoveIntermediateFrames, null, ToolStripMenuItem_RemoveSeriesRange_Click);
             edit.DropDownItems.Add(remove);
             edit.DropDownItems.Add(Resources.String_EditController_Copy, Resources.Image_Copy, toolStripButton_CopyFrames_Click);
-            edit.DropDownItems.Add(Resources.String_Frames, Resources.Image_Paste, toolStripButton_PasteFrames_Click);
+            edit.DropDownItems.Add("Paste frames", Resources.Image_Paste, toolStripButton_PasteFrames_Click);
             var crop = new ToolStripMenuItem(Resources.String_EditController_CropAllFrames, Resources.Image_CropArea);
             crop.DropDownItems.Add(Resources.String_Rectangle, Resources.Image_Rectangle, toolStripMenuItem_CropFrame_Rectangle_Click);
             crop.DropDownItems.Add(Resources.String_Ellipse, Resources.Image_Ellipse, toolStripMenuItem_CropFrame_Ellipse_Click);
             crop.DropDownItems.Add(Resources.String_Polygon, Resources.Image_Polygon, toolStripMenuItem_CropFrame_Polygon_Click);
             crop.DropDownItems.Add(Resources.String_ClosedCurve, Resources.Image_ClosedCurve, toolStripMenuItem_CropFrame_ClosedCurve_Click);
             edit.DropDownItems.Add(crop);
-            edit.DropDownItems.Add("mm", null, toolStripButton_MetricScale_Click);
+            edit.DropDownItems.Add("Metric scale (mm)", null, toolStripButton_MetricScale_Click);
             contextMenuStrip.Items.Add(edit);
             ContextMenuStrip = contextMenuStrip;
         }
