@@ -23,7 +23,7 @@ namespace Welsario.MultiVox.BaseControllers.Tests
 		/// A 4x4 frame of 0.5 mm pixels with values 0..1500, fitted as 100x100 in the middle of a
 		/// 200x100 active window: client x 50..150 is 0..2 mm.
 		/// </summary>
-		static void InWindow(Action<ImageWnd> test)
+		internal static void InWindow(Action<ImageWnd> test)
 		{
 			Image frame = new Image(4, 4, PixelFormat.Y2);
 			using (var scope = frame.Data.GetBufferScope())
@@ -44,7 +44,7 @@ namespace Welsario.MultiVox.BaseControllers.Tests
 			}
 		}
 
-		static void Mouse(Control c, string what, MouseButtons button, int x, int y)
+		internal static void Mouse(Control c, string what, MouseButtons button, int x, int y)
 		{
 			typeof(Control).GetMethod("OnMouse" + what, BindingFlags.Instance | BindingFlags.NonPublic)
 				.Invoke(c, new object[] { new MouseEventArgs(button, 1, x, y, 0) });
@@ -53,7 +53,7 @@ namespace Welsario.MultiVox.BaseControllers.Tests
 		/// <summary>
 		/// Runs the message loop until the condition holds or the time is up.
 		/// </summary>
-		static void Pump(int milliseconds, Func<bool> done = null)
+		internal static void Pump(int milliseconds, Func<bool> done = null)
 		{
 			var end = DateTime.Now.AddMilliseconds(milliseconds);
 			while (DateTime.Now < end && (done == null || !done()))

@@ -21,50 +21,10 @@ namespace Welsario.MultiVox.BaseControllers.Tests
 	[TestFixture, RequiresSTA]
 	public class OverlaysAndDragsTest
 	{
-		/// <summary>
-		/// A 4x4 frame of 0.5 mm pixels with values 0..1500 in a 200x100 active window.
-		/// </summary>
-		static void InWindow(Action<ImageWnd> test)
-		{
-			Image frame = new Image(4, 4, PixelFormat.Y2);
-			using (var scope = frame.Data.GetBufferScope())
-				for (int i = 0; i < 16; i++)
-					System.Runtime.InteropServices.Marshal.WriteInt16(scope.Buffer.Pointer, (i / 4) * scope.Buffer.Pitch + (i % 4) * 2, (short)(i * 100));
-			new ImageSeries(frame);
-			frame.Scale = new SizeF(0.5f, 0.5f);
-			using (var form = new Form { ClientSize = new Size(200, 100) })
-			using (var wnd = new ImageWnd { Dock = DockStyle.Fill })
-			{
-				form.Controls.Add(wnd);
-				form.Show();
-				wnd.Series = frame.Series;
-				wnd.Active = true;
-				if (SynchronizationContext.Current == null)
-					SynchronizationContext.SetSynchronizationContext(new WindowsFormsSynchronizationContext());
-				test(wnd);
-			}
-		}
-
-		static void Mouse(Control c, string what, MouseButtons button, int x, int y)
-		{
-			typeof(Control).GetMethod("OnMouse" + what, BindingFlags.Instance | BindingFlags.NonPublic)
-				.Invoke(c, new object[] { new MouseEventArgs(button, 1, x, y, 0) });
-		}
-
-		static void Pump(int milliseconds, Func<bool> done)
-		{
-			var end = DateTime.Now.AddMilliseconds(milliseconds);
-			while (DateTime.Now < end && !done())
-			{
-				Application.DoEvents();
-				Thread.Sleep(10);
-			}
-		}
-
 		[Test]
 		public void ActiveBorderIsPaintedOnTheGraphicsLayer()
 		{
-			InWindow(wnd =>
+			ControllersOnWindowTest.InWindow(wnd =>
 			{
 				var controller = new DrawBorderController();
 				controller.Add(wnd);
@@ -82,14 +42,14 @@ namespace Welsario.MultiVox.BaseControllers.Tests
 		[Test]
 		public void FinishedLineOpensItsIntensityProfile()
 		{
-			InWindow(wnd =>
+			ControllersOnWindowTest.InWindow(wnd =>
 			{
 				var controller = new MeasurementsController(true) { GraphController = new GraphController() };
 				controller.Add(wnd);
 				((MeasurementsControl)controller.UserControl).LineIntensityMeasure(null, EventArgs.Empty);
 
-				Mouse(wnd, "Down", MouseButtons.Left, 70, 50);
-				Mouse(wnd, "Up", MouseButtons.Left, 120, 50);
+				ControllersOnWindowTest.Mouse(wnd, "Down", MouseButtons.Left, 70, 50);
+				ControllersOnWindowTest.Mouse(wnd, "Up", MouseButtons.Left, 120, 50);
 
 				GraphForm graph = controller.GraphController.GraphForm;
 				try
@@ -112,7 +72,7 @@ namespace Welsario.MultiVox.BaseControllers.Tests
 		[Test]
 		public void RightDragWithMHeldPans()
 		{
-			InWindow(wnd =>
+			ControllersOnWindowTest.InWindow(wnd =>
 			{
 				var lut = new LutController();
 				var transform = new TransformController(false);
@@ -138,15 +98,15 @@ namespace Welsario.MultiVox.BaseControllers.Tests
 				buttons.SetValue(null, MouseButtons.Right);
 				try
 				{
-					Mouse(wnd, "Down", MouseButtons.Right, 100, 50);
+					ControllersOnWindowTest.Mouse(wnd, "Down", MouseButtons.Right, 100, 50);
 					Cursor.Position = wnd.PointToScreen(new Point(120, 50));
-					Mouse(wnd, "Move", MouseButtons.Right, 120, 50);
-					Pump(2000, () => left() != start);
+					ControllersOnWindowTest.Mouse(wnd, "Move", MouseButtons.Right, 120, 50);
+					ControllersOnWindowTest.Pump(2000, () => left() != start);
 					// Long enough for the LUT drag to start, were the right button not locked.
-					Pump(400, () => false);
-					Mouse(wnd, "Move", MouseButtons.Right, 120, 70);
-					Pump(400, () => false);
-					Mouse(wnd, "Up", MouseButtons.Right, 120, 70);
+					ControllersOnWindowTest.Pump(400, () => false);
+					ControllersOnWindowTest.Mouse(wnd, "Move", MouseButtons.Right, 120, 70);
+					ControllersOnWindowTest.Pump(400, () => false);
+					ControllersOnWindowTest.Mouse(wnd, "Up", MouseButtons.Right, 120, 70);
 				}
 				finally
 				{
