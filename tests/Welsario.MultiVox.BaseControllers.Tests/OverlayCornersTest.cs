@@ -73,16 +73,8 @@ namespace Welsario.MultiVox.BaseControllers.Tests
 		[Test]
 		public void ZoomTextFollowsTheWindowZoom()
 		{
-			Image frame = new Image(4, 4, PixelFormat.Y2);
-			new ImageSeries(frame);
-			frame.Scale = new SizeF(0.5f, 0.5f);
-			using (var form = new Form { ClientSize = new Size(200, 100) })
-			using (var wnd = new ImageWnd { Dock = DockStyle.Fill })
+			ControllersOnWindowTest.InWindow(wnd =>
 			{
-				form.Controls.Add(wnd);
-				form.Show();
-				wnd.Series = frame.Series;
-				wnd.Active = true;
 				var element = (OverlayElement2)OverlayManager.GetWindowElement(wnd);
 				var transform = new TransformController(false);
 				transform.Add(wnd);
@@ -103,7 +95,7 @@ namespace Welsario.MultiVox.BaseControllers.Tests
 					transform.Dispose();
 					element.Dispose();
 				}
-			}
+			});
 		}
 	}
 }
