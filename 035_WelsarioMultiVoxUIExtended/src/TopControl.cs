@@ -674,6 +674,13 @@ namespace Welsario.MultiVox.UI.Extended
             // Both labels share this handler, so the toolbar text is rebuilt from both whenever
             // either one changes.
             toolStripLabel_Intensity.Text = xyController.XYLabel.Text + " " + xyController.IntensLabel.Text;
+            // The fixed width grows where the font needs more for the whole text, and does not shrink back.
+            int width = TextRenderer.MeasureText(toolStripLabel_Intensity.Text, toolStripLabel_Intensity.Font).Width + toolStripLabel_Intensity.Padding.Horizontal;
+            if (width > toolStripLabel_Intensity.Width)
+            {
+                toolStripLabel_Intensity.Width = width;
+                mainToolStrip.PerformLayout();
+            }
         }
 
         #endregion

@@ -172,16 +172,18 @@ namespace Welsario.MultiVox.DicomViewer
                     pf.Show();
                     dir = DicomDirBuilder.ParseFolder(p.startDicomDirFolder, pf);
                 }
+                // ParseFolder scans the parent of a path that is not a folder, and its records are relative to that.
+                string root = System.IO.Directory.Exists(p.startDicomDirFolder) ? p.startDicomDirFolder : System.IO.Path.GetDirectoryName(p.startDicomDirFolder);
 
                 if (!p.loadAllSeries)
                 {
                     // An empty folder shows no dialog at all.
                     if (dir.SubRecords.Count > 0)
-                        ModeSwitcher.Switcher.Get<DicomViewerMode>().ControllerList.Get<MiscController>().ShowDicomDirDialog(p.startDicomDirFolder, dir);
+                        ModeSwitcher.Switcher.Get<DicomViewerMode>().ControllerList.Get<MiscController>().ShowDicomDirDialog(root, dir);
                 }
                 else
                 {
-                    LocalCacheHelper.AsyncDicomLoading(GetAllRecords(dir, p.startDicomDirFolder));
+                    LocalCacheHelper.AsyncDicomLoading(GetAllRecords(dir, root));
                 }
             }
         }

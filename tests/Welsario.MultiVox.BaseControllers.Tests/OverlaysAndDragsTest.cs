@@ -22,21 +22,34 @@ namespace Welsario.MultiVox.BaseControllers.Tests
 	public class OverlaysAndDragsTest
 	{
 		[Test]
-		public void ActiveBorderIsPaintedOnTheGraphicsLayer()
+		public void ActiveBorderIsPaintedAndGoesWithAnOverlayUpdate()
 		{
 			ControllersOnWindowTest.InWindow(wnd =>
 			{
 				var controller = new DrawBorderController();
 				controller.Add(wnd);
+				wnd.UpdateOverlays(true);
 				Color border = SerializableSettings<LocalSettings>.Instance.ActiveBorderColor;
-				using (ImageBuffer frame = wnd.ExportFrame())
-				{
-					Assert.AreEqual(border.R, frame.GetValue(1, 50, ColorComponent.R));
-					Assert.AreEqual(border.G, frame.GetValue(1, 50, ColorComponent.G));
-					Assert.AreEqual(border.B, frame.GetValue(1, 50, ColorComponent.B));
-				}
+				Assert.AreEqual(border.ToArgb(), Shown(wnd).ToArgb());
+				// Deactivating redraws only the overlays; the picture must lose the border.
+				wnd.Active = false;
+				Assert.AreNotEqual(border.ToArgb(), Shown(wnd).ToArgb());
 				controller.Dispose();
 			});
+		}
+
+		/// <summary>
+		/// The pixel at (1, 50) of what the window presents on screen.
+		/// </summary>
+		static Color Shown(ImageWnd wnd)
+		{
+			using (var bitmap = new Bitmap(wnd.Width, wnd.Height))
+			{
+				using (var gr = Graphics.FromImage(bitmap))
+					typeof(Control).GetMethod("OnPaintBackground", BindingFlags.Instance | BindingFlags.NonPublic)
+						.Invoke(wnd, new object[] { new PaintEventArgs(gr, wnd.ClientRectangle) });
+				return bitmap.GetPixel(1, 50);
+			}
 		}
 
 		[Test]

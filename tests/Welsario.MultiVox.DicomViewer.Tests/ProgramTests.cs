@@ -100,14 +100,15 @@ namespace Welsario.MultiVox.DicomViewer.Tests
                 writer.Write(ds);
         }
 
-        [Test]
-        public void FolderWithAll_LoadsEverySeriesIntoTheList()
+        // A file as the start folder stands for the folder it is in.
+        [TestCase(""), TestCase("IM1")]
+        public void FolderWithAll_LoadsEverySeriesIntoTheList(string file)
         {
             WriteImage("IM1", 1, 1);
             WriteImage("IM2", 1, 2);
             WriteImage("IM3", 2, 1);
 
-            MainForm.ProcessCommands(new Program.CommandParameters { startDicomDirFolder = folder, loadAllSeries = true });
+            MainForm.ProcessCommands(new Program.CommandParameters { startDicomDirFolder = Path.Combine(folder, file), loadAllSeries = true });
 
             for (int i = 0; i < 200 && ImageSeriesList.Default.Count() < 2; i++)
             {
