@@ -22,7 +22,7 @@ namespace Welsario.MultiVox.BaseControllers.Tests
 	public class OverlaysAndDragsTest
 	{
 		[Test]
-		public void ActiveBorderIsPaintedAndGoesWithAnOverlayUpdate()
+		public void ActiveBorderIsExportedAndGoesWithAnOverlayUpdate()
 		{
 			ControllersOnWindowTest.InWindow(wnd =>
 			{
@@ -30,26 +30,22 @@ namespace Welsario.MultiVox.BaseControllers.Tests
 				controller.Add(wnd);
 				wnd.UpdateOverlays(true);
 				Color border = SerializableSettings<LocalSettings>.Instance.ActiveBorderColor;
-				Assert.AreEqual(border.ToArgb(), Shown(wnd).ToArgb());
-				// Deactivating redraws only the overlays; the picture must lose the border.
+				Assert.AreEqual(border.ToArgb(), Exported(wnd).ToArgb());
+				// Deactivating redraws only the overlays; the frame must lose the border.
 				wnd.Active = false;
-				Assert.AreNotEqual(border.ToArgb(), Shown(wnd).ToArgb());
+				Assert.AreNotEqual(border.ToArgb(), Exported(wnd).ToArgb());
 				controller.Dispose();
 			});
 		}
 
 		/// <summary>
-		/// The pixel at (1, 50) of what the window presents on screen.
+		/// The pixel at (1, 50) of the frame the window exports.
 		/// </summary>
-		static Color Shown(ImageWnd wnd)
+		static Color Exported(ImageWnd wnd)
 		{
-			using (var bitmap = new Bitmap(wnd.Width, wnd.Height))
-			{
-				using (var gr = Graphics.FromImage(bitmap))
-					typeof(Control).GetMethod("OnPaintBackground", BindingFlags.Instance | BindingFlags.NonPublic)
-						.Invoke(wnd, new object[] { new PaintEventArgs(gr, wnd.ClientRectangle) });
-				return bitmap.GetPixel(1, 50);
-			}
+			using (ImageBuffer frame = wnd.ExportFrame())
+				return Color.FromArgb(frame.GetValue(1, 50, ColorComponent.R), frame.GetValue(1, 50, ColorComponent.G),
+					frame.GetValue(1, 50, ColorComponent.B));
 		}
 
 		[Test]

@@ -355,11 +355,13 @@ namespace Welsario.Imaging.Windows
             finally { drawing = false; }
         }
 
+        // The image is drawn again under the overlays, so overlays switched off or moved leave
+        // nothing behind in the back buffer.
         protected override void UpdateImageOverlays()
         {
             if (drawing) return;
             drawing = true;
-            try { base.UpdateImageOverlays(); }
+            try { base.UpdateImage(); }
             finally { drawing = false; }
         }
 

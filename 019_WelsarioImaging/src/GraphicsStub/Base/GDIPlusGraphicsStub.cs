@@ -6,15 +6,11 @@ using System.Windows.Forms;
 namespace Welsario.Imaging.GraphicsStub.Base
 {
     /// <summary>
-    /// Graphics stub on a GDI+ bitmap. The graphics overlays are drawn on a copy of the image, so an
-    /// overlay-only update starts again from the image alone.
+    /// Graphics stub on a GDI+ bitmap
     /// </summary>
     public class GDIPlusGraphicsStub : IGraphicsStub
     {
         Bitmap bitmap;
-        // The image with the graphics overlays; presented while it holds the latest buffer.
-        Bitmap shown;
-        bool graphicsShown;
         BitmapData bitmapData;
         Graphics graphics;
 
@@ -30,13 +26,8 @@ namespace Welsario.Imaging.GraphicsStub.Base
             if (bitmap != null && bitmap.Size == newSize)
                 return;
             if (bitmap != null)
-            {
                 bitmap.Dispose();
-                shown.Dispose();
-            }
             bitmap = new Bitmap(newSize.Width, newSize.Height, System.Drawing.Imaging.PixelFormat.Format32bppRgb);
-            shown = new Bitmap(newSize.Width, newSize.Height, System.Drawing.Imaging.PixelFormat.Format32bppRgb);
-            graphicsShown = false;
         }
 
         public ImageBuffer LockBuffer(Rectangle rect)
@@ -51,15 +42,12 @@ namespace Welsario.Imaging.GraphicsStub.Base
             {
                 bitmap.UnlockBits(bitmapData);
                 bitmapData = null;
-                graphicsShown = false;
             }
         }
 
         public Graphics LockGraphics()
         {
-            graphics = Graphics.FromImage(shown);
-            graphics.DrawImageUnscaled(bitmap, 0, 0);
-            graphicsShown = true;
+            graphics = Graphics.FromImage(bitmap);
             return graphics;
         }
 
@@ -74,7 +62,7 @@ namespace Welsario.Imaging.GraphicsStub.Base
 
         public void Present(Graphics target, Rectangle clip)
         {
-            target.DrawImageUnscaled(graphicsShown ? shown : bitmap, 0, 0);
+            target.DrawImageUnscaled(bitmap, 0, 0);
         }
 
         public void Dispose()
@@ -85,7 +73,6 @@ namespace Welsario.Imaging.GraphicsStub.Base
             {
                 bitmap.Dispose();
                 bitmap = null;
-                shown.Dispose();
             }
         }
     }

@@ -26,7 +26,7 @@ namespace Welsario.Imaging.GraphicsStub.Base
     }
 
     /// <summary>
-    /// Back buffer of a window: the image is written into a BGRA buffer, graphics overlays are drawn over it,
+    /// Back buffer of a window: the image is written into a BGRA buffer, graphics overlays are drawn on it,
     /// and the result is presented on screen
     /// </summary>
     public interface IGraphicsStub : IDisposable
@@ -41,7 +41,7 @@ namespace Welsario.Imaging.GraphicsStub.Base
         ImageBuffer LockBuffer(Rectangle rect);
         void ReleaseBuffer();
         /// <summary>
-        /// Locks the back buffer for GDI+ drawing over the image last written
+        /// Locks the back buffer for GDI+ drawing
         /// </summary>
         Graphics LockGraphics();
         void ReleaseGraphics();
