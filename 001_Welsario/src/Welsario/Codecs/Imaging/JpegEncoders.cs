@@ -101,13 +101,13 @@ namespace Welsario.Codecs.Imaging
 		EP_Interpretation PixelFormat2DcmtkER_Interpretation(PixelFormat pf)
 		{
 			if (pf == PixelFormat.Y2) {
-				// Both Y and Y2 map to MONOCHROME1, where the lowest value displays as white.
-				return (EP_Interpretation.EPI_Monochrome1);
+				// Both Y and Y2 map to MONOCHROME2, where the lowest value displays as black.
+				return (EP_Interpretation.EPI_Monochrome2);
 			} else if (pf == PixelFormat.BGR2) {
 				// Two-byte BGR maps to RGB here; the two-byte RGB layout has no branch and throws.
 				return (EP_Interpretation.EPI_RGB);
 			} else if (pf == PixelFormat.Y) {
-				return (EP_Interpretation.EPI_Monochrome1);
+				return (EP_Interpretation.EPI_Monochrome2);
 			} else if (pf == PixelFormat.RGB) {
 				return (EP_Interpretation.EPI_RGB);
 			} else if (pf == PixelFormat.YCbCr) {
