@@ -19,6 +19,7 @@ namespace Welsario.Configuration
 	{
 		private FileInfo m_FileInfo;
 		private AppSettingsDoc m_Doc;
+		private bool m_ReadFailed;
 		
 		[DllImport("user32.dll", ExactSpelling=true, CharSet=CharSet.Auto)]
 		private static extern bool ShowWindow(IntPtr hWnd, int cmdShow);
@@ -149,6 +150,7 @@ namespace Welsario.Configuration
 
 		public void Load()
 		{
+			m_ReadFailed = false;
 			// A cached document is returned as is, without resetting its Modified flag.
 			if (m_OpenDocs.Contains(this.FilePath))
 			{
@@ -169,24 +171,26 @@ namespace Welsario.Configuration
 						throw new XmlException();
 				}
 			}
-			catch
+			catch (Exception ex)
 			{
-				// Any read or parse failure leaves an empty Configuration document; the bad file
-				// is overwritten on the next Save.
+				// Any read or parse failure leaves an empty Configuration document; a bad file
+				// is overwritten on the next Save, but an existing file that could not be read is kept.
+				m_ReadFailed = File.Exists(m_FileInfo.FullName) && (ex is IOException || ex is UnauthorizedAccessException);
 				m_Doc.LoadXml("<Configuration>\r\n</Configuration>");
 			}
 			finally
 			{
-				// Runs after both success and fallback, so even a failed load is cached.
-				m_OpenDocs.Add(FilePath, m_Doc);
+				// Runs after both success and fallback, so a failed parse is cached; a failed read is not.
+				if (!m_ReadFailed) m_OpenDocs.Add(FilePath, m_Doc);
 				SetModified(false);
 			}
 		}
 
 		public void Save()
 		{
-			// Nothing is written unless something changed since the last load or save.
-			if (m_Doc.Modified)
+			// Nothing is written unless something changed since the last load or save, or if the
+			// existing file could not be read.
+			if (m_Doc.Modified && !m_ReadFailed)
 			{
 				using (FileStream file = m_FileInfo.Create())
 					m_Doc.Save(file);
