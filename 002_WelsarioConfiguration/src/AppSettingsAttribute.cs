@@ -164,7 +164,7 @@ namespace Welsario.Configuration
 					{	// Can store directly
 						var value = settings.GetValue(memberPath, finfo.FieldType);
 						// A missing value leaves the field as it was.
-						if (value != null)
+						if (value != null && ! finfo.IsLiteral)
 							finfo.SetValue(obj, value);
 					}
 					else
