@@ -510,8 +510,12 @@ namespace Welsario.Configuration.Base
         /// <param name="parseDelegate"></param>
         protected static T[] ParseArrayOf<T>(string str, ParseDelegate<T> parseDelegate) where T : struct
         {
-            // Both ',' and ';' separate items; an empty string gives one empty item, which the
-            // parser then rejects.
+            // Both ',' and ';' separate items; an empty string gives an empty array.
+            if (str.Length == 0)
+            {
+                return new T[0];
+            }
+
             string[] arr = str.Split(new char[] { ',', ';' });
             T[] resultArray = new T[arr.Length];
             for (int i = 0; i < arr.Length; i++)
