@@ -363,8 +363,8 @@ namespace Welsario.Configuration.SettingsProviders
         /// </summary>
         public SettingsPropertyValue GetPreviousVersion(SettingsContext context, SettingsProperty property)
         {
-            // These three methods do not call CheckInitializeRealProvider, so before the first
-            // read or write _settingsProvider is null and they do nothing.
+            // This method does not call CheckInitializeRealProvider, so before the first
+            // read or write _settingsProvider is null and it does nothing.
             IApplicationSettingsProvider provider = _settingsProvider as IApplicationSettingsProvider;
             if (provider == null)
             {
@@ -382,6 +382,7 @@ namespace Welsario.Configuration.SettingsProviders
 
         public void Reset(SettingsContext context)
         {
+            CheckInitializeRealProvider(context);
             IApplicationSettingsProvider provider = _settingsProvider as IApplicationSettingsProvider;
             if (provider != null)
             {
@@ -394,6 +395,7 @@ namespace Welsario.Configuration.SettingsProviders
         /// </summary>
         public void Upgrade(SettingsContext context, SettingsPropertyCollection properties)
         {
+            CheckInitializeRealProvider(context);
             IApplicationSettingsProvider provider = _settingsProvider as IApplicationSettingsProvider;
             if (provider != null)
             {
