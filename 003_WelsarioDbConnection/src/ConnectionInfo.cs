@@ -78,7 +78,7 @@ namespace Welsario.DbConnection
           }
           else if (m_DatabaseProvider == DatabaseProvider.MsSqlLocalDB)
           {
-            DatabaseProviderConnectionType = DatabaseProviderConnectionType.MsSqlServer;
+            DatabaseProviderConnectionType = DatabaseProviderConnectionType.MsSqlLocalDB;
           }
           else if (m_DatabaseProvider == DatabaseProvider.AMQP)
           {
@@ -252,8 +252,8 @@ namespace Welsario.DbConnection
 
           return disOracleSb.ConnectionString;
 
-        // The Caché string always carries the password and ignores both secure and
-        // UseWindowsSecurity.
+        // The Caché string ignores UseWindowsSecurity; the password is left out when secure
+        // is true.
         case DatabaseProviderConnectionType.Cache:
           var cacheSb = new InterSystems.Data.CacheClient.CacheConnectionStringBuilder();
           cacheSb.Server = SqlServer;
@@ -263,7 +263,10 @@ namespace Welsario.DbConnection
             cacheSb.Port = ServerPort;
           }
           cacheSb.User = User;
-          cacheSb.Password = Password;
+          if (!secure)
+          {
+            cacheSb.Password = Password;
+          }
           // GetEntryAssembly returns null when called from unmanaged hosts, hence the fallback to
           // the calling assembly.
           var conAsm = Assembly.GetEntryAssembly() ?? Assembly.GetCallingAssembly();

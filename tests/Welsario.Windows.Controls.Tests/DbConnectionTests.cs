@@ -8,6 +8,13 @@ namespace Welsario.Windows.Controls.Tests
     public class DbConnectionTests
     {
         [Test]
+        public void LocalDbConnectionTargetsTheLocalDbInstance()
+        {
+            var connection = new ConnectionInfo { Name = "local", SqlServer = "MSSQLLocalDB", SqlDatabase = "Archive", DatabaseProvider = DatabaseProvider.MsSqlLocalDB };
+            StringAssert.Contains(@"(localdb)\MSSQLLocalDB", connection.SqlConnectionString);
+        }
+
+        [Test]
         public void SettingsSaveEncryptsCredentialsAndLoadRestoresThem()
         {
             string path = Settings.FilePath;
