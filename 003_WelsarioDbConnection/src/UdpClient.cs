@@ -2,6 +2,7 @@ using System;
 using System.IO;
 using System.Net;
 using System.Net.Sockets;
+using System.Runtime.Serialization.Formatters;
 using System.Runtime.Serialization.Formatters.Soap;
 using System.Threading;
 
@@ -19,6 +20,7 @@ namespace Welsario.DbConnection
 		public UdpClient(int port)
 		{
 			m_Port = port;
+			m_Formatter.FilterLevel = TypeFilterLevel.Low;
 		}
 
 		/// <summary>
