@@ -27,7 +27,18 @@ namespace Welsario.Dicom.Imaging
 			ImageBuffer buffer = new ImageBuffer(_pixelModule.Columns, _pixelModule.Rows, Format);
 			// Each rebuild decodes the whole stored pixel data again and then copies out only the
 			// bit planes in _bitsList.
-			ImageConverters.CopyBitPlanes(DicomImageReader.CreateImageBuffer(_pixelModule, (DicomDataSet)null, _pixelDataContainer, true), buffer, _bitsList);
+			var source = DicomImageReader.CreateImageBuffer(_pixelModule, (DicomDataSet)null, _pixelDataContainer, true);
+			try
+			{
+				ImageConverters.CopyBitPlanes(source, buffer, _bitsList);
+			}
+			finally
+			{
+				// Uncompressed pixel data held in memory is wrapped, not copied, and stays with the
+				// container.
+				if (_pixelDataContainer.PixelDataPointer != null || !ReferenceEquals(source.MemBuffer, _pixelDataContainer.PixelData))
+					source.Dispose();
+			}
 			_overlayBufferWeak = new WeakReference(buffer);
 			return buffer;
 		}
