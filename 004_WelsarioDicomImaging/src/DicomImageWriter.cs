@@ -861,10 +861,17 @@ namespace Welsario.Dicom.Imaging
                     IModalityLUTModule modalityLUTModule = scImage as IModalityLUTModule;
 
                     // The rescale intercept or window centres are lowered by the same amount, so
-                    // displayed values stay as they were. If ModalityLUT is null, the new module
-                    // is changed but never attached.
+                    // displayed values stay as they were. If ModalityLUT is null, a new module is
+                    // attached first.
                     if (modalityLUTModule != null)
-                        (modalityLUTModule.ModalityLUT ?? new ModalityLUTModule()).RescaleIntercept -= minValue;
+                    {
+                        if (modalityLUTModule.ModalityLUT == null)
+                            modalityLUTModule.ModalityLUT = new ModalityLUTModule();
+                        ModalityLUTModule modalityLUT = modalityLUTModule.ModalityLUT;
+                        // A new module has neither value, so slope 1 and intercept 0 are assumed.
+                        modalityLUT.RescaleSlope = modalityLUT.RescaleSlope ?? 1;
+                        modalityLUT.RescaleIntercept = (modalityLUT.RescaleIntercept ?? 0) + minValue * modalityLUT.RescaleSlope;
+                    }
                     else
                     {
                         IVOILUTModule voiLUTModule = scImage as IVOILUTModule;
@@ -990,11 +997,35 @@ namespace Welsario.Dicom.Imaging
             }
 
             List<DicomDataSet.PixelDataContainer> pixelDataContainers = new List<DicomDataSet.PixelDataContainer>();
+            int wordShift = 0;
+            if ((multiFrameImage is SCMultiFrameGrayscaleWordImageIOD) && (multiFrameImage.ImagePixel.PixelRepresentation == 1))
+            {
+                // All frames share one pixel module, so one shift taken from the lowest frame
+                // minimum is applied to every frame.
+                Image minFrame = firstImage;
+                foreach (Image image in series)
+                    if (image.Min < minFrame.Min)
+                        minFrame = image;
+
+                if (CheckTransformSCGrayscaleWordImage(minFrame, multiFrameImage) != minFrame)
+                {
+                    wordShift = -minFrame.Min;
+                    ISeriesModule seriesModule = multiFrameImage as ISeriesModule;
+                    if ((seriesModule != null) && (seriesModule.Series.Modality == "CT") && (minFrame.Min > -1000))
+                        wordShift = 1000;
+                }
+            }
+
             foreach (Image image in series)
             {
                 if (multiFrameImage is SCMultiFrameGrayscaleWordImageIOD)
                 {
                     Image fitImage = CheckTransformSCGrayscaleWordImage(image, multiFrameImage);
+                    if (wordShift != 0)
+                    {
+                        fitImage = Image.CreateFromImage(image);
+                        fitImage.Add(fitImage, wordShift);
+                    }
                     pixelDataContainers.Add(GetPixelDataContainer(fitImage, multiFrameImage.ImagePixel, dicomExportContext));
                 }
                 else
@@ -1410,7 +1441,11 @@ namespace Welsario.Dicom.Imaging
                 // If the sending thread has already ended, no end marker is queued and the
                 // remaining results are not collected.
                 if (sendingThreadEndEvent.WaitOne(0, false))
+                {
+                    if (writerContext.Exceptions.Count > 0)
+                        throw writerContext.Exceptions.Last<Exception>();
                     return;
+                }
 
                 // A pair of nulls marks the end of the queue for the sending thread's data
                 // callback.
@@ -1623,6 +1658,11 @@ namespace Welsario.Dicom.Imaging
                                     new Guid("f480700f-2bd9-419b-9a33-63a862fad17f"));
 
                                 CheckConvertTransferSyntaxOfPixelData(imageIOD.ImagePixel, requaredTransferSyntax, true, null);
+                                // A failed conversion leaves the pixel data as it was, which must not be
+                                // sent under the negotiated syntax.
+                                string convertedTransferSyntax = imageIOD.ImagePixel.PixelData.First().TransferSyntax;
+                                if ((convertedTransferSyntax != requaredTransferSyntax) && !(DicomLib.TransferSyntax.IsLittleEndian(convertedTransferSyntax) && DicomLib.TransferSyntax.IsLittleEndian(requaredTransferSyntax)))
+                                    throw new InvalidOperationException(string.Format("Pixel data could not be converted to transfer syntax '{0}'.", requaredTransferSyntax));
                                 if (datasetToSend != null)
                                     imageIOD.UpdateDataSet(datasetToSend);
                                 else
