@@ -375,7 +375,9 @@ namespace Welsario.Dicom.Lib {
         stream.Read(this.Data, 0, len);
       }
       public override void Write(Stream stream) {
-        base.Write(stream, this.Data.Length);
+        stream.WriteByte(this.TypeCode);
+        stream.WriteByte(0);
+        DimsePdu.WriteLen2(stream, this.Data.Length);
         stream.Write(this.Data, 0, this.Data.Length);
       }
     }
