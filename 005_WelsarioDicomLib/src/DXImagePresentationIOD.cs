@@ -5,7 +5,7 @@ namespace Welsario.Dicom.Lib
     /// <remarks>
     /// <para>See DICOMV3 Part 3 A.26.1 for more information</para>
     /// </remarks>
-    [DicomIOD("DXImagePresentation", "Digital X-Ray Image Storage", "1.2.840.10008.5.1.4.1.1.1.1.1")]
+    [DicomIOD("DXImagePresentation", "Digital X-Ray Image Storage", "1.2.840.10008.5.1.4.1.1.1.1")]
     public class DXImagePresentationIOD : GenericImageIOD, ISpecimenIdentificationModule, ISeriesModule, IDXSeriesModule, IFrameofReferenceModule, IImageModule, IContrastModule, IDisplayShutterModule, IDeviceModule, IInterventionModule, IDXAnatomyImagedModule, IDXImageModule, IDXDetectorModule, IXRayCollimatorModule, IDXPositioningModule, IXRayTomoAcquisitionModule, IXRayGenerationModule, IXRayFiltrationModule, IXRayGridModule, IOverlayPlaneModule, IVOILUTModule, IImageHistogramModule, IAcquisitionContextModule, IXRayAcquisitionDoseModule
     {
         /// <summary>Storage for SpecimenIdentification</summary>
@@ -87,7 +87,7 @@ namespace Welsario.Dicom.Lib
             // This must stay equal to the UID in the DicomIOD attribute on this class. It is a
             // different value from the one the DX image processing definition uses, even though
             // both share the same display name.
-            SOPCommon.SOPClassUID = "1.2.840.10008.5.1.4.1.1.1.1.1";
+            SOPCommon.SOPClassUID = "1.2.840.10008.5.1.4.1.1.1.1";
             // These seven modules are exactly the ones marked M below, so the required-only object
             // always holds them.
             _Series = new SeriesModule();

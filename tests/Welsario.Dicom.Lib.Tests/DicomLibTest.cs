@@ -1,3 +1,4 @@
+using System;
 using NUnit.Framework;
 
 namespace Welsario.Dicom.Lib.Tests
@@ -37,6 +38,17 @@ namespace Welsario.Dicom.Lib.Tests
 			// "Иван" in ISO 8859-5 (ISO_IR 144).
 			var bytes = new byte[] { 0xB8, 0xD2, 0xD0, 0xDD };
 			Assert.AreEqual("Иван", DicomLib.GetEncoding(DicomLib.GetEncodingCode("ISO_IR 144")).GetString(bytes));
+		}
+
+		[TestCase(DicomLib.SOPClassUID.STORE_DXR_PRES, typeof(DXImagePresentationIOD))]
+		[TestCase(DicomLib.SOPClassUID.STORE_DXR_PROC, typeof(DXImageProcessingIOD))]
+		[TestCase(DicomLib.SOPClassUID.STORE_DMX_PRES, typeof(MGImagePresentationIOD))]
+		[TestCase(DicomLib.SOPClassUID.STORE_DMX_PROC, typeof(MGImageProcessingIOD))]
+		[TestCase(DicomLib.SOPClassUID.STORE_DOX_PRES, typeof(IOImagePresentationIOD))]
+		[TestCase(DicomLib.SOPClassUID.STORE_DOX_PROC, typeof(IOImageProcessingIOD))]
+		public void IODClassIsFoundBySOPClassUID(string sopClassUID, Type expected)
+		{
+			Assert.AreEqual(expected, DicomIOD.GetIODTypeFromSopClassUID(sopClassUID));
 		}
 	}
 }
