@@ -5,7 +5,7 @@ namespace Welsario.Dicom.Lib
     /// <remarks>
     /// <para>See DICOMV3 Part 3 A.26.2 for more information</para>
     /// </remarks>
-    [DicomIOD("DXImageProcessing", "Digital X-Ray Image Storage", "1.2.840.10008.5.1.4.1.1.1.1")]
+    [DicomIOD("DXImageProcessing", "Digital X-Ray Image Storage", "1.2.840.10008.5.1.4.1.1.1.1.1")]
     public class DXImageProcessingIOD : GenericImageIOD, ISpecimenIdentificationModule, ISeriesModule, IDXSeriesModule, IFrameofReferenceModule, IImageModule, IContrastModule, IDisplayShutterModule, IDeviceModule, IInterventionModule, IDXAnatomyImagedModule, IDXImageModule, IDXDetectorModule, IXRayCollimatorModule, IDXPositioningModule, IXRayTomoAcquisitionModule, IXRayGenerationModule, IXRayFiltrationModule, IXRayGridModule, IOverlayPlaneModule, IVOILUTModule, IImageHistogramModule, IAcquisitionContextModule, IXRayAcquisitionDoseModule
     {
         /// <summary>Storage for SpecimenIdentification</summary>
@@ -86,7 +86,7 @@ namespace Welsario.Dicom.Lib
         {
             // This must stay equal to the UID in the DicomIOD attribute on this class. It differs
             // from the DX image presentation UID even though both share the same display name.
-            SOPCommon.SOPClassUID = "1.2.840.10008.5.1.4.1.1.1.1";
+            SOPCommon.SOPClassUID = "1.2.840.10008.5.1.4.1.1.1.1.1";
             // These seven modules match the ones marked M below, so the object built by the
             // default constructor holds them all.
             _Series = new SeriesModule();
