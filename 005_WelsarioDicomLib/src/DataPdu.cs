@@ -203,9 +203,11 @@ namespace Welsario.Dicom.Lib
             {
                 if (buffer.Length < result.BytesReaded)
                     throw new ArgumentException("Supplied buffer to small. Possible Max. PDATA Length not synchronized.");
-                // A single Read call must return the whole item; a short read throws instead of
-                // looping.
-                int l = stream.Read(buffer, 0, result.BytesReaded);
+                // Reads are repeated until the whole item has arrived; a stream that ends early
+                // throws.
+                int l = 0, r;
+                while (l < result.BytesReaded && (r = stream.Read(buffer, l, result.BytesReaded - l)) > 0)
+                    l += r;
                 if (l != result.BytesReaded)
                     throw new Exception(string.Format("Read {0} bytes for PDV Item. Expected {1} bytes len. Possible input buffer size to small.",
                         l, result.BytesReaded));
@@ -267,8 +269,11 @@ namespace Welsario.Dicom.Lib
                     WritePdvItem(memStream, presentationContextID, PdvItemType.CommandFraction, commandSet, writingOffset, fragmentLength);
                     writingOffset += fragmentLength;
                 }
-                WriteHead(stream, DimsePduType.Data, (int)memStream.Length);
-                memStream.WriteTo(stream);
+                if (memStream.Length > 0)
+                {
+                    WriteHead(stream, DimsePduType.Data, (int)memStream.Length);
+                    memStream.WriteTo(stream);
+                }
             }
             using (MemoryStream memStream = new MemoryStream())
             {
@@ -293,8 +298,10 @@ namespace Welsario.Dicom.Lib
 
             using (MemoryStream memStream = new MemoryStream())
             {
-                int fragmentLength = maxDataLen;
-                WritePdvItem(memStream, presentationContextID, PdvItemType.DataFraction, dataSet, writingOffset, fragmentLength);
+                int fragmentLength = Math.Min(maxDataLen, allDataSetLength);
+                WritePdvItem(memStream, presentationContextID, 
+                    (writingOffset + fragmentLength < allDataSetLength) ? PdvItemType.DataFraction : PdvItemType.DataLast,
+                    dataSet, writingOffset, fragmentLength);
                 writingOffset += fragmentLength;
 
                 WriteHead(stream, DimsePduType.Data, (int)(memStream.Length + pdvItemDataBuffer.Length));
@@ -308,7 +315,7 @@ namespace Welsario.Dicom.Lib
 
                 WriteHead(stream, DimsePduType.Data, fragmentLength + 4 + 2);
                 WritePdvItem(stream, presentationContextID, 
-                    (fragmentLength >= maxDataLen) ? PdvItemType.DataFraction : PdvItemType.DataLast,
+                    (writingOffset + fragmentLength < allDataSetLength) ? PdvItemType.DataFraction : PdvItemType.DataLast,
                     dataSet, writingOffset, fragmentLength);
 
                 writingOffset += fragmentLength;
