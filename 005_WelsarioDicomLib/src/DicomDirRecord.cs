@@ -156,12 +156,11 @@ namespace Welsario.Dicom.Lib
             {
                 DicomDirRecord subRec = DicomDirRecords[i] as DicomDirRecord;
                 DicomDirImageRecord[] recs = subRec.RemoveRecordFromSubTree(rec);
-                // A result is passed up only when the child became empty and is removed too. When
-                // the child still holds records after a nested removal, the loop goes on and the
-                // removal is not reported to the caller.
-                if (recs != null && subRec.DicomDirRecords.Count == 0)
+                // A result is passed up whenever the child reports a removal; the child is removed
+                // too when it became empty.
+                if (recs != null)
                 {
-                    DicomDirRecords.Remove(subRec);
+                    if (subRec.DicomDirRecords.Count == 0) DicomDirRecords.Remove(subRec);
                     return recs;
                 }
             }
