@@ -297,7 +297,7 @@ namespace Welsario.Dicom.Lib
 
         private void SetData(int data)
         {
-            // A single int may use USorSS, but an int array may not.
+            // A single int and an int array may both use USorSS.
             if (VR != VR.USorSS && VR != VR.US && VR != VR.SS && VR != VR.IS && VR != VR.SL)
                 throw new DicomException(DicomExceptionType.InvalidData);
             Data = data;
@@ -305,7 +305,7 @@ namespace Welsario.Dicom.Lib
 
         private void SetData(int[] data)
         {
-            if (VR != VR.US && VR != VR.SS && VR != VR.IS && VR != VR.SL)
+            if (VR != VR.USorSS && VR != VR.US && VR != VR.SS && VR != VR.IS && VR != VR.SL)
                 throw new DicomException(DicomExceptionType.InvalidData);
             Data = data;
         }
