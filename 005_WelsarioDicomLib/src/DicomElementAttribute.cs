@@ -147,27 +147,29 @@ namespace Welsario.Dicom.Lib
         {
             /// <summary>
             /// ThreadStatic on an instance field has no effect: the one static cache instance is
-            /// shared by every thread, and Dictionary is not synchronized.
+            /// shared by every thread, so every access to the dictionary takes a lock on it.
             /// </summary>
             [ThreadStatic]
             Dictionary<Type, Welsario.Framework.Tuple<DicomElementAttribute[], bool>> _dict = new Dictionary<Type, Welsario.Framework.Tuple<DicomElementAttribute[], bool>>();
 
             public DicomElementAttribute[] GetCachedAttributes(Type guid, bool withSetAccessor)
             {
-                Welsario.Framework.Tuple<DicomElementAttribute[], bool> attributes;
-                if (!_dict.TryGetValue(guid, out attributes))
-                    return null;
-
-                // An entry stored without setters cannot serve a request that needs them, so it is
-                // dropped and reflected again. An entry built with setters serves both kinds of
-                // request.
-                if (!attributes.Value2 && withSetAccessor) // сохранены без SetAccessor
+                lock (_dict)
                 {
-                    _dict.Remove(guid);                    // принудительно переизвлекаем
-                    return null;
+                    Welsario.Framework.Tuple<DicomElementAttribute[], bool> attributes;
+                    if (!_dict.TryGetValue(guid, out attributes))
+                        return null;
+
+                    // An entry stored for the other kind of request cannot serve this one, so it is
+                    // dropped and reflected again.
+                    if (attributes.Value2 != withSetAccessor) // сохранены без SetAccessor
+                    {
+                        _dict.Remove(guid);                    // принудительно переизвлекаем
+                        return null;
+                    }
+                    else
+                        return attributes.Value1;
                 }
-                else
-                    return attributes.Value1;
             }
 
             public void AddCachedAttributes(Type guid, DicomElementAttribute[] attributes, bool withSetAccesor)
@@ -175,8 +177,11 @@ namespace Welsario.Dicom.Lib
                 Welsario.Framework.Tuple<DicomElementAttribute[], bool> unused;
                 // Only the first entry for a GUID is kept. After a removal in GetCachedAttributes,
                 // the fresh entry is the one added.
-                if (!_dict.TryGetValue(guid, out unused))
-                    _dict.Add(guid, new Welsario.Framework.Tuple<DicomElementAttribute[], bool>(attributes, withSetAccesor));
+                lock (_dict)
+                {
+                    if (!_dict.TryGetValue(guid, out unused))
+                        _dict.Add(guid, new Welsario.Framework.Tuple<DicomElementAttribute[], bool>(attributes, withSetAccesor));
+                }
             }
         }
 

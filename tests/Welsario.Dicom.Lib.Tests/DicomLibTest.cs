@@ -50,5 +50,28 @@ namespace Welsario.Dicom.Lib.Tests
 		{
 			Assert.AreEqual(expected, DicomIOD.GetIODTypeFromSopClassUID(sopClassUID));
 		}
+
+		public class StatusWithPrivateSetter
+		{
+			public StatusWithPrivateSetter(int status) { Status = status; }
+
+			[DicomElement(0x00000900, DicomLib.VR.US, DicomLib.ReqType.Type1)]
+			public int Status { get; private set; }
+
+			[DicomElement(0x00000902, DicomLib.VR.LO, DicomLib.ReqType.Type3)]
+			public string ErrorComment { get; set; }
+		}
+
+		[Test]
+		public void PropertyWithoutPublicSetterIsWrittenAfterTheTypeWasRead()
+		{
+			var status = new StatusWithPrivateSetter(0xA700);
+			DicomElementAttribute.SetFromDicomElements(new DicomDataSet(), status);
+
+			var ds = new DicomDataSet();
+			DicomElementAttribute.UpdateDataSet(ds, status);
+
+			Assert.AreEqual(0xA700, ds.GetData(0x00000900));
+		}
 	}
 }
