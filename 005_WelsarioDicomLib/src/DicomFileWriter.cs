@@ -208,10 +208,10 @@ namespace Welsario.Dicom.Lib
             WriteMetaInfo(sopClassUID, sopInstanceUID);
 
             byte[] buf = new byte[128 * 1024];
-            // This can write more than dataLen, because each read fills up to the whole buffer.
+            // Each read is limited to the bytes still left, so no more than dataLen is written.
             while (dataLen > 0)
             {
-                int count = dataStream.Read(buf, 0, buf.Length);
+                int count = dataStream.Read(buf, 0, Math.Min(buf.Length, dataLen));
                 if (count == 0)
                 {
                     throw new Exception("DicomFileWriter::Write(...) fail. No data in input stream.");
