@@ -174,9 +174,8 @@ namespace Welsario.Dicom.Lib
                 throw new ArgumentException("Must be subclass of DicomModule class.", "type");
 
             AppDomain domain = AppDomain.CurrentDomain;
-            // The type is looked up by name in the assembly that holds DicomModule. A subclass
-            // defined in another assembly will not be found.
-            Assembly assembly = Assembly.GetAssembly(typeof(DicomModule));
+            // The type is looked up by name in the assembly that defines the requested type.
+            Assembly assembly = Assembly.GetAssembly(type);
 
             // Creation goes through the public parameterless constructor. This means SetDefaults
             // runs before the dataset values are applied on top.
