@@ -359,7 +359,7 @@ namespace Welsario.Dicom.Lib
 		{
 			string s0 = _encoding.GetString(data).TrimEnd(new char[] { '\0', ' ' });
 			var s1 = new string(
-					s0.ToCharArray().Where(c => c >= 0x20).ToArray()
+					s0.ToCharArray().Where(c => c >= 0x20 || c == '\t' || c == '\n' || c == '\f' || c == '\r' || c == '\x1b').ToArray()
 				);
 			if (s0 != s1)
 			{
@@ -591,7 +591,7 @@ namespace Welsario.Dicom.Lib
 					{
 						elem = ReadDicomElement( ds );
 
-						if (this._checkDataContent)
+						if (this._checkDataContent && elem != null)
 						{
 							if (!CheckDicomElement(elem))
 								continue;
@@ -687,6 +687,8 @@ namespace Welsario.Dicom.Lib
 				if (gr == grnum)
 				{
 					var elem = ReadDicomElement( ds );
+					if (elem == null)
+						continue;
 					if (_checkDataContent)
 					{
 						if (!CheckDicomElement(elem))
@@ -707,6 +709,10 @@ namespace Welsario.Dicom.Lib
 				{
 					// окончание считывания группы
 					break;
+				}
+				else
+				{
+					ReadDicomElement( ds );
 				}
 			}
 
@@ -761,6 +767,7 @@ namespace Welsario.Dicom.Lib
 					}
 					else
 					{
+						ReadData( elem, ds );
 						return null;
 					}
 				}

@@ -77,6 +77,17 @@ namespace Welsario.Dicom.Lib.Tests
 		}
 
 		[Test]
+		public void TextWithLineBreaksIsReadBack()
+		{
+			var ds = CreateDataSet("Test^Patient");
+			ds.Add(new DicomElement(0x00204000, DicomLib.VR.LT, "First line\r\nSecond line"));
+
+			var read = WriteAndRead(ds, DicomLib.TransferSyntax.ExplicitVRLittleEndian);
+
+			Assert.AreEqual("First line\r\nSecond line", read.GetData(0x00204000));
+		}
+
+		[Test]
 		public void StreamWithoutDicomContentIsRefused()
 		{
 			var bytes = new byte[300];
