@@ -82,8 +82,8 @@ namespace Welsario.Dicom.Lib
                 return false;
             }
 
-            // If parameter cannot be cast to DicomTableItem return false.
-            DicomTableItem p = obj as DicomTableItem;
+            // If parameter cannot be cast to DicomTaggedItem return false.
+            DicomTaggedItem p = obj as DicomTaggedItem;
             if ((object)p == null)
             {
                 return false;
