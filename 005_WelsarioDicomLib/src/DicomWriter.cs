@@ -926,7 +926,7 @@ namespace Welsario.Dicom.Lib
                     // A list on an element whose dictionary entry allows a single value is
                     // collapsed to its first entry, except UI and except DA/TM, where a two-entry
                     // array encodes a range.
-                    if (isList && dti != null && dti.VMmax == 1 && dti.VR != DicomLib.VR.UI)
+                    if (isList && dti != null && dti.VMmax == 1 && dti.VR != DicomLib.VR.UI && (((IList)obj).Count != 0 || dti.VR == DicomLib.VR.DA || dti.VR == DicomLib.VR.TM))
                     {
                         isList = false;
                         if (dti.VR != DicomLib.VR.DA && dti.VR != DicomLib.VR.TM)
