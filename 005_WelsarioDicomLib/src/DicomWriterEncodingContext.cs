@@ -41,8 +41,8 @@ namespace Welsario.Dicom.Lib
         {
             get
             {
-                // Encoding is built from the character set on first use; setting NotSet clears it
-                // so it is rebuilt later.
+                // Encoding is built from the character set on first use; setting a character set
+                // clears it so it is rebuilt later.
                 if (_encoding == null)//режим чтения
                     _encoding = DicomLib.GetEncoding(_characterSet);
 
@@ -56,7 +56,7 @@ namespace Welsario.Dicom.Lib
             set
             {
                 _characterSet = value;
-                if (value == DicomLib.CharacterSets.NotSet) _encoding = null;
+                _encoding = null;
             }
         }
 
