@@ -6,7 +6,7 @@ namespace Welsario.Dicom.Lib
 	///  Digital Intra-Oral X-Ray Image Information Object Definition (IOD)
 	///  General Class Supporting Presentation of Intra-Oral Dental Radiographic Images 
 	/// </summary>
-	[DicomIODAttribute("IOImagePresentation", "Digital Intra-oral X-Ray Image", "1.2.840.10008.5.1.4.1.1.1.3.1")]
+	[DicomIODAttribute("IOImagePresentation", "Digital Intra-oral X-Ray Image", "1.2.840.10008.5.1.4.1.1.1.3")]
 	public class IOImagePresentationIOD : GenericImageIOD, ISpecimenIdentificationModule, ISeriesModule, IDXSeriesModule, IIntraoralSeriesModule, IFrameofReferenceModule, IImageModule, IContrastModule, IDisplayShutterModule, IDeviceModule, IInterventionModule, IDXAnatomyImagedModule, IDXImageModule, IDXDetectorModule, IXRayCollimatorModule, IDXPositioningModule, IXRayTomoAcquisitionModule, IXRayAcquisitionDoseModule, IXRayGenerationModule, IXRayFiltrationModule, IXRayGridModule, IIntraoralImageModule, IOverlayPlaneModule, IVOILUTModule, IImageHistogramModule, IAcquisitionContextModule
 	{
 		protected SpecimenIdentificationModule _SpecimenIdentification;
@@ -51,7 +51,7 @@ namespace Welsario.Dicom.Lib
 		public IOImagePresentationIOD( bool requredOnly)
 		{
 			// This must match the UID in the class attribute above. Both must change together.
-			SOPCommon.SOPClassUID = @"1.2.840.10008.5.1.4.1.1.1.3.1";
+			SOPCommon.SOPClassUID = @"1.2.840.10008.5.1.4.1.1.1.3";
 			// base is already created by base class
 
 			_Series = new SeriesModule();
