@@ -7,7 +7,7 @@ namespace Welsario.Dicom.Lib
  	/// <summary>
 	/// A Dicom IOImageProcessing IOD
 	/// </summary>
-	[DicomIODAttribute("IOImageProcessing", @"Digital Intra-oral X-Ray Image", "1.2.840.10008.5.1.4.1.1.1.3")]
+	[DicomIODAttribute("IOImageProcessing", @"Digital Intra-oral X-Ray Image", "1.2.840.10008.5.1.4.1.1.1.3.1")]
 	public class IOImageProcessingIOD : GenericImageIOD
 		, ISpecimenIdentificationModule
 		, ISeriesModule
@@ -94,7 +94,7 @@ namespace Welsario.Dicom.Lib
 			// attribute describes the class, while this value is what the object reports as its
 			// SOP Class. This line reads SOPCommon, so the base constructor must already have
 			// created it, or this throws a NullReferenceException.
-			this.SOPCommon.SOPClassUID = "1.2.840.10008.5.1.4.1.1.1.3";
+			this.SOPCommon.SOPClassUID = "1.2.840.10008.5.1.4.1.1.1.3.1";
 			// These nine modules are the ones tagged ReqTypeEnum.M on their properties, and they
 			// are created whatever the flag says. If a property's requirement type is changed to
 			// M, its module has to be added here too, or a required-only object will lack it.
