@@ -7,7 +7,7 @@ namespace Welsario.Dicom.Lib
  	/// <summary>
 	/// A Dicom MGImagePresentation IOD
 	/// </summary>
-	[DicomIODAttribute("MGImagePresentation", @"Digital Mammography Image Storage", "1.2.840.10008.5.1.4.1.1.1.2.1")]
+	[DicomIODAttribute("MGImagePresentation", @"Digital Mammography Image Storage", "1.2.840.10008.5.1.4.1.1.1.2")]
 	public class MGImagePresentationIOD : GenericImageIOD
 		, ISpecimenIdentificationModule
 		, ISeriesModule
@@ -92,7 +92,7 @@ namespace Welsario.Dicom.Lib
 			// differs from the processing variant only in its final component, so copying code
 			// between the two files is an easy way to mix them up. SOPCommon must already exist
 			// from the base constructor, or this line throws.
-			this.SOPCommon.SOPClassUID = "1.2.840.10008.5.1.4.1.1.1.2.1";
+			this.SOPCommon.SOPClassUID = "1.2.840.10008.5.1.4.1.1.1.2";
 			// Mandatory set: these are the modules whose properties carry ReqTypeEnum.M, and they
 			// are built regardless of the flag. Changing a property to M without adding its
 			// creation here leaves required-only objects without that module.
