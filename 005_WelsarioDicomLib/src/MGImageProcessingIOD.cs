@@ -7,7 +7,7 @@ namespace Welsario.Dicom.Lib
  	/// <summary>
 	/// A Dicom MGImageProcessing IOD
 	/// </summary>
-	[DicomIODAttribute("MGImageProcessing", @"Digital Mammography Image Storage", "1.2.840.10008.5.1.4.1.1.1.2")]
+	[DicomIODAttribute("MGImageProcessing", @"Digital Mammography Image Storage", "1.2.840.10008.5.1.4.1.1.1.2.1")]
 	public class MGImageProcessingIOD : GenericImageIOD
 		, ISpecimenIdentificationModule
 		, ISeriesModule
@@ -89,10 +89,10 @@ namespace Welsario.Dicom.Lib
 		public MGImageProcessingIOD(bool requredOnly)
 		{
 			// This UID must equal the one in this class's DicomIODAttribute. It is one component
-			// shorter than the presentation variant's UID, which is the only thing in the
+			// longer than the presentation variant's UID, which is the only thing in the
 			// constructor that tells the two classes apart. The base constructor must have created
 			// SOPCommon before this runs, or it throws.
-			this.SOPCommon.SOPClassUID = "1.2.840.10008.5.1.4.1.1.1.2";
+			this.SOPCommon.SOPClassUID = "1.2.840.10008.5.1.4.1.1.1.2.1";
 			// These are the modules tagged ReqTypeEnum.M, always created. Any property raised to M
 			// needs its creation line added here.
 			this._Series = new SeriesModule();
