@@ -51,11 +51,11 @@ namespace Welsario.Dicom.Lib
         /// Validates the Module.
         public override Exception TryValidate()
         {
-            // A base validation failure is thrown here rather than returned.
+            // A base validation failure is returned to the caller.
             Exception result = base.TryValidate();
             if (result != null)
             {
-                throw result;
+                return result;
             }
             // A Modality LUT Sequence is enough on its own, and the rescale values are then not
             // needed.
