@@ -786,10 +786,9 @@ namespace Welsario.Dicom.Lib
             {
                 return new Exception(String.Format("PrivateCreatorID != {0}", "DICOM_MULTIVOX"));
             }
-            // ModuleName is indexed without a null or length check, so a dataset with no Module
-            // Name value throws here instead of returning an Exception; the first value decides
+            // A dataset with no Module Name value returns an Exception here; the first value decides
             // which MultiVox module the data belongs to.
-            if (ModuleName[0] != "MultiVoxImageModule")
+            if (ModuleName == null || ModuleName.Length == 0 || ModuleName[0] != "MultiVoxImageModule")
             {
                 return new Exception("ModuleName[0] != 'MultiVoxImageModule'");
             }
@@ -865,9 +864,8 @@ namespace Welsario.Dicom.Lib
             {
                 return new Exception(String.Format("PrivateCreatorID != {0}", "DICOM_MULTIVOX"));
             }
-            // ModuleName is indexed without a null or length check, so a missing or empty Module
-            // Name throws rather than returning the validation Exception.
-            if (ModuleName[0] != "MultiVoxMultiFrameImageModule")
+            // A missing or empty Module Name returns the validation Exception.
+            if (ModuleName == null || ModuleName.Length == 0 || ModuleName[0] != "MultiVoxMultiFrameImageModule")
             {
                 return new Exception("ModuleName[0] != 'MultiVoxMultiFrameImageModule'");
             }
