@@ -52,11 +52,11 @@ namespace Welsario.Dicom.Lib.Modules
 
         public override System.Exception TryValidate()
 		{
-			// Both checks compare against the values set by SetDefaults. ModuleName must be
-			// non-null and non-empty, or indexing it throws.
+			// Both checks compare against the values set by SetDefaults. A null or empty
+			// ModuleName fails validation.
 			if (PrivateCreatorID != "DICOM_MULTIVOX")
 				return new System.Exception(string.Format("PrivateCreatorID != {0}", "DICOM_MULTIVOX"));
-			if (ModuleName[0] != "MvColoCTMeasurementModule")
+			if (ModuleName == null || ModuleName.Length == 0 || ModuleName[0] != "MvColoCTMeasurementModule")
 				return new System.Exception("ModuleName[0] != 'MvColoCTMeasurementModule'");
 			return null;
 		}

@@ -44,14 +44,14 @@ namespace Welsario.Dicom.Lib.Modules
         #region IDicomModule Members
 
         /// <summary>
-        /// The same pair of checks as the other private modules. ModuleName must hold at least one
-        /// item, or indexing throws.
+        /// The same pair of checks as the other private modules. A null or empty ModuleName fails
+        /// validation.
         /// </summary>
         public override System.Exception TryValidate()
 		{
 			if (PrivateCreatorID != "DICOM_MULTIVOX")
 				return new System.Exception($"PrivateCreatorID != {"DICOM_MULTIVOX"}");
-			if (ModuleName[0] != "MvMriCardioContoursModule")
+			if (ModuleName == null || ModuleName.Length == 0 || ModuleName[0] != "MvMriCardioContoursModule")
 				return new System.Exception("ModuleName[0] != 'MvMriCardioContoursModule'");
 			return null;
 		}

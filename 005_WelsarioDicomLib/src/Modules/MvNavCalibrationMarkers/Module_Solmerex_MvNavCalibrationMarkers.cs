@@ -60,7 +60,7 @@ namespace Welsario.Dicom.Lib.Modules.MvNavCalibrationMarkers
 		public override Exception TryValidate() {
 			if( !string.Equals( ( string )PrivateCreatorID, ( string )"DICOM_MULTIVOX" ) )
 				return new Exception( string.Format( "PrivateCreatorID != {0}", "DICOM_MULTIVOX" ) );
-			if( !string.Equals( ( string )ModuleName[ 0 ], ( string )"MvNavCalibrationMarkersModule" ) )
+			if( ModuleName == null || ModuleName.Length == 0 || !string.Equals( ( string )ModuleName[ 0 ], ( string )"MvNavCalibrationMarkersModule" ) )
 				return new Exception( "ModuleName[0] != 'MvNavCalibrationMarkersModule'" );
 			return null;
 		}

@@ -61,12 +61,12 @@ namespace Welsario.Dicom.Lib.Modules.ObjectContours
 		public ObjectInfo[] ObjectsInfo { get; set; }
 
 		/// <summary>
-		/// Returns null when valid. ModuleName must hold at least one entry.
+		/// Returns null when valid. A null or empty ModuleName fails validation.
 		/// </summary>
 		public override Exception TryValidate() {
 			if( !string.Equals( ( string )PrivateCreatorID, ( string )"DICOM_MULTIVOX" ) )
 				return new Exception( string.Format( "PrivateCreatorID != {0}", "DICOM_MULTIVOX" ) );
-			if( !string.Equals( ( string )ModuleName[ 0 ], ( string )"ObjectContoursModule" ) )
+			if( ModuleName == null || ModuleName.Length == 0 || !string.Equals( ( string )ModuleName[ 0 ], ( string )"ObjectContoursModule" ) )
 				return new Exception( "ModuleName[0] != 'ObjectContoursModule'" );
 			return null;
 		}

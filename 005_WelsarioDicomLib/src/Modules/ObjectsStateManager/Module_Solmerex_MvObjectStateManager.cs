@@ -30,8 +30,7 @@ namespace Welsario.Dicom.Lib.Modules.ObjectsStateManager
 	{
 		/// <summary>
 		/// This constructor does not call SetDefaults, so PrivateCreatorID and ModuleName stay null
-		/// until SetDefaults runs. With ModuleName null, TryValidate throws instead of returning an
-		/// exception.
+		/// until SetDefaults runs. With ModuleName null, TryValidate returns an exception.
 		/// </summary>
 		public MvObjectsStateModule() : base( 202 ) { }
 
@@ -57,7 +56,7 @@ namespace Welsario.Dicom.Lib.Modules.ObjectsStateManager
 		public override Exception TryValidate() {
 			if( !string.Equals( ( string )PrivateCreatorID, ( string )"DICOM_MULTIVOX" ) )
 				return new Exception( string.Format( "PrivateCreatorID != {0}", "DICOM_MULTIVOX" ) );
-			if( !string.Equals( ( string )ModuleName[ 0 ], ( string )"MvObjectsStateModule" ) )
+			if( ModuleName == null || ModuleName.Length == 0 || !string.Equals( ( string )ModuleName[ 0 ], ( string )"MvObjectsStateModule" ) )
 				return new Exception( "ModuleName[0] != 'MvObjectsStateModule'" );
 			return null;
 		}

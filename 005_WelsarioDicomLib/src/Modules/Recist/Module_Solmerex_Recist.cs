@@ -74,13 +74,13 @@ namespace Welsario.Dicom.Lib.Modules.Recist
 		public string Comment;
 
 		/// <summary>
-		/// Returns null when valid and returns the exception instead of throwing it. ModuleName[0]
-		/// is read, so ModuleName must be non-null with at least one entry.
+		/// Returns null when valid and returns the exception instead of throwing it, also when
+		/// ModuleName is null or empty.
 		/// </summary>
 		public override Exception TryValidate() {
 			if( !string.Equals( ( string )PrivateCreatorID, ( string )"DICOM_MULTIVOX" ) )
 				return new Exception( string.Format( "PrivateCreatorID != {0}", "DICOM_MULTIVOX" ) );
-			if( !string.Equals( ( string )ModuleName[ 0 ], ( string )"RecistItemsV10Module" ) )
+			if( ModuleName == null || ModuleName.Length == 0 || !string.Equals( ( string )ModuleName[ 0 ], ( string )"RecistItemsV10Module" ) )
 				return new Exception( "ModuleName[0] != 'RecistItemsV10Module'" );
 			return null;
 		}
