@@ -28,10 +28,10 @@ namespace Welsario.Dicom.Lib.Modules.ObjectContours
 	}
 
 	/// <summary>
-	/// The module is registered under the name in this attribute, but TryValidate expects
+	/// The module is registered under the name in this attribute, and TryValidate expects
 	/// ModuleName[0] to be "ObjectContoursModule", which is the value SetDefaults writes.
 	/// </summary>
-	[DicomModuleAttribute( "MvMriCardioContoursModule", 200 )]
+	[DicomModuleAttribute( "ObjectContoursModule", 200 )]
         public class ObjectContoursModule : DicomModule
 	{
 		public ObjectContoursModule()
