@@ -56,7 +56,7 @@ public class OverlayPlaneModule: DicomModule {
 	#region Enumerations
 	[Flags]
 	public enum OverlayStoreTypeEnum {
-		GraphicsInModule = 0x0000,
+		GraphicsInModule = 0x0004,
 		GraphicsInPixels = 0x0001,
 		ROI = 0x0002
 	}
@@ -88,7 +88,7 @@ public class OverlayPlaneModule: DicomModule {
 	#region Public methods
 	/// <summary>
 	/// Index 0 reads group 6000 through the attribute mapping; other indexes read group 6000 plus
-	/// the index by hand. Any failure, including a bad cast, returns null.
+	/// twice the index by hand. Any failure, including a bad cast, returns null.
 	/// </summary>
 	public static OverlayPlaneModule GetOverlayPlaneModule (uint overlayIndex, DicomDataSet dataset) {
 		try {
@@ -102,6 +102,7 @@ public class OverlayPlaneModule: DicomModule {
 				return null;
 			} else {
 				OverlayPlaneModule result = new OverlayPlaneModule ();
+				overlayIndex *= 2;
 				// Bit Position is probed first; without it the overlay at this index is treated as
 				// absent.
 				DicomElement overlayBitPosition = dataset.FindItem(DicomTaggedItem.CreateTag (0x6000u + overlayIndex, 0x102));
@@ -149,7 +150,7 @@ public class OverlayPlaneModule: DicomModule {
 
 	/// <summary>
 	/// Same walk as above, but yields only overlays whose store type shares a bit with storeTypes.
-	/// GraphicsInModule is 0, so asking for it alone never matches anything.
+	/// Each store type has its own bit, so any of them can be asked for alone or combined.
 	/// </summary>
 	public static System.Collections.Generic.IEnumerable<OverlayPlaneModule> GetOverlayPlaneModules (DicomDataSet dataset, OverlayStoreTypeEnum storeTypes) {
 		for (uint overlayIndex = 0; overlayIndex < 16; overlayIndex++) {

@@ -1,4 +1,5 @@
 using System;
+using System.Linq;
 using NUnit.Framework;
 
 namespace Welsario.Dicom.Lib.Tests
@@ -72,6 +73,30 @@ namespace Welsario.Dicom.Lib.Tests
 			DicomElementAttribute.UpdateDataSet(ds, status);
 
 			Assert.AreEqual(0xA700, ds.GetData(0x00000900));
+		}
+
+		static void AddOverlay(DicomDataSet ds, uint group, int bitPosition)
+		{
+			ds.Add(new DicomElement(group << 16 | 0x0010, DicomLib.VR.US, 2));
+			ds.Add(new DicomElement(group << 16 | 0x0011, DicomLib.VR.US, 4));
+			ds.Add(new DicomElement(group << 16 | 0x0040, DicomLib.VR.CS, "G"));
+			ds.Add(new DicomElement(group << 16 | 0x0050, DicomLib.VR.SS, new int[] { 1, 1 }));
+			ds.Add(new DicomElement(group << 16 | 0x0100, DicomLib.VR.US, 1));
+			ds.Add(new DicomElement(group << 16 | 0x0102, DicomLib.VR.US, bitPosition));
+			ds.Add(new DicomElement(group << 16 | 0x3000, DicomLib.VR.OW, new byte[] { 0x21, 0x00 }));
+		}
+
+		[Test]
+		public void OverlaysInTheEvenRepeatingGroupsAreAllFound()
+		{
+			var ds = new DicomDataSet();
+			AddOverlay(ds, 0x6000, 0);
+			AddOverlay(ds, 0x6002, 3);
+
+			var overlays = OverlayPlaneModule.GetOverlayPlaneModules(ds).ToList();
+
+			Assert.AreEqual(2, overlays.Count);
+			Assert.AreEqual(3, overlays[1].OverlayBitPosition);
 		}
 	}
 }
