@@ -29,8 +29,8 @@ namespace Welsario.Dicom.Lib
         /// <summary>
         /// The reason that an instance is not available, due to an error or warning condition.
         /// </summary>
-        [DicomElement(0x0008_1190, VR.UR, ReqType.Type2)]
-        public string WarningReason;
+        [DicomElement(0x0008_1196, VR.US, ReqType.Type2)]
+        public int? WarningReason;
 
         #region Constructors
         /// <summary>
