@@ -1,6 +1,7 @@
 using System;
 using System.Linq;
 using NUnit.Framework;
+using Welsario.Dicom.Lib.Serializers.Xml;
 
 namespace Welsario.Dicom.Lib.Tests
 {
@@ -97,6 +98,21 @@ namespace Welsario.Dicom.Lib.Tests
 
 			Assert.AreEqual(2, overlays.Count);
 			Assert.AreEqual(3, overlays[1].OverlayBitPosition);
+		}
+
+		[Test]
+		public void XmlWithAnElementWithoutValueIsReadBack()
+		{
+			var ds = new DicomDataSet();
+			ds.Add(new DicomElement(0x00180050, DicomLib.VR.DS));
+			ds.Add(new DicomElement(0x00181050, DicomLib.VR.DS, 0.5));
+			var serializer = new DicomDataSetXmlSerializer();
+
+			var read = serializer.Deserialize(serializer.Serialize(ds));
+
+			Assert.AreEqual(2, read.Count);
+			Assert.IsNull(read.GetData(0x00180050));
+			Assert.AreEqual(0.5, read.GetData(0x00181050));
 		}
 	}
 }

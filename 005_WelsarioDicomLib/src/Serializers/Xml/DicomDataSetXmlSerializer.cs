@@ -187,6 +187,7 @@ namespace Welsario.Dicom.Lib.Serializers.Xml
                 {
                     DicomLib.VR vr = DicomLib.ParseVR(xmlReader.GetAttribute("vr"));
                     var resItem = ResolveDicomTableItem(xmlReader.GetAttribute("tag"), xmlReader.GetAttribute("keyword"));
+                    bool isEmptyAttribute = xmlReader.IsEmptyElement;
                     xmlReader.ReadStartElement("DicomAttribute");
                     var attrVals = new List<string>();
                     while (xmlReader.Name == "Value")
@@ -197,9 +198,13 @@ namespace Welsario.Dicom.Lib.Serializers.Xml
                         var val = xmlReader.ReadElementContentAsString();
                         attrVals.Add(val);
                     }
-                    xmlReader.ReadEndElement();
-                    var objVals = converter.GetValues(vr, attrVals, resItem.VMmin, resItem.VMmax, false);
-                    var resElement = DicomElement.CreateInstance(resItem.Tag, vr, objVals);
+                    if (!isEmptyAttribute)
+                    {
+                        xmlReader.ReadEndElement();
+                    }
+                    // An attribute without values stands for an element with no data.
+                    var objVals = attrVals.Count == 0 ? null : converter.GetValues(vr, attrVals, resItem.VMmin, resItem.VMmax, false);
+                    var resElement = objVals == null ? new DicomElement(resItem.Tag, vr) : DicomElement.CreateInstance(resItem.Tag, vr, objVals);
                     resDataSet.Add(resElement);
                 }
             }
