@@ -554,7 +554,7 @@ namespace Welsario.Dicom.Lib.Utils
             {
                 get
                 {
-                    return _ComponentTypeCodeSequence ?? (_ComponentTypeCodeSequence = new DicomTableItem(0x760034, "Component Type Code Sequence", "ComponentTypeCodeSequence", DicomLib.VR.CS, 1, 1, DicomTableItem.TagMaskEnum.NotMasked));
+                    return _ComponentTypeCodeSequence ?? (_ComponentTypeCodeSequence = new DicomTableItem(0x760034, "Component Type Code Sequence", "ComponentTypeCodeSequence", DicomLib.VR.SQ, 1, 1, DicomTableItem.TagMaskEnum.NotMasked));
                 }
             }
 
