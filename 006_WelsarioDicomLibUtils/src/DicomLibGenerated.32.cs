@@ -236,14 +236,14 @@ namespace Welsario.Dicom.Lib.Utils {
 			public static DicomLibProxy.DicomTableItem ROIElementalCompositionSequence {
                 get{ return _ROIElementalCompositionSequence ?? (_ROIElementalCompositionSequence = new DicomLibProxy.DicomTableItem((uint) 0x300600b6, "ROI Elemental Composition Sequence", "ROIElementalCompositionSequence", DicomLib.VR.SQ, 1, 1));}}
 			public static DicomLibProxy.DicomTableItem ROIElementalCompositionAtomicNumber {
-                // This entry and the next one use binary value types, US here and FD next, while
+                // This entry and the next one use binary value types, US here and FL next, while
                 // most numbers in this table use the text types DS and IS. US holds 0 to 65535,
                 // which covers any atomic number.
                 get{ return _ROIElementalCompositionAtomicNumber ?? (_ROIElementalCompositionAtomicNumber = new DicomLibProxy.DicomTableItem((uint) 0x300600b7, "ROI Elemental Composition Atomic Number", "ROIElementalCompositionAtomicNumber", DicomLib.VR.US, 1, 1));}}
 			public static DicomLibProxy.DicomTableItem ROIElementalCompositionAtomicMassFraction {
-                // FD holds a binary double, so a fraction such as 0.25 is stored as a number
+                // FL holds a binary float, so a fraction such as 0.25 is stored as a number
                 // rather than as decimal text.
-                get{ return _ROIElementalCompositionAtomicMassFraction ?? (_ROIElementalCompositionAtomicMassFraction = new DicomLibProxy.DicomTableItem((uint) 0x300600b8, "ROI Elemental Composition Atomic Mass Fraction", "ROIElementalCompositionAtomicMassFraction", DicomLib.VR.FD, 1, 1));}}
+                get{ return _ROIElementalCompositionAtomicMassFraction ?? (_ROIElementalCompositionAtomicMassFraction = new DicomLibProxy.DicomTableItem((uint) 0x300600b8, "ROI Elemental Composition Atomic Mass Fraction", "ROIElementalCompositionAtomicMassFraction", DicomLib.VR.FL, 1, 1));}}
 			public static DicomLibProxy.DicomTableItem AdditionalRTROIIdentificationCodeSequence {
                 get{ return _AdditionalRTROIIdentificationCodeSequence ?? (_AdditionalRTROIIdentificationCodeSequence = new DicomLibProxy.DicomTableItem((uint) 0x300600b9, "Additional RT ROI Identification Code Sequence", "AdditionalRTROIIdentificationCodeSequence", DicomLib.VR.SQ, 1, 1));}}
 			public static DicomLibProxy.DicomTableItem FrameOfReferenceRelationshipSequence {
