@@ -81,7 +81,7 @@ namespace Welsario.Dicom.Services
             FailureC002 = 0xC002,
             FailureC003 = 0xC003,
             FailureC004 = 0xC004,
-            Warning = 0xB00,
+            Warning = 0xB000,
             Cancel = 0xFE00
         }
 
