@@ -89,10 +89,10 @@ namespace Welsario.Dicom.Services
             FailureC003 = 0xC003,
             FailureC004 = 0xC004,
             /// <summary>
-            /// 0xB00 is the value this enum gives Warning; a received status is compared against it
+            /// 0xB000 is the value this enum gives Warning; a received status is compared against it
             /// exactly.
             /// </summary>
-            Warning = 0xB00,
+            Warning = 0xB000,
             Cancel = 0xFE00
         }
 

@@ -63,5 +63,25 @@ namespace Welsario.Dicom.Services.Tests
             Assert.AreEqual("1.2.3.4", read.AffectedSOPInstUID);
             Assert.IsTrue(read.HasDataSet);
         }
+
+        [Test]
+        public void CMoveRSP_WarningStatus_WrittenAndRead_IsB000AndWarning()
+        {
+            var rq = new DicomCMoveRqParams(1, "1.2.840.10008.5.1.4.1.2.2.2", 0, "DEST");
+            var ms = new MemoryStream();
+            new DicomCMoveRspParams(rq, DicomCMoveRspParams.ResponseStatusEnum.Warning, false).Write(ms);
+            DicomDataSet ds;
+            using (var reader = new DicomReader(new MemoryStream(ms.ToArray())))
+                ds = reader.ReadDataSet();
+
+            var read = DicomServParams.FromDataSet(ds) as DicomCMoveRspParams;
+
+            Assert.IsNotNull(read);
+            Assert.AreEqual(0xB000, read.Status);
+            Assert.AreEqual(DicomCMoveRspParams.ResponseStatusEnum.Warning, read.ResponseStatus);
+            Assert.IsTrue(read.HasWarningStatus);
+            Assert.IsFalse(read.HasFailureStatus);
+        }
+
     }
 }
