@@ -282,7 +282,7 @@ namespace Welsario.Dicom.Services
         {
             get
             {
-                return (Status & 0xB00) == 0xB00 || ((Status & 0xFF00) == 0xFF00 && (Status & 0xFF) != 0);
+                return (Status & 0xF000) == 0xB000 || ((Status & 0xFF00) == 0xFF00 && (Status & 0xFF) != 0);
             }
         }
 
