@@ -502,6 +502,7 @@ namespace Welsario.Dicom.Services
 
             // Streams the data set directly into PDVs of the peer's negotiated length, with no
             // intermediate buffer.
+            if (dataSet != null)
             using (DataPdu.DataPduWriterStream dataStream =
                           new DataPdu.DataPduWriterStream(_stream, context.ID, false, _peerPDataLen))
             {
@@ -528,6 +529,7 @@ namespace Welsario.Dicom.Services
                 AbortPdu abortPdu = new
                     AbortPdu(AbortPdu.AbortSource.Provider, reason);
                 abortPdu.Write(_stream);
+                _stream.Flush();
             }
             while (!WaitClossingSession());
         }
