@@ -271,10 +271,10 @@ namespace Welsario.Dicom.Services
         {
             get
             {
-                // The top hex digit decides. Example: 0xA700 / 0x1000 = 0xA, which counts as a
-                // failure.
+                // The top hex digit decides, besides processing failure 0x0110 and resource
+                // limitation 0x0213. Example: 0xA700 / 0x1000 = 0xA, which counts as a failure.
                 int subStatus = Status / 0x1000;
-                return subStatus == 0xA || subStatus == 0xC;
+                return subStatus == 0xA || subStatus == 0xC || Status == 0x110 || Status == 0x213;
             }
         }
 

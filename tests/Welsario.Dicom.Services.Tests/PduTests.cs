@@ -83,5 +83,14 @@ namespace Welsario.Dicom.Services.Tests
             Assert.IsFalse(read.HasFailureStatus);
         }
 
+        [Test]
+        public void Response_WithProcessingFailureStatus_IsFailure()
+        {
+            var rq = new DicomCStoreRqParams(5, "1.2.840.10008.5.1.4.1.1.2", "1.2.3.4", 0);
+            var rsp = new DicomServRspParams(rq, false, new DimseResponseStatuses.ProcessingFailureStatus());
+
+            Assert.IsTrue(rsp.HasFailureStatus);
+            Assert.IsTrue(rsp.ResponseStatus.Failure);
+        }
     }
 }

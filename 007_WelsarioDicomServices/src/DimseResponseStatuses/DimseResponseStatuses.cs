@@ -60,7 +60,7 @@ namespace Welsario.Dicom.Services.DimseResponseStatuses
             }
         }
 
-        /// <summary>Element Status содержит Axxx или Cxxx</summary>
+        /// <summary>Element Status содержит Axxx, Cxxx, 0110H или 0213H</summary>
         /// <remarks>
         /// Category Description		Category C Min ASCII Equivalent
         /// Failure			                Axyz
@@ -78,7 +78,7 @@ namespace Welsario.Dicom.Services.DimseResponseStatuses
                 // Dividing by 4096 keeps the top hex digit. For example, 0xA700 gives 0xA, which
                 // counts as failure, and 0xC001 gives 0xC, which also counts as failure.
                 int category = Status / 4096;
-                return category == 0xA || category == 0xC;
+                return category == 0xA || category == 0xC || Status == 0x110 || Status == 0x213;
             }
         }
 
