@@ -240,9 +240,8 @@ namespace Welsario.Dicom.Services
                     }
                     catch
                     {
-                        // The cancel carries a new message id, one above the C-FIND's id. With id
-                        // starting at 0, the find is sent as 1 and the cancel as 2.
-                        var cancelParams = new DicomCCancelRqParams(++id);
+                        // The cancel carries the C-FIND's message id, which it answers.
+                        var cancelParams = new DicomCCancelRqParams(id);
                         // tabCtx here is the context returned by the last ReceiveMessage, so the
                         // cancel goes out on the context the responses arrive on.
                         connector.SendMessage(tabCtx, cancelParams);

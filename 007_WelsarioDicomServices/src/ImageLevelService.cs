@@ -123,20 +123,21 @@ namespace Welsario.Dicom.Services {
 
             #endregion Подбор списка допустимых для данного соединения PresentationContext'ов
 
-            // Counts message IDs on this association. A cancel request gets the next ID after the
+            // Counts message IDs on this association. A cancel request carries the ID of the
             // C-GET it belongs to.
             int msg_id = 0;
 
             var getRequest = new DicomCGetRqParams( ++msg_id, acceptedPresentationContext.AbstractSyntaxName, 0 );
             connector.SendMessage( acceptedPresentationContext, getRequest, query.ToDataSet() );
+            PresentationContextInfo getPresentationContext = acceptedPresentationContext;
 
             DicomServParams msg;
             DicomDataSet mds;
             bool cancelSent = false;
 
             while( true ) {
-                // Overwrites the context with the one the message came in on, so store replies and
-                // cancel requests go back on the context that carried the incoming message.
+                // Overwrites the context with the one the message came in on, so store replies go
+                // back on the context that carried the incoming message.
                 msg = connector.ReceiveMessage( out acceptedPresentationContext, out mds );
 
                 if( msg is DicomCGetRspParams ) {
@@ -148,7 +149,7 @@ namespace Welsario.Dicom.Services {
                         onGetResponseDelegate.Invoke( getResp );
                     } catch( Exception ) {
                         if( cancelSent == false ) {
-                            var cancelRq = new DicomCCancelRqParams( ++msg_id );
+                            var cancelRq = new DicomCCancelRqParams( msg_id );
                             connector.SendMessage( acceptedPresentationContext, cancelRq );
                             cancelSent = true;
                         }
@@ -181,8 +182,8 @@ namespace Welsario.Dicom.Services {
                         connector.SendMessage( acceptedPresentationContext, storeResp );
                     } catch( Exception ) {
                         if( cancelSent == false ) {
-                            var cancelRq = new DicomCCancelRqParams( ++msg_id );
-                            connector.SendMessage( acceptedPresentationContext, cancelRq );
+                            var cancelRq = new DicomCCancelRqParams( msg_id );
+                            connector.SendMessage( getPresentationContext, cancelRq );
                             cancelSent = true;
                         }
 

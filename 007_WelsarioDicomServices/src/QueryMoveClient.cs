@@ -76,8 +76,8 @@ namespace Welsario.Dicom.Services
             if (onContexSelected != null) onContexSelected(contextInfo);
 
 
-            // Message IDs are local to this session: the request uses 1 and a cancel, if any, uses
-            // 2.
+            // Message IDs are local to this session: the request uses 1 and a cancel, if any,
+            // carries that same ID.
             int messageID = 0;
             var cmve_request = new DicomCMoveRqParams(++messageID, contextInfo.AbstractSyntaxName, 0x0000, moveDestination);
             connector.SendMessage(contextInfo, cmve_request, query.ToDataSet());
@@ -100,7 +100,7 @@ namespace Welsario.Dicom.Services
                 {
                     if (!mdropped)
                     {
-                        var cancelParam = new DicomCCancelRqParams(++messageID);
+                        var cancelParam = new DicomCCancelRqParams(messageID);
                         connector.SendMessage(contextInfo, cancelParam);
                         mdropped = true;
                     }
