@@ -45,7 +45,9 @@ namespace Welsario.Dicom.Services
             {
                 if (_bag.Count > 0)
                 {
-                    _bag.Dequeue().SetLength(0);
+                    Stream stream = _bag.Dequeue();
+                    stream.SetLength(0);
+                    return stream;
                 }
             }
 
