@@ -137,7 +137,7 @@ namespace Welsario.Dicom.Services
 		/// </summary>
 		public static PrintingMode FromXmlString(string xmlString)
 		{
-			using (MemoryStream ms = new MemoryStream(Encoding.GetEncoding(1251).GetBytes(xmlString)))
+			using (MemoryStream ms = new MemoryStream(Encoding.UTF8.GetBytes(xmlString)))
 			{
 				using (XmlReader r = XmlReader.Create(ms))
 				{
