@@ -79,7 +79,7 @@ namespace Welsario.Dicom.Services.Storage
         bool IDicomMessageProcessorBuilder.IsSupportAbstractSyntax(string abstractSyntax) 
         {
             //Если нет определнных контекстов
-            if (!NullStoreServiceSettings.PresentationContexts.Any())
+            if (NullStoreServiceSettings.PresentationContexts == null || !NullStoreServiceSettings.PresentationContexts.Any())
             {
                 // An empty context list accepts every Storage-type syntax; no syntax of another
                 // type is accepted.
