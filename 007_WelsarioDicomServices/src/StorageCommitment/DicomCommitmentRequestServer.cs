@@ -74,7 +74,7 @@ namespace Welsario.Dicom.Services.StorageCommitment
            
 
             // Reading, parsing and the preview call share one failure path. On that path the
-            // session is kept open and no N-ACTION response is sent.
+            // session is kept open and a failure N-ACTION response is sent.
             try
             {
                 // Формируем DicomDataSet объект из полученного потока данных
@@ -107,6 +107,7 @@ namespace Welsario.Dicom.Services.StorageCommitment
             {
                 Log.WriteCritical(err);
                 responseStatus = new ProcessingFailureStatus(){ErrorComment = err.ToString()};
+                SendResponse(dimseConnector, req, responseStatus, context);
                 return true;
             }
 
