@@ -55,7 +55,7 @@ namespace Welsario.Dicom.Services.StorageCommitment
             }
             
             // This is reached only when no item has the failure CID.
-            return new StorageCommitmentSuccessReport(request.TransactionUID, referencedSOPSequence.Cast<StorageCommitmentReferencedStoredSOPSequence>(),
+            return new StorageCommitmentSuccessReport(request.TransactionUID, referencedSOPSequence.Where(rs => rs.CID == StorageCommitmentReferencedStoredSOPSequence.SCID).Cast<StorageCommitmentReferencedStoredSOPSequence>(),
                 retrieveAETitle, request.StorageMediaFileSetID, request.StorageMediaFileSetUID);
         }
 
