@@ -153,6 +153,10 @@ namespace Welsario.Dicom.Services
             DicomDataSet dataset;
             while (true)
             {
+                if ((_instancesToSend > 0) && (_instanceCounter >= _instancesToSend))
+                {
+                    return null;
+                }
                 dataset = GetDataSet(presentationContextInfo.TransferSyntaxName);
                 if (dataset == null)
                 {

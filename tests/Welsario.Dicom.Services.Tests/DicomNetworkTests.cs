@@ -119,6 +119,24 @@ namespace Welsario.Dicom.Services.Tests
         }
 
         [Test]
+        public void CStore_WithCountEqualToDataSets_SendsAllWithoutError()
+        {
+            var ds = new DicomDataSet();
+            ds.Add(new DicomElement(0x00080016, DicomLib.VR.UI, CTImageStorage));
+            ds.Add(new DicomElement(0x00080018, DicomLib.VR.UI, "1.2.826.0.1.3680043.2.1125.1." + DateTime.Now.Ticks));
+            var queue = new Queue<DicomDataSet>(new[] { ds });
+
+            int responses = 0;
+            var client = new StoreClient((StoreClient.IConfig)Config(new StoreClient.Config()));
+            client.SopClassUID = CTImageStorage;
+            client.OnDataSet = ts => queue.Count > 0 ? queue.Dequeue() : null;
+            client.OnResponse = rsp => { responses++; return StoreClient.OnResponseAction.Default; };
+            client.ExecuteSession(1);
+
+            Assert.AreEqual(1, responses);
+        }
+
+        [Test]
         public void CFind_StudyQueryEndsWithoutMatches()
         {
             var results = new List<IDicomQueryResponseObject>();
