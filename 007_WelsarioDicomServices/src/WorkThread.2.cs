@@ -257,7 +257,7 @@ namespace Welsario.Dicom.Services
         public virtual void Dispose(bool disposing)
         {
             if (_disposed)
-                throw new ObjectDisposedException(GetType().ToString());
+                return;
 
             Stop();
 
