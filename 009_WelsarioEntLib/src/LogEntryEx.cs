@@ -28,13 +28,18 @@ namespace Welsario.EntLib
         /// </summary>
         public long TimeStampInt64
         {
-            // Read at every access, not stored at construction, so two reads of the same entry
-            // return different values.
+            // Captured when the entry is created and again when Log.Write logs it, so every read
+            // returns the logging time.
             get
             {
-                return HighResolutionWatch.UtcTicks;
+                return timeStampInt64;
+            }
+            internal set
+            {
+                timeStampInt64 = value;
             }
         }
+        private long timeStampInt64 = HighResolutionWatch.UtcTicks;
         /// <summary>
         /// Takes first category
         /// </summary>

@@ -286,6 +286,7 @@ namespace Welsario.EntLib.Logging
 
         // Заполним недостающую информацию
         logEntryEx.TimeStamp = DateTime.Now;
+        logEntryEx.TimeStampInt64 = HighResolutionWatch.UtcTicks;
         if (message is Exception)
         {
           var ex = (Exception)message;
