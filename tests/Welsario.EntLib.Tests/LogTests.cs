@@ -46,6 +46,34 @@ namespace Welsario.EntLib.Tests
         }
 
         [Test]
+        public void TitleArgumentReachesTheWrittenEntry()
+        {
+            string title = "Title-" + Guid.NewGuid();
+            string written = null;
+            Action<Microsoft.Practices.EnterpriseLibrary.Logging.LogEntry> capture = entry => { if (entry.Message == "titled") written = entry.Title; };
+            Log.LogEvent += capture;
+            try
+            {
+                Log.Write("titled", null, "General", System.Diagnostics.TraceEventType.Information, title);
+            }
+            finally
+            {
+                Log.LogEvent -= capture;
+            }
+            Assert.AreEqual(title, written);
+        }
+
+        [Test]
+        public void ExceptionDataKeyAlsoPassedAsPropertyIsStillWritten()
+        {
+            string marker = Guid.NewGuid().ToString();
+            var ex = new InvalidOperationException(marker);
+            ex.Data["Ward"] = "7";
+            Log.WriteError(ex, null, new KeyValuePair<string, object>("Ward", "3"));
+            StringAssert.Contains("Error|General|System.InvalidOperationException > " + marker, LogText());
+        }
+
+        [Test]
         public void RegisteredEventIsWrittenFromItsTemplate()
         {
             var uid = Guid.NewGuid();

@@ -243,6 +243,7 @@ namespace Welsario.EntLib.Logging
       if (severity == TraceEventType.Transfer && _suppressLogTransferBooleanSwitch.Enabled)
         return;
 
+      object entryLock = null;
       try
       {
 
@@ -256,6 +257,10 @@ namespace Welsario.EntLib.Logging
         {
           found = true;
           logEntryEx = RegisteredLogEntries[eventUID.Value];
+          // The registered entry stays locked until it is written, so writes of one event do not
+          // interleave.
+          System.Threading.Monitor.Enter(logEntryEx);
+          entryLock = logEntryEx;
           // CopyProperties merges into the registered entry's own dictionary: keys passed now
           // overwrite values left from an earlier call, and other keys stay.
           logEntryEx.ExtendedProperties = CopyProperties(logEntryEx, properties);        
@@ -291,10 +296,10 @@ namespace Welsario.EntLib.Logging
         {
           var ex = (Exception)message;
 
-          // Keys from Exception.Data are added with Add, so a key already passed in properties
-          // throws here and the entry goes to the inner error log instead.
+          // Keys from Exception.Data are set by key, so a value from Data replaces one already
+          // present under the same key.
           foreach (object propertyName in ex.Data.Keys)
-            logEntryEx.ExtendedProperties.Add(propertyName.ToString(), ex.Data[propertyName]);
+            logEntryEx.ExtendedProperties[propertyName.ToString()] = ex.Data[propertyName];
 
           // Error and Critical exceptions get the full trace with inner exceptions; lower
           // severities keep only the message text.
@@ -321,6 +326,7 @@ namespace Welsario.EntLib.Logging
           logEntryEx.Priority = priority;
           logEntryEx.EventId = eventId;
           logEntryEx.Severity = severity;
+          logEntryEx.Title = title;
 
           // если не заполнен EnterpriceLib Title может содержать тег "Title" (# 2015045-001 )
           object oTitleProp;
@@ -354,6 +360,11 @@ namespace Welsario.EntLib.Logging
         // Any failure while building or writing goes to the inner error log and is never rethrown
         // to the caller.
         WriteInnerError(ex);
+      }
+      finally
+      {
+        if (entryLock != null)
+          System.Threading.Monitor.Exit(entryLock);
       }
     }
 
@@ -1117,9 +1128,15 @@ namespace Welsario.EntLib.Logging
       catch (Exception ex)
       {
         // If the inner writer fails too, the failure goes to the Application event log under
-        // "Enterprise Library Logging". That source is created only in the Writer getter, so this
-        // call can throw when the source has never been set up.
-        EventLog.WriteEntry("Enterprise Library Logging", ex.ToString(), EventLogEntryType.Error);
+        // "Enterprise Library Logging". That source is created only in the Writer getter; when it
+        // has never been set up, the event log failure is ignored.
+        try
+        {
+          EventLog.WriteEntry("Enterprise Library Logging", ex.ToString(), EventLogEntryType.Error);
+        }
+        catch
+        {
+        }
       }
     }
 
