@@ -27,6 +27,7 @@ namespace Welsario.EntLib.Logging
         const int CheckRemotingClientTimeout = 10000;		
         
         ILogCollector _collector=null;
+        IChannel _channel = null;
         /// <summary>
         /// Also the lock for all collector state, so it is created in every constructor before any
         /// logging.
@@ -87,8 +88,12 @@ namespace Welsario.EntLib.Logging
 
             //  IPC channel for .NET Remoting is very fast
             IDictionary properties = new Hashtable();
+            // An unnamed channel does not clash with an "ipc" channel the host registered itself.
+            properties["name"] = string.Empty;
             BinaryClientFormatterSinkProvider binaryClientSinkProvider = new BinaryClientFormatterSinkProvider();
-            ChannelServices.RegisterChannel(new IpcChannel(properties, binaryClientSinkProvider, null), false);
+            IChannel channel = new IpcChannel(properties, binaryClientSinkProvider, null);
+            ChannelServices.RegisterChannel(channel, false);
+            _channel = channel;
             // GetObject only builds a proxy. An unreachable collector shows up at the EnqueueLog
             // call.
             _collector = (ILogCollector)Activator.GetObject( //return transparent proxy of remote object
@@ -107,11 +112,12 @@ namespace Welsario.EntLib.Logging
             {
                 _timer.Change(-1, -1);
                 _collector = null;
-                // Unregisters every channel in the AppDomain, not only the one registered here.
-                foreach (IChannel tmp in ChannelServices.RegisteredChannels)
-                {
-                    ChannelServices.UnregisterChannel(tmp);
-                }
+            }
+            // Unregisters only the channel registered here.
+            if (_channel != null)
+            {
+                ChannelServices.UnregisterChannel(_channel);
+                _channel = null;
             }
         }
 
