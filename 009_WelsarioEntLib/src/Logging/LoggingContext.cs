@@ -17,9 +17,9 @@ namespace Welsario.EntLib.Logging
 
 		public void Dispose()
 		{
-			// A second Dispose call throws instead of being ignored.
+			// A second Dispose call is ignored.
 			if (_disposed) {
-				throw new ObjectDisposedException(this.GetType().Name);
+				return;
 			}
 
 			Dispose(true);
