@@ -305,14 +305,20 @@ namespace Welsario.EntLib.Logging
                 else
                 {
                     EnqueueLogEntry(logEntry);
-                    SaveLogEntries();
+                    lock(_logQueueLock)
+                    {
+                        SaveLogEntries();
+                    }
                 }
             }
             catch(Exception ex)
             {
                 // After any failure the context is dropped, so the next write builds a fresh one.
                 // Errors are never rethrown to the caller.
-                ClearContext();
+                lock(_logQueueLock)
+                {
+                    ClearContext();
+                }
                 WriteInnerError(ex);
             }
         }
@@ -320,12 +326,15 @@ namespace Welsario.EntLib.Logging
 
 
         #region Log Thread Proc
+        private readonly object _logThreadLock = new object();
+
         /// <summary>
         /// Stat Logging Thread
         /// </summary>
         private void StartLogThread()
         {
             // Создаем объект потока для обработки записей журнала
+            lock(_logThreadLock)
             if(_logThread == null || !_logThread.IsAlive)
             {
                 // A new thread is started only when none is running. The thread is background, so
