@@ -124,8 +124,6 @@ namespace Welsario.Framework.ServiceProcess
                 try
                 {
                     action((IntPtr)service);
-                    if (_status != null)
-                        Marshal.FreeHGlobal((IntPtr)_status);
                     __GetServiceStatus(service);
                 }
                 finally

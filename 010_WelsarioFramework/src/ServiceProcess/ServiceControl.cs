@@ -29,7 +29,11 @@ namespace Welsario.Framework.ServiceProcess
             // Failures reach the caller through HandleError. _name is assigned only if no
             // exception was thrown.
             SC_HANDLE__* result = OpenServiceW(schManager, name, dwAccess);
-            HandleError();
+            if (result == null)
+            {
+                HandleError();
+                throw new Win32Exception((int)GetLastError());
+            }
             _name = new string(name);
             return result;
         }
@@ -39,7 +43,11 @@ namespace Welsario.Framework.ServiceProcess
             // Access mask 1 is SERVICE_QUERY_CONFIG, so this overload opens the service for
             // configuration queries only.
             SC_HANDLE__* result = OpenServiceW(schManager, name, 1u);
-            HandleError();
+            if (result == null)
+            {
+                HandleError();
+                throw new Win32Exception((int)GetLastError());
+            }
             _name = new string(name);
             return result;
         }
@@ -48,8 +56,20 @@ namespace Welsario.Framework.ServiceProcess
         {
             // SERVICE_STATUS is seven 4-byte fields: 7 × 4 = 28 bytes.
             _SERVICE_STATUS* pSS = (_SERVICE_STATUS*)Marshal.AllocHGlobal(28);
-            QueryServiceStatus(schService, pSS);
-            HandleError();
+            try
+            {
+                QueryServiceStatus(schService, pSS);
+                HandleError();
+            }
+            catch
+            {
+                Marshal.FreeHGlobal((IntPtr)pSS);
+                throw;
+            }
+            if (_status != null)
+            {
+                Marshal.FreeHGlobal((IntPtr)_status);
+            }
             _status = pSS;
         }
 
