@@ -1,3 +1,4 @@
+using System.ComponentModel;
 using Welsario.Framework.ServiceProcess.Exceptions;
 
 namespace Welsario.Framework.ServiceProcess
@@ -8,7 +9,8 @@ namespace Welsario.Framework.ServiceProcess
     {
       // GetLastError must be read straight after the failing service-manager call, because any
       // later API call can overwrite it.
-      switch (ServiceInstaller.GetLastError())
+      var errorCode = ServiceInstaller.GetLastError();
+      switch (errorCode)
       {
         case 5: throw new AccessDeniedException();
         case 87: throw new InvalidParameterException();
@@ -23,9 +25,8 @@ namespace Welsario.Framework.ServiceProcess
         case 1078: throw new DuplicateServiceNameException();
         case 1057: throw new InvalidServiceAccountException();
         case 1073: throw new ServiceAlreadyExistException();
-        // Unlisted codes, zero included, return without throwing, so the failure is silently
-        // dropped.
-        default: break;
+        // Unlisted codes, zero included, throw a general Win32 error carrying the code.
+        default: throw new Win32Exception((int)errorCode);
       }
     }
   }
