@@ -394,7 +394,9 @@
           }
         }
 
-        for (float x = iMax; x <= iMin; x += MajorTickSpacing) {
+        int nMajor = (int) Math.Floor((iMin - iMax) / MajorTickSpacing + 0.001);
+        for (int k = 0; k <= nMajor; ++k) {
+          float x = iMax + k * MajorTickSpacing;
           if ((m_MajorTickProperties.Location & (Alignment.Left | Alignment.Top)) != 0 && x >= min && x <= max)
             DrawTick(g, m_MajorTickProperties, min, scale, x);
 
@@ -475,7 +477,8 @@
 
         // scaleMajorFreq counts major ticks from iMax, so every LabelFrequency-th major tick gets
         // a label.
-        for (float x = iMax; x <= iMin; x += MajorTickSpacing, ++scaleMajorFreq) {
+        int nMajor = (int) Math.Floor((iMin - iMax) / MajorTickSpacing + 0.001);
+        for (float x = iMax; scaleMajorFreq <= nMajor; ++scaleMajorFreq, x = iMax + scaleMajorFreq * MajorTickSpacing) {
           if ((m_MajorTickProperties.LabelLocation & (Alignment.Left | Alignment.Top)) != 0 && x >= min && x <= max &&
               (scaleMajorFreq % m_MajorTickProperties.LabelFrequency) == 0 && CanDrawMajorLabel(x))
             DrawLabel(g, m_MajorTickProperties, majorLabelOffset, min, scale, (float) Math.Round(x, digits));

@@ -91,7 +91,8 @@ namespace Welsario.Graph
             float maxTick = System.Math.Min(m_Axis.MajorTickLast, m_Axis.MajorTickFirst + (float)System.Math.Floor((max - m_Axis.MajorTickFirst) / m_Axis.MajorTickSpacing) * m_Axis.MajorTickSpacing);
 
             int i = 0;
-            for (float major = minTick; major <= maxTick; major += m_Axis.MajorTickSpacing)
+            int majorCount = (int)System.Math.Floor((maxTick - minTick) / m_Axis.MajorTickSpacing + 0.001);
+            for (float major = minTick; i <= majorCount; major = minTick + i * m_Axis.MajorTickSpacing)
             {
                 // With Labels, only every LabelFrequency-th major tick counted from minTick gets a
                 // line.
@@ -108,7 +109,7 @@ namespace Welsario.Graph
                 // none; one division means no minor ticks.
                 if ((m_GridPropertiesAtMinorTicks.Style != GridStyle.None) &&
                     (m_Axis.MinorTickDivisions > 1) &&
-                    (major != maxTick))
+                    (i != majorCount))
                 {
                     // Example: spacing 10 with 4 divisions gives minor lines at +2.5, +5 and +7.5
                     // from each major tick.

@@ -46,6 +46,26 @@ namespace Welsario.Windows.Controls.Tests
         }
 
         [Test]
+        public void VerticalGridDrawsLastMajorLineWithFractionalSpacing()
+        {
+            var axis = new HorizontalAxis { MajorTickFirst = 0, MajorTickLast = 1, MajorTickSpacing = 0.1f };
+            var grid = new VerticalGrid(axis);
+            grid.GridPropertiesAtMajorTicks.Style = GridStyle.Ticks;
+            grid.GridPropertiesAtMajorTicks.LineProperties = new LineProperties(Color.Red, 1f, LineStyle.Straight);
+            using (var bitmap = new Bitmap(120, 20))
+            using (var g = Graphics.FromImage(bitmap))
+            {
+                g.Clear(Color.White);
+                // 0..1.1 over 110 pixels: the major line at 1 falls on column 100.
+                grid.Draw(g, new RectangleF(0, 0, 110, 20), 0f, 1.1f);
+                bool red = false;
+                for (int x = 99; x <= 101; x++)
+                    red |= bitmap.GetPixel(x, 10).ToArgb() == Color.Red.ToArgb();
+                Assert.IsTrue(red, "the major line at 1 is drawn");
+            }
+        }
+
+        [Test]
         public void AutoTicksUseRoundStepsInsideRange()
         {
             var graph = new Graph.Graph { MinX = 0, MaxX = 37 };
