@@ -966,7 +966,9 @@ namespace Welsario.Graph.Windows
                     m_XZoomMode == true &&
                     m_YZoomMode == true &&
                     m_VCursor != null &&
-                    m_HCursor != null)
+                    m_HCursor != null &&
+                    m_XZoomCursor != null &&
+                    m_YZoomCursor != null)
                 {
                     Rectangle rect_old = GetRectangleFromPoints(
                         m_XZoomCursor.Location,

@@ -96,6 +96,30 @@ namespace Welsario.Windows.Controls.Tests
             }
         }
 
+        class MouseGraphView : GraphView
+        {
+            public void MoveMouse(int x, int y)
+            {
+                OnMouseMove(new System.Windows.Forms.MouseEventArgs(System.Windows.Forms.MouseButtons.None, 0, x, y, 0));
+            }
+        }
+
+        [Test]
+        public void DragZoomCursorsFollowMouseBeforeAnyPress()
+        {
+            var graph = new Graph.Graph { MinX = 0, MaxX = 10, MinY = 0, MaxY = 10 };
+            using (var view = new MouseGraphView { Size = new Size(200, 100), Graph = graph, TwoClickZoomStyle = false })
+            {
+                view.XZoomMode = true;
+                view.YZoomMode = true;
+                Rectangle inner = view.InnerRectangle;
+                int x = inner.Left + inner.Width / 2, y = inner.Top + inner.Height / 2;
+                view.MoveMouse(x, y);
+                Assert.AreEqual(x, view.VCursor.Location);
+                Assert.AreEqual(y, view.HCursor.Location);
+            }
+        }
+
         [Test]
         public void UtilsSmoothAndDifferentiateCurves()
         {
