@@ -298,9 +298,9 @@ namespace Welsario.Imaging
 
         public void Dispose()
         {
+            DeleteDC(sourceDC);
             DeleteObject(hBitmap);
             DeleteObject(palette);
-            DeleteDC(sourceDC);
             // Zeroing the handle is what the finalizer checks.
             hBitmap = IntPtr.Zero;
         }
