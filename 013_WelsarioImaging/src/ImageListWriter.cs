@@ -67,8 +67,8 @@ namespace Welsario.Imaging
         private string BuildPath()
         {
             string file_name=Path.GetDirectoryName(this.fileName);
-            file_name+="\\"+
-                        Path.GetFileNameWithoutExtension(this.fileName);
+            file_name=Path.Combine(file_name,
+                        Path.GetFileNameWithoutExtension(this.fileName));
             // Example: list "C:\out\series.lst", index 7, PNG gives "C:\out\series_lst_0007.png".
             // d4 pads to at least four digits, so index 12345 gives five.
             file_name+=string.Format("_lst_{0:d4}{1}",this.index,GetExtension());
