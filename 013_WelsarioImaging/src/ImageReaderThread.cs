@@ -73,7 +73,8 @@ namespace Welsario.Imaging
                     mainContext.Post(new SendOrPostCallback(CallEvent), null);
                     return;
                 }
-                ims.InfoEx = load.infoObject;
+                if (ims != null)
+                    ims.InfoEx = load.infoObject;
 
                 // Posting makes ImageLoaded handlers run on the MainContext context, so
                 // MainContext must be set before the first load finishes.
