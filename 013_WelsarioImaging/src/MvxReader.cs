@@ -228,13 +228,15 @@ namespace Welsario.Imaging
             }
 
             List<ImageSeries> imageSeries = new List<ImageSeries>();
+            bool storablesLoaded = false;
 
             foreach (XmlElement element in document.DocumentElement.SelectNodes("./ImageSeries"))
             {
                 ImageSeries iS = ImageSeries.Load(element, storeCollection, storeCollection.Progress);
                 XmlNodeList nodeList = document.DocumentElement.SelectNodes("./StorableObjects");
-                if (nodeList.Count > 0)
+                if (nodeList.Count > 0 && !storablesLoaded)
                 {
+                    storablesLoaded = true;
                     foreach (XmlElement element1 in nodeList[0].ChildNodes)
                     {
                         string assemblyName = element1.GetAttribute("AssemblyName");
