@@ -94,9 +94,8 @@ namespace Welsario.Imaging
         public override bool Equals(object obj)
         {
             ImageBaseInfo other = null;
-            // A non-null argument of another type throws InvalidCastException here. A null
-            // argument falls through and returns false.
-            other = (ImageBaseInfo)obj;
+            // A null argument or an argument of another type gives null here and returns false.
+            other = obj as ImageBaseInfo;
 
             if (other != null)
             {
@@ -106,6 +105,14 @@ namespace Welsario.Imaging
                     return true;
             }
             return false;
+        }
+
+        public override int GetHashCode()
+        {
+            unchecked
+            {
+                return ((m_Width * 397) ^ m_Height) * 397 ^ m_Pitch;
+            }
         }
     }
 }
