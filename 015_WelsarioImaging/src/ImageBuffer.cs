@@ -136,6 +136,7 @@ namespace Welsario.Imaging
                 sourcePitch = pitch;
 
             m_Buffer = MemBuffer.FromStream(src, startIndex, sourcePitch * height, GetPool());
+            m_DisposeMemBuffer = true;
 
 			m_Width = width;			
 			m_Height = height;
@@ -735,9 +736,9 @@ namespace Welsario.Imaging
 				}
 				else if (m_Format == PixelFormat.Y2)
 				{
-					// Y2 is read here as signed 16-bit.
-					short* hPtr = (short*)(hBuf + Pitch * y);
-					values[i] = (*(short*)(hPtr + x));
+					// Y2 is read here as unsigned 16-bit.
+					ushort* hPtr = (ushort*)(hBuf + Pitch * y);
+					values[i] = (*(ushort*)(hPtr + x));
 				}
 				else if (m_Format == PixelFormat.YF)
 				{

@@ -70,6 +70,14 @@ namespace Welsario.Imaging.Tests
 		}
 
 		[Test]
+		public void GetValues_Y2Above32767MatchesGetValue()
+		{
+			var b = Buffer16(false, unchecked((short)40000));
+			Assert.AreEqual(40000f, b.GetValues(new[] { new Point(0, 0) }, ColorComponent.Y)[0]);
+			Assert.AreEqual(40000, b.GetValue(0, 0, ColorComponent.Y));
+		}
+
+		[Test]
 		public void PixelFormat_StringRoundTrip()
 		{
 			Assert.AreEqual(PixelFormat.sY2, PixelFormat.FromString(PixelFormat.sY2.ToString()));
