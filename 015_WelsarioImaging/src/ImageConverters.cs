@@ -562,7 +562,7 @@ namespace Welsario.Imaging
 
 			for( int h = 0; h < height; h++ )
 			{
-				short* psource = ( short* )( pSource + h * ( widthStepSource ) );
+				UInt16* psource = ( UInt16* )( pSource + h * ( widthStepSource ) );
 
 				short* pDest2 = ( short* )( pDest + ( h * ( widthStepDest ) ) );
 
@@ -572,7 +572,7 @@ namespace Welsario.Imaging
 					// A channel of -1 means the component was not R, G or B, and the three
 					// components are averaged instead.
 					if( channel >= 0 ) {
-						pDest2[ 0 ] = psource[ channel ];
+						pDest2[ 0 ] = ( short )psource[ channel ];
 					}
 					else 
 						pDest2[ 0 ] = ( short )( ( uint )( psource[ 0 ] + psource[ 1 ] + psource[ 2 ] ) / 3 );
@@ -593,13 +593,13 @@ namespace Welsario.Imaging
 
 			for( int h = 0; h < height; h++ )
 			{
-				short* psource = ( short* )( pSource + h * ( widthStepSource ) );
+				UInt16* psource = ( UInt16* )( pSource + h * ( widthStepSource ) );
 
 				byte* pDest2 = ( byte* )( pDest + ( h * ( widthStepDest ) ) );
 
 				for( int w = 0; w < width; w++ )
 				{
-					short value = psource[ 0 ];
+					UInt16 value = psource[ 0 ];
 
 					// Samples above 255 saturate to 255, e.g. 1000 becomes 255; values up to 255
 					// are copied unchanged.
@@ -638,7 +638,7 @@ namespace Welsario.Imaging
 
 			for( int h = 0; h < height; h++ )
 			{
-				short* psource = ( short* )( pSource + h * ( widthStepSource ) );
+				UInt16* psource = ( UInt16* )( pSource + h * ( widthStepSource ) );
 
 				float* pDest2 = ( float* )( pDest + ( h * ( widthStepDest ) ) );
 
@@ -1611,8 +1611,8 @@ namespace Welsario.Imaging
 			else if( source.Format.BytesPerComponent == 2 )
 			{
 				short* rptr = ( short* )source.Pointer.ToPointer();
-				short* gptr = ( short* )rptr + sourceStep * ( height );
-				short* bptr = ( short* )gptr + sourceStep * ( height );
+				short* gptr = ( short* )( ( sbyte* )rptr + sourceStep * ( height ) );
+				short* bptr = ( short* )( ( sbyte* )gptr + sourceStep * ( height ) );
 			
 				short *pSource = ( short* ) dest.Pointer.ToPointer();			
 				
@@ -1623,11 +1623,11 @@ namespace Welsario.Imaging
 
 				for( int h = 0; h < hg; h++ )
 				{
-					short* pr = (short*)( rptr + h * sr );
-					short* pg = (short*)( gptr + h * sr );
-					short* pb = (short*)( bptr + h * sr );
+					short* pr = (short*)( (sbyte*)rptr + h * sr );
+					short* pg = (short*)( (sbyte*)gptr + h * sr );
+					short* pb = (short*)( (sbyte*)bptr + h * sr );
 					
-					short* puc = (short*)( pSource + h * ds );
+					short* puc = (short*)( (sbyte*)pSource + h * ds );
 					
 					for( int w = 0; w < wd; w++ )
 					{
@@ -1714,9 +1714,9 @@ namespace Welsario.Imaging
 
 			for( int h = 0; h < height; h++ )
 			{
-				UInt16* dataSource = ( UInt16* )( pSource + h * ( widthStepSource ) );
+				UInt16* dataSource = ( UInt16* )( ( byte* )pSource + h * ( widthStepSource ) );
 
-				UInt16* dataDest = ( UInt16* )( pDest + ( h * ( widthStepDest ) ) );
+				UInt16* dataDest = ( UInt16* )( ( byte* )pDest + ( h * ( widthStepDest ) ) );
 
 				for( int w = 0; w < width; w += 3 )
 				{

@@ -78,6 +78,35 @@ namespace Welsario.Imaging.Tests
 		}
 
 		[Test]
+		public void Converters_SwapRB2SecondRowAtBytePitch()
+		{
+			// A two-row view on a larger block, so a row offset counted in components stays inside it.
+			using (var srcMem = new ImageBuffer(1, 4, PixelFormat.BGR2))
+			using (var dstMem = new ImageBuffer(1, 4, PixelFormat.BGR2))
+			using (var src = new ImageBuffer(1, 2, 6, PixelFormat.BGR2, srcMem.Pointer))
+			using (var dst = new ImageBuffer(1, 2, 6, PixelFormat.RGB2, dstMem.Pointer))
+			{
+				Marshal.Copy(new short[] { 1, 2, 3, 4, 5, 6, 7, 8, 9 }, 0, srcMem.Pointer, 9);
+				ImageConverters.Convert(src, dst);
+				var rgb = new short[6];
+				Marshal.Copy(dstMem.Pointer, rgb, 0, 6);
+				CollectionAssert.AreEqual(new short[] { 3, 2, 1, 6, 5, 4 }, rgb);
+			}
+		}
+
+		[Test]
+		public void Converters_BGR2ToBGRSaturatesSamplesAbove32767()
+		{
+			var src = new ImageBuffer(1, 1, PixelFormat.BGR2);
+			Marshal.Copy(new short[] { unchecked((short)40000), 200, 300 }, 0, src.Pointer, 3);
+			var dst = new ImageBuffer(1, 1, PixelFormat.BGR);
+			ImageConverters.Convert(src, dst);
+			var bgr = new byte[3];
+			Marshal.Copy(dst.Pointer, bgr, 0, 3);
+			CollectionAssert.AreEqual(new byte[] { 255, 200, 255 }, bgr);
+		}
+
+		[Test]
 		public void PixelFormat_StringRoundTrip()
 		{
 			Assert.AreEqual(PixelFormat.sY2, PixelFormat.FromString(PixelFormat.sY2.ToString()));
