@@ -55,6 +55,7 @@ namespace Welsario.Imaging.Native
         {
             switch (format) {
                 case NativePixelFormat.BGRA:
+                case NativePixelFormat.YF:
                     return 4;
                 case NativePixelFormat.BGR:
                     return 3;
