@@ -283,14 +283,17 @@ namespace Welsario.Imaging.Overlay
         {
             Vector vecSx = Sx;
             Vector vecSy = Sy;
-            vecSx.Transform(transform);
+            Matrix2D rotation = Rotation;
+            rotation.Multiply(transform, Order.Append);
+            vecSx.Transform(rotation);
+            vecSy.Transform(rotation);
             // Angle comes from the mapped width vector and must be set before RotationInverted is
             // read below, which undoes it on the mapped Location. Width and height become the
             // lengths of the mapped edge vectors.
             Angle = (float)(vecSx.Angle * 180 / Math.PI);
 
             PointF[] pt = new PointF[] { m_Rectangle.Location };
-            transform.TransformPoints(pt);
+            rotation.TransformPoints(pt);
             RotationInverted.TransformPoints(pt);
 
             m_Rectangle = new RectangleF(pt[0].X, pt[0].Y, vecSx.Scalar, vecSy.Scalar);

@@ -37,6 +37,20 @@ namespace Welsario.Imaging.Tests
 		}
 
 		[Test]
+		public void RectangleArea_TransformKeepsRotationAndScalesHeight()
+		{
+			var shape = new Ellipse { Rectangle = new RectangleF(0, 0, 10, 4), Angle = 90 };
+			var scale = new Matrix2D();
+			scale.Scale(2, 2);
+			shape.Transform(scale);
+			Assert.AreEqual(90f, shape.Angle, 1e-3);
+			Assert.AreEqual(0f, shape.Rectangle.X, 1e-4);
+			Assert.AreEqual(0f, shape.Rectangle.Y, 1e-4);
+			Assert.AreEqual(20f, shape.Rectangle.Width, 1e-4);
+			Assert.AreEqual(8f, shape.Rectangle.Height, 1e-4);
+		}
+
+		[Test]
 		public void TextBox_DragAndStore()
 		{
 			var box = new Welsario.Imaging.Overlay.TextBox { Text = "abc", Location = new PointF(5, 5), MetricFontSize = 3 };
