@@ -102,7 +102,10 @@ namespace Welsario.Imaging.Store {
         if (ds == null) {
           // Throws if the container was never opened, which GetBufferStore does only for images
           // that have an ABBDataSource.
-          BinaryBox box = binaryBoxes[imageBinaryBoxGuid];
+          BinaryBox box;
+          lock (binaryBoxes) {
+            box = binaryBoxes[imageBinaryBoxGuid];
+          }
 
           // The box stream is shared by all readers of the same file, so positioning, copying and
           // EndBinary must stay together under the lock.
@@ -176,13 +179,14 @@ namespace Welsario.Imaging.Store {
         Guid fileGuid = new Guid(abbDataSource.GetAttribute("FileGuid"));
         // Opens each container file once and keeps it in binaryBoxes, shared across images with
         // the same FileGuid.
+        BinaryBox b;
         lock (binaryBoxes) {
           if (!binaryBoxes.ContainsKey(fileGuid)) {
             Stream stream = readonlyStreamFactory.CreateStream(abbPath);
             binaryBoxes.Add(fileGuid, new BinaryBox(BinaryBox.BinaryBoxMode.ABBReading, stream));
           }
+          b = binaryBoxes[fileGuid];
         }
-        BinaryBox b = binaryBoxes[fileGuid];
         Guid boxGuid = new Guid(abbDataSource.GetAttribute("BoxGuid"));
 
         var bufferStore = ImageBufferStore.CreateBinaryBoxByGuid(readonlyStreamFactory, b, boxGuid, setype);
