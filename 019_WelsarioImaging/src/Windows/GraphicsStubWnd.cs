@@ -228,6 +228,7 @@ namespace Welsario.Imaging.Windows
                 // The stored buffer is presented again before the window overlays are drawn, so
                 // overlays from earlier passes do not pile up.
                 graphicsStub.Present(gr, this.ClientRectangle);
+                DrawWindowOverlays(gr);
                 if (_PaintWindowOverlays != null)
                 {
                     _PaintWindowOverlays(this, new PaintEventArgs(gr, this.ClientRectangle));
