@@ -128,6 +128,11 @@ namespace Welsario.Imaging.Windows
                         MainContext.Post(bb == null ?
                             (bb = (object d) =>
                             {
+                                lock (mNineImagesList)
+                                {
+                                    if (!mNineImagesList.Contains(img))
+                                        return;
+                                }
                                 SetImage(img.Image, img.WindowIndex);
                             }) : bb, null);
                     }
