@@ -284,6 +284,8 @@ namespace Welsario.Imaging.Windows
 
         public Matrix2D CreateMetricToClientTransform()
         {
+            if (Frame == null)
+                return new Matrix2D();
             return CreateMetricToClientTransform(Frame, Size);
         }
 

@@ -1019,6 +1019,8 @@ namespace Welsario.Imaging.Windows
 
         public Welsario.Imaging.Matrix2D CreateMetricToClientTransform()
         {
+            if (Frame == null)
+                return new Welsario.Imaging.Matrix2D();
             return ImageWindow.CreateMetricToClientTransform(Frame, this.Size);
         }
 
