@@ -20,11 +20,11 @@ namespace Welsario.Math.MV3DMath
                 source = new NativeBuffersCache(sourceSeries);
             segm = new NativeBuffersCache(segmSeries);
 
-            if (sourceSeries[0].Format == PixelFormat.Y)
+            if (sourceSeries != null && sourceSeries[0].Format == PixelFormat.Y)
                 mode = 1;
-            if (sourceSeries[0].Format == PixelFormat.Y2)
+            if (sourceSeries != null && sourceSeries[0].Format == PixelFormat.Y2)
                 mode = 2;
-            if (sourceSeries[0].Format == PixelFormat.sY2)
+            if (sourceSeries != null && sourceSeries[0].Format == PixelFormat.sY2)
                 mode = 3;
             // Each cimage entry holds the plane pointer, then width, height and size.
             int num8;
@@ -34,7 +34,7 @@ namespace Welsario.Math.MV3DMath
             int num7;
             uint num2;
             uint num3;
-            int num9 = sourceSeries.Length;
+            int num9 = (sourceSeries != null) ? sourceSeries.Length : segmSeries.Length;
             this.count = num9;
             num3 = (uint) num9;
             if (num3 <= 0x0fffffff)
@@ -145,6 +145,8 @@ namespace Welsario.Math.MV3DMath
         unsafe void Free()
         {
             int num3;
+            if (this.tempsegm == null)
+                return;
             int num4 = 0;
             if (0 < this.count)
             {
