@@ -288,9 +288,11 @@ namespace Welsario.Math.MV3DMath
         /// </summary>
         public static void TransformCubeToCube(IImageBuffer[] sourceSeries, ImageBuffer[] destSeries, SlimDX.Matrix transform, InterpolationMode interpolation, int zerro)
         {
-            NativeBuffersCache cache = new NativeBuffersCache(sourceSeries);
-            NativeBuffersCache cache2 = new NativeBuffersCache((IImageBuffer[]) destSeries);
-            TransformCubeToCube(cache, cache2, transform, interpolation, zerro);
+            using (NativeBuffersCache cache = new NativeBuffersCache(sourceSeries))
+            using (NativeBuffersCache cache2 = new NativeBuffersCache((IImageBuffer[]) destSeries))
+            {
+                TransformCubeToCube(cache, cache2, transform, interpolation, zerro);
+            }
         }
     }
 }
