@@ -30,6 +30,8 @@ namespace Welsario.MultiVox.Base.Bitmaps
 
         public void Dispose()
         {
+            Graphics.Dispose();
+
             var res = BitmapExtensions.BitmapToByteRGB(bmp);
 
             // Copies in place so callers holding the same array see the drawing.
@@ -37,6 +39,8 @@ namespace Welsario.MultiVox.Base.Bitmaps
             {
                 data[i] = res[i];
             }
+
+            bmp.Dispose();
         }
     }
 }
