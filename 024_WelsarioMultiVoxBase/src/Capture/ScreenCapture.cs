@@ -28,8 +28,8 @@ namespace Welsario.MultiVox.Base.Capture
 			User32.RECT windowRect = new User32.RECT();
 
 			// The pixels come from the screen DC, so only the size depends on the window; the
-			// outer rectangle includes borders and title bar.
-			User32.GetWindowRect(handle, ref windowRect);
+			// client rectangle excludes borders and title bar.
+			User32.GetClientRect(handle, ref windowRect);
 
 			User32.POINT windowPoint = new User32.POINT(0, 0);
 
@@ -136,6 +136,9 @@ namespace Welsario.MultiVox.Base.Capture
 
 			[DllImport("user32.dll", EntryPoint = "GetWindowRect")]
 			public static extern IntPtr GetWindowRect(IntPtr hWnd, ref RECT rect);
+
+			[DllImport("user32.dll", EntryPoint = "GetClientRect")]
+			public static extern bool GetClientRect(IntPtr hWnd, ref RECT rect);
 
 			[DllImport("user32.dll", EntryPoint = "ClientToScreen")]
 			internal static extern bool ClientToScreen(IntPtr hwnd, ref POINT lpPoint);
