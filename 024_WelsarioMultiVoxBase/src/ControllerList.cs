@@ -356,8 +356,11 @@ namespace Welsario.MultiVox.Base
 			}
 			// Runs after every controller is set up so that separators and visibility reflect the
 			// items just added.
-			mode.MenuBinder.CheckSeparators();
-			mode.MenuBinder.PerformCheckVisibility();
+			if (mode != null)
+			{
+				mode.MenuBinder.CheckSeparators();
+				mode.MenuBinder.PerformCheckVisibility();
+			}
 		}
 
 		public void UpdateContextVisibility()
