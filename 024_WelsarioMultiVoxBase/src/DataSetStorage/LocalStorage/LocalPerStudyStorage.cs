@@ -40,6 +40,11 @@ namespace Welsario.MultiVox.Base.DataSetStorage.LocalStorage
                 throw new ArgumentException("DataSet doesn't contains PatientID");
             }
 
+            if (new[] { patientModule.ID, studyModule.StudyInstanceUID, sopModule.SOPClassUID, sopModule.SOPInstanceUID }.Select(FilterNotLetters).Any(p => p.Length > 0 && p.Trim('.', ' ').Length == 0))
+            {
+                throw new ArgumentException("DataSet identifiers can't be used as folder names");
+            }
+
             // Each part is stripped down to letters, digits, dots and spaces, so "12/34" and
             // "1234" map to the same folder.
             var path = Path.Combine(GetStoragePath(), string.Format("{0}\\{1}\\{2}\\{3}.dcm", FilterNotLetters(patientModule.ID), FilterNotLetters(studyModule.StudyInstanceUID), FilterNotLetters(sopModule.SOPClassUID), FilterNotLetters(sopModule.SOPInstanceUID)));
