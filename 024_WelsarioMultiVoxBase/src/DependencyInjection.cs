@@ -119,6 +119,8 @@ namespace Welsario.MultiVox.Base
 		}
 		private static void RisServiceState_RisServiceConnectedChanged(object sender, EventArgs e)
 		{
+			if (!RisServiceState.RisServiceConnected || toDbBinded) return;
+			RisServiceState.RisServiceConnectedChanged -= RisServiceState_RisServiceConnectedChanged;
 			ToDbRebind();
 		}
 
