@@ -304,6 +304,8 @@ namespace Welsario.MultiVox.Base.DicomExport
           {
             pm.Name = "Unknown";
           }
+
+          return true;
         }
         finally
         {
