@@ -54,7 +54,7 @@ namespace Welsario.MultiVox.Base.EVAExpert.Views
                 {
                     // Both ends must lie on the frame shown in this window, so a line is never
                     // drawn across images from different windows.
-                    if (object.ReferenceEquals(drawLineModel.Point1.Value.Image, window.Frame) && object.ReferenceEquals(traceState.Image, window.Frame))
+                    if (object.ReferenceEquals(drawLineModel.Point1.Value.Image, window.Frame) && object.ReferenceEquals(traceState.Image, window.Frame) && traceState.MetricPosition.HasValue)
                     {
                         Matrix2D m = transformWindow.TransformClientMetric;
                         // TransformClientMetric maps client to metric, so its inverse takes the
