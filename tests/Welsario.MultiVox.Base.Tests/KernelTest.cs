@@ -91,5 +91,19 @@ namespace Welsario.MultiVox.Base.Tests
 			dataSet.Remove(intent);
 			Assert.AreEqual(DbHost.ImageType.Mammography, resolver.ResolveImageType(new[] { dataSet }));
 		}
+
+		[Test]
+		public void WeakSubscriberMayUnsubscribeInsideItsHandler()
+		{
+			var aggregator = new EventAggregation.EventAggregator();
+			var lifetime = new object();
+			IDisposable subscription = null;
+			int received = 0;
+			subscription = aggregator.GetEventWeakly<string>(lifetime).Subscribe(s => { received++; subscription.Dispose(); });
+			aggregator.Publish("first");
+			aggregator.Publish("second");
+			Assert.AreEqual(1, received);
+			GC.KeepAlive(lifetime);
+		}
 	}
 }

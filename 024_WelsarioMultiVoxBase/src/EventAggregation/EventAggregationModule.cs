@@ -120,7 +120,7 @@ namespace Welsario.MultiVox.Base.EventAggregation
                         var removeWeak = new Stack<WeakReference>();
                         lock (subscribers)
                         {
-                            foreach (var obs in subscribers)
+                            foreach (var obs in subscribers.ToArray())
                             {
                                 var realObs = (IObserver<TEvent>)obs.Target;
                                 if (realObs != null)
