@@ -139,6 +139,11 @@ namespace Welsario.MultiVox.Base
             // belongs to the node being replaced.
             var document = (XmlElement)DocumentCreator.ImportNode(image.FrameDbInfo, true);
             temporaryElement = (XmlElement)document.SelectSingleNode("TemporaryElement");
+            XmlNode oldLutNode;
+            while ((oldLutNode = temporaryElement.SelectSingleNode("./Lut | ./NullLutParams")) != null)
+            {
+                temporaryElement.RemoveChild(oldLutNode);
+            }
             if (image.Lut.Params != null)
             {
                 temporaryElement.AppendChild(image.Lut.Save(DocumentCreator));

@@ -11,6 +11,21 @@ namespace Welsario.MultiVox.Base.Tests
 	public class FrameExportTest
 	{
 		[Test]
+		public void RestoredLutIsTheLastOneStored()
+		{
+			var image = new Image(4, 4, PixelFormat.Y2);
+			image.Lut.Params = new LutParams(100, 50);
+			FrameDbInfoHelper.StoreLutToTemporary(image);
+			image.Lut.Params = new LutParams(400, 200);
+			FrameDbInfoHelper.StoreLutToTemporary(image);
+
+			image.Lut.Params = new LutParams(1, 1);
+			FrameDbInfoHelper.RestoreLutFromTemporary(image);
+			Assert.AreEqual(400, image.Lut.Params.Width);
+			Assert.AreEqual(200, image.Lut.Params.Level);
+		}
+
+		[Test]
 		public void PatientModuleOfASeriesWithoutRecordIsReportedFilled()
 		{
 			var dataSet = new DicomDataSet();
