@@ -199,7 +199,7 @@ using Welsario.MultiVox.Base.Properties;
                     string rootName = GetRootItemName(name);
                     parentItem = new ToolStripMenuItem(rootName);
                     rootItemsDict[rootName] = parentItem;
-                    GetRootItem(splittedItems, rootItemsDict, rootName).DropDownItems.Add(parentItem);
+                    GetOrCreateRootItem(splittedItems, rootItemsDict, rootName).DropDownItems.Add(parentItem);
                 }
                 var item = new ToolStripMenuItem(PreprocessItemName(name));
                 item.Tag = name;
@@ -209,6 +209,18 @@ using Welsario.MultiVox.Base.Properties;
                 item.CheckedChanged += markItem_CheckedChanged;
                 contextmarkItems.Add(item);
             }
+        }
+        private ToolStripMenuItem GetOrCreateRootItem(List<string[]> splittedItems, Dictionary<string, ToolStripMenuItem> rootItemsDict, string itemName)
+        {
+            var parentItem = GetRootItem(splittedItems, rootItemsDict, itemName);
+            if (parentItem == null)
+            {
+                string rootName = GetRootItemName(itemName);
+                parentItem = new ToolStripMenuItem(rootName);
+                rootItemsDict[rootName] = parentItem;
+                GetOrCreateRootItem(splittedItems, rootItemsDict, rootName).DropDownItems.Add(parentItem);
+            }
+            return parentItem;
         }
         /// <summary>
         /// Strips the parent path so the menu shows only the last segment. For example, "A-B-C"
@@ -327,6 +339,8 @@ using Welsario.MultiVox.Base.Properties;
             // context.
             MultiVoxInstance.MainContext.Post(a =>
             {
+                if (image == null)
+                    return;
                 UpdateMarksFromSeries();
                 if (isPresentativeItem != null)
                 {
@@ -481,7 +495,7 @@ using Welsario.MultiVox.Base.Properties;
         /// </summary>
         private void UpdateDBItemEnabled()
         {
-            if (image == null)
+            if (image == null || updateInDBItem == null)
                 return;
             updateInDBItem.Enabled = saveAsNewInDBItem.Enabled = IsCommonUpdateEnabled;
 
