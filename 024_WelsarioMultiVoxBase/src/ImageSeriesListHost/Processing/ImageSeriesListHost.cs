@@ -42,8 +42,8 @@ namespace Welsario.MultiVox.Base.ImageSeriesListHost.Processing
             // Throws FormatException if the UID is not a GUID string.
             Guid patientGuid = new Guid(patientUid);
             IEnumerable<Exam> allExams;
-            // The query is deferred, so this lock does not cover the enumeration below, which runs
-            // after the lock is released.
+            // ToArray runs the query inside the lock, so the enumeration below works on a
+            // snapshot taken while the lock is held.
             lock (imageSeriesList)
             {
                 allExams = imageSeriesList
@@ -52,7 +52,8 @@ namespace Welsario.MultiVox.Base.ImageSeriesListHost.Processing
                     .Where(a => a.info.Patient.Guid == patientGuid)
                     .Select(a => new { a, exam = a.info.Exam })
                     .Select(a => new Exam { DateTime = a.exam.Time, HaveImages = true, HostID = HostInfo.HostID, Modality = a.exam.Modality, UID = a.exam.Guid.ToString() })
-                    .Distinct();
+                    .Distinct()
+                    .ToArray();
             }
             // One exam GUID can come from several series with different modalities; ordering on
             // false-before-true puts any non-"OT" entry first, so "OT" is reported only when it is
