@@ -1,4 +1,5 @@
 using System;
+using System.Linq;
 using NUnit.Framework;
 using Welsario.MultiVox.Base.LAMath;
 
@@ -59,6 +60,18 @@ namespace Welsario.MultiVox.Base.Tests
 				Assert.AreEqual(5, result[2], 1e-9);
 				Assert.Throws<ArgumentException>(() => LAMatrix.Matrix.Multiply(x, a, back));
 			}
+		}
+
+		[Test]
+		public void LinesDistanceGivesTheClosestPairOfSkewLines()
+		{
+			// The x axis and a line at z = 1 along (1, 1, 0) are closest at the origin and (0, 0, 1);
+			// line1's stored point (5, 0, 0) is not its closest point.
+			var line1 = new Line3D(new Vector3(5, 0, 0), new Vector3(1, 0, 0));
+			var line2 = new Line3D(new Vector3(0, 0, 1), new Vector3(1, 1, 0));
+			var pair = Geometry.LinesDistance(line1, line2);
+			Assert.AreEqual(0, (pair.Value1 - new Vector3(0, 0, 1)).Length, 1e-9);
+			Assert.AreEqual(0, (pair.Value2 - new Vector3(0, 0, 0)).Length, 1e-9);
 		}
 	}
 }

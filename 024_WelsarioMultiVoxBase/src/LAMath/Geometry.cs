@@ -221,12 +221,14 @@ namespace Welsario.MultiVox.Base.LAMath
             dirn = dirn.Normalize();
 
             // This plane passes through line2 with normal dirn, so it contains line2. Projecting
-            // line1's point onto it and then onto line2 gives the foot on line2.
+            // line1 onto it and intersecting the result with line2 gives the foot on line2.
             var plane = new Plane3DMath.Plane(p3, dirn);
 
             var q5 = Plane3DMath.ProjectPointOnPlane(plane, p2);
 
-            var q1 = Line3DExtensions.ProjectPoint(line2, q5.Value1);
+            var c = Vector3.CrossProduct(p1, p0);
+
+            var q1 = p3 + (Vector3.CrossProduct(q5.Value1 - p3, p0).DotProduct(c)/c.DotProduct(c))*p1;
 
             // Moving back from the line2 foot along dirn by the signed plane distance returns to
             // the matching point on line1. The result order is (point on line2, point on line1).
