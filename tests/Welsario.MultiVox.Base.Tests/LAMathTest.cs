@@ -73,5 +73,15 @@ namespace Welsario.MultiVox.Base.Tests
 			Assert.AreEqual(0, (pair.Value1 - new Vector3(0, 0, 1)).Length, 1e-9);
 			Assert.AreEqual(0, (pair.Value2 - new Vector3(0, 0, 0)).Length, 1e-9);
 		}
+
+		[Test]
+		public void GraphProcessorDrawsAnEmptyChart()
+		{
+			var graph = new GraphProcessor();
+			using (var bmp = graph.GenerateBitmap(400, 300))
+			{
+				Assert.AreEqual(400, bmp.Width);
+			}
+		}
 	}
 }

@@ -184,6 +184,8 @@ namespace Welsario.MultiVox.Base.LAMath
             m_YPens.Clear();
             m_XValues.Clear();
             m_YValues.Clear();
+            m_Bitmaps.Clear();
+            m_BitmapRectangles.Clear();
         }
 
         public Bitmap GenerateBitmap(int width, int height)
@@ -202,7 +204,7 @@ namespace Welsario.MultiVox.Base.LAMath
                 string directory = Path.GetDirectoryName(file);
                 // Creates the target folder first so that Save does not fail on a path that does
                 // not exist yet.
-                if (!Directory.Exists(directory))
+                if (!string.IsNullOrEmpty(directory) && !Directory.Exists(directory))
                     Directory.CreateDirectory(directory);
 
                 res.Save(file);
@@ -558,9 +560,15 @@ namespace Welsario.MultiVox.Base.LAMath
             // divided by the number of minstep-pixel slots. For example, range 0..100 over 400 px
             // with minstep 10 gives 40 slots and an exact step of 2.5, so the step is 5 and the
             // ticks are 0, 5, ..., 100.
+            // A zero data range yields a single tick at min.
+            if (max == min)
+            {
+                offset = 0;
+                return new double[] { min };
+            }
             int count = (int)(width / minstep);
             double exact_step = Math.Abs(max - min) / count;
-            // A zero data range gives a zero step and throws here.
+            // A non-positive step throws here.
             if (exact_step <= 0) throw new Exception("Small drawing area");
             double decimalStep = Math.Floor(Math.Log10(exact_step));
             double small_step = Math.Pow(10, decimalStep);
