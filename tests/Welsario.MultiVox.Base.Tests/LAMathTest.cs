@@ -83,5 +83,23 @@ namespace Welsario.MultiVox.Base.Tests
 				Assert.AreEqual(400, bmp.Width);
 			}
 		}
+
+		[Test]
+		public void VolumeOfACubeOpenAtTheTopClosesTheOpening()
+		{
+			var patch = new Patch3D();
+			patch.Vertices = new[] {
+				new Vector3(0, 0, 0), new Vector3(1, 0, 0), new Vector3(1, 1, 0), new Vector3(0, 1, 0),
+				new Vector3(0, 0, 1), new Vector3(1, 0, 1), new Vector3(1, 1, 1), new Vector3(0, 1, 1)
+			}.Select(v => new Patch3D.Vertex(v, new Vector3(0, 0, 1), new Vector3(0, 0, 0))).ToArray();
+			patch.Polygons = new[] {
+				new Patch3D.Polygon(0, 2, 1), new Patch3D.Polygon(0, 3, 2),
+				new Patch3D.Polygon(0, 1, 5), new Patch3D.Polygon(0, 5, 4),
+				new Patch3D.Polygon(1, 2, 6), new Patch3D.Polygon(1, 6, 5),
+				new Patch3D.Polygon(2, 3, 7), new Patch3D.Polygon(2, 7, 6),
+				new Patch3D.Polygon(3, 0, 4), new Patch3D.Polygon(3, 4, 7)
+			};
+			Assert.AreEqual(1, patch.Volume(), 1e-9);
+		}
 	}
 }

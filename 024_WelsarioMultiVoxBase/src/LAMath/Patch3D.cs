@@ -804,8 +804,8 @@ namespace Welsario.MultiVox.Base.LAMath
                 // проекция на прямую v3-v2
                 if (l1 < l2 && l1 < l3)
                 {
-                    position.Position1 = part3;
-                    position.Position2 = (1 - part3);
+                    position.Position1 = (1 - part3);
+                    position.Position2 = part3;
                     return r3;
                 }
                 // проекция на прямую v1-v2
@@ -1313,6 +1313,7 @@ namespace Welsario.MultiVox.Base.LAMath
             if (bendedPatch != null)
             {
                 bendedPatch.Polygons = polygonsList.ToArray();
+                bendedPatch.CorrectPatch();
                 bendedPatch.GenerateNormals();
             }
         }
@@ -1729,7 +1730,7 @@ namespace Welsario.MultiVox.Base.LAMath
 
             for (int j = 0; j < contours.Length; j++)
             {
-                if (contours.Length > 2)
+                if (contours[j].Length > 2)
                 {
                     int[] c = contours[j];
 
