@@ -101,5 +101,24 @@ namespace Welsario.MultiVox.Base.Tests
 			};
 			Assert.AreEqual(1, patch.Volume(), 1e-9);
 		}
+
+		[Test]
+		public void LineAproximationFitsPointsAwayFromTheOrigin()
+		{
+			// Points on y = x - 10.
+			var line = Shape2DMath.LineAproximation(new[] { new Vector2(10, 0), new Vector2(11, 1), new Vector2(12, 2), new Vector2(13, 3) });
+			foreach (var p in new[] { new Vector2(10, 0), new Vector2(13, 3), new Vector2(20, 10) })
+			{
+				Assert.AreEqual(0, line[0] * p.X + line[1] * p.Y + line[2], 1e-9);
+			}
+		}
+
+		[Test]
+		public void CloseCycleSpreadsTheGapAlongTheCurve()
+		{
+			var closed = new[] { new Vector2(0, 0), new Vector2(1, 0), new Vector2(2, 2) }.CloseCycle();
+			Assert.AreEqual(0, (closed[1] - new Vector2(0, -1)).Length, 1e-9);
+			Assert.AreEqual(0, (closed[2] - new Vector2(0, 0)).Length, 1e-9);
+		}
 	}
 }

@@ -144,7 +144,7 @@ namespace Welsario.MultiVox.Base.LAMath
             Vector2 dif = array[len - 1] - array[0];
             for (int i = 0; i < len; ++i)
             {
-                ret[i] = array[i] - dif * (i / (len - 1));
+                ret[i] = array[i] - dif * ((double)i / (len - 1));
             }
             return ret;
         }
@@ -651,7 +651,7 @@ namespace Welsario.MultiVox.Base.LAMath
                 s_y += y;
             }
 
-            s_x_x = s_y_y;
+            s_x_x = s_y_y - (s_y * s_y - s_x * s_x) / np;
 
             double D_0 = s_x_x;
             double D_1 = s_x_y - s_x * s_y / np;
