@@ -304,7 +304,7 @@ namespace Welsario.MultiVox.Base.LocalDB
 
             if (string.IsNullOrEmpty(SerializableSettings<LocalDBSettings>.Instance.StoragePath))
             {
-                while (!ShowStoragePathDialog(parent)) ;
+                ShowStoragePathDialog(parent);
             }
 
             if (string.IsNullOrEmpty(SerializableSettings<LocalDBSettings>.Instance.StoragePath))

@@ -434,11 +434,10 @@ namespace Welsario.MultiVox.Mode2D.DicomQR
                 if (!Storage.Initialized)
                     Storage.Init();
 
-                // This loops until the dialog returns true, so retrieval never starts without a
-                // storage path.
+                // Retrieval never starts without a storage path; cancelling the dialog returns.
                 if (string.IsNullOrEmpty(SerializableSettings<LocalDBSettings>.Instance.StoragePath))
                 {
-                    while (!Storage.ShowStoragePathDialog(this)) ;
+                    if (!Storage.ShowStoragePathDialog(this)) return;
                 }
                 var ret = new ItemRetrieveForm(item);
                 // The retrieve window is owned by the main form rather than by this window.
@@ -461,7 +460,7 @@ namespace Welsario.MultiVox.Mode2D.DicomQR
 
                 if (string.IsNullOrEmpty(SerializableSettings<LocalDBSettings>.Instance.StoragePath))
                 {
-                    while (!Storage.ShowStoragePathDialog(this)) ;
+                    if (!Storage.ShowStoragePathDialog(this)) return;
                 }
                 var ret = new ItemRetrieveForm(item);
                 ret.Show(MultiVoxInstance.MainForm);
