@@ -43,10 +43,8 @@ namespace Welsario.MultiVox.Base.LocalDICOMStorage.Processing
 
 			if (string.IsNullOrEmpty(SerializableSettings<LocalDBSettings>.Instance.StoragePath))
 			{
-				// The path dialog is shown again until it reports success.
-				do
-				{
-				} while (!Storage.ShowStoragePathDialog(MultiVoxInstance.MainForm));
+				// The path dialog is shown once; if the user cancels it, no path is set.
+				Storage.ShowStoragePathDialog(MultiVoxInstance.MainForm);
 			}
 			// The series is saved only when a storage path is set.
 			if (!string.IsNullOrEmpty(SerializableSettings<LocalDBSettings>.Instance.StoragePath))
