@@ -324,11 +324,17 @@ namespace Welsario.MultiVox.Base.MultiVox3D
 			// A new action drops every undone action after the current position, and the objects
 			// kept for redoing them. With 5 actions at position 3, actions 3 and 4 are removed and
 			// the new one becomes index 3, giving position 4.
+			Boolean old = CanRedo;
 			m_SegmActions.RemoveRange(m_SegmPosition, m_SegmActions.Count - m_SegmPosition);
 			m_SegmActions.Add(segmAction);
 			m_SegmPosition++;
 			if (CanUndoChanged != null)
 				CanUndoChanged(this, EventArgs.Empty);
+			if (old != CanRedo)
+			{
+				if (CanRedoChanged != null)
+					CanRedoChanged(this, EventArgs.Empty);
+			}
 			if (needReprocess)
 			{
 				if (NeedReprocess != null)
