@@ -71,7 +71,7 @@ namespace Welsario.MultiVox.Base
                 // A controller without PluggableControllerAttributes fails the [0] index; that is
                 // logged and treated as not matching.
                 PluggableControllerAttributes attrs = (PluggableControllerAttributes)controller.GetType().GetCustomAttributes(typeof(PluggableControllerAttributes), true)[0];
-                if (window.GetType().IsSubclassOf(attrs.ContainerType) || window.GetType().IsInstanceOfType(attrs.ContainerType) || Array.IndexOf(window.GetType().GetInterfaces(), attrs.ContainerType) >= 0)
+                if (window.GetType().IsSubclassOf(attrs.ContainerType) || window.GetType() == attrs.ContainerType || Array.IndexOf(window.GetType().GetInterfaces(), attrs.ContainerType) >= 0)
                 {
                     return true;                   
                 }
