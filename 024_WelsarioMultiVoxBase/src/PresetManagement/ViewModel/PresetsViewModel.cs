@@ -242,6 +242,7 @@ namespace Welsario.MultiVox.Base.PresetManagement.ViewModel
                                 presetState.StateChanged += presetState_StateChanged;
                                 
                                 CheckPresetItem();
+                                UpdateCommandStates();
                             })                             
                             {
                                 Name = displayName
