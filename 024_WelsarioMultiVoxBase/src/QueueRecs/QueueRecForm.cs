@@ -63,7 +63,21 @@ namespace Welsario.MultiVox.Base.QueueRecs
 		void _LoadModalityItems()
 		{
 			// Runs on a pool thread. Controls are touched only inside the posted callback.
-			Modality[] mdlts = RisInstance.Ris.Modalities;
+			Modality[] mdlts;
+			try
+			{
+				mdlts = RisInstance.Ris.Modalities;
+			}
+			catch(Exception ex)
+			{
+				MultiVoxInstance.MainContext.Post(
+					(w) =>
+					{
+						Enabled = true;
+						MessageBox.Show(this, ex.Message);
+					}, null);
+				return;
+			}
 
 			MultiVoxInstance.MainContext.Post(
 				(w) =>
@@ -122,7 +136,21 @@ namespace Welsario.MultiVox.Base.QueueRecs
 		
 		void _LoadDepartments(string modality)
 		{
-			Department[] departments = RisInstance.ExtendedRis.GetDepartmentsForModality(modality);
+			Department[] departments;
+			try
+			{
+				departments = RisInstance.ExtendedRis.GetDepartmentsForModality(modality);
+			}
+			catch(Exception ex)
+			{
+				MultiVoxInstance.MainContext.Post(
+					(w) =>
+					{
+						Enabled = true;
+						MessageBox.Show(this, ex.Message);
+					}, null);
+				return;
+			}
 			
 			MultiVoxInstance.MainContext.Post(
 				(w) =>
@@ -167,7 +195,21 @@ namespace Welsario.MultiVox.Base.QueueRecs
 		
 		void _LoadRooms(string modality, string department)
 		{
-			Room[] rooms = RisInstance.ExtendedRis.GetRoomsForDepartment(department);
+			Room[] rooms;
+			try
+			{
+				rooms = RisInstance.ExtendedRis.GetRoomsForDepartment(department);
+			}
+			catch(Exception ex)
+			{
+				MultiVoxInstance.MainContext.Post(
+					(w) =>
+					{
+						Enabled = true;
+						MessageBox.Show(this, ex.Message);
+					}, null);
+				return;
+			}
 			
 			// Only rooms of the selected modality are listed.
 			rooms = rooms.Where(w => w.Modality == modality).ToArray();
@@ -247,7 +289,24 @@ namespace Welsario.MultiVox.Base.QueueRecs
 				if(_queryID != queryID)
 					return;
 			
-				QueueRecInfo[] items = RisInstance.ExtendedRis.GetQueueRecsWithExams(department.CodeName, room, dateTime);
+				QueueRecInfo[] items;
+				try
+				{
+					items = RisInstance.ExtendedRis.GetQueueRecsWithExams(department.CodeName, room, dateTime);
+				}
+				catch(Exception ex)
+				{
+					MultiVoxInstance.MainContext.Post(
+						(w) =>
+						{
+							if(_queryID != queryID)
+								return;
+							dataGridView_Exams.Enabled = true;
+							dataGridView_Exams.Cursor = Cursors.Default;
+							MessageBox.Show(this, ex.Message);
+						}, null);
+					return;
+				}
 
 				MultiVoxInstance.MainContext.Post(
 					(w) =>
