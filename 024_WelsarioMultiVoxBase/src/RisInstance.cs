@@ -39,6 +39,7 @@ namespace Welsario.MultiVox.Base
         }
 
         private static IRis ris;
+        private static string risInstanceName = "";
         private static IRisDB risDB;
         public static IRisDB RisDB
         {
@@ -98,6 +99,7 @@ namespace Welsario.MultiVox.Base
 
         public static void InitInstance(string instanceName)
         {
+            risInstanceName = instanceName;
             ris = (IRis)Activator.GetObject(typeof(IRis), @"ipc://MultiVoxClientService" + instanceName + "/RIS");
             risDB = (IRisDB)Activator.GetObject(typeof(IRisDB), @"ipc://MultiVoxClientService" + instanceName + "/RISDB");
             consult = (IConsult)Activator.GetObject(typeof(IRis), @"ipc://MultiVoxClientService" + instanceName + "/CONSULT");
@@ -143,9 +145,17 @@ namespace Welsario.MultiVox.Base
 			{
 				risDB = null;
 			}
+			else if (risDB == null)
+			{
+				risDB = (IRisDB)Activator.GetObject(typeof(IRisDB), @"ipc://MultiVoxClientService" + risInstanceName + "/RISDB");
+			}
 			if (!services.Contains("CONSULT"))
 			{
 				consult = null;
+			}
+			else if (consult == null)
+			{
+				consult = (IConsult)Activator.GetObject(typeof(IRis), @"ipc://MultiVoxClientService" + risInstanceName + "/CONSULT");
 			}
             
 			string[] risServices = Ris.RisServices;
