@@ -131,13 +131,13 @@ namespace Welsario.MultiVox.Base
             }
 
             /// <summary>
-            /// Only family and size carry over; style and unit fall back to the Font constructor
-            /// defaults. Example: 8.25pt at factor 1.5 gives 12.375pt.
+            /// Family, style and unit carry over; only the size is scaled. Example: 8.25pt at
+            /// factor 1.5 gives 12.375pt.
             /// </summary>
             protected Font ScaleFont( Font font )
             {
                 return new Font( font.FontFamily, font.Size *
-                    SerializableSettings<LocalSettings>.Instance.DisplayScaleFactor );
+                    SerializableSettings<LocalSettings>.Instance.DisplayScaleFactor, font.Style, font.Unit );
             }
 
             protected void StoreFont( Font font )
