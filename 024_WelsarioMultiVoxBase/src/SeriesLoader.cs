@@ -149,13 +149,13 @@ namespace Welsario.MultiVox.Base
               DicomDataSet fg = pffg[dcmBufferStore.FrameIndex];
               DicomDataSet[] PixelMeasureSequence = (DicomDataSet[])fg.GetData((Tag)2658576);
               // Spacing is applied only when the group holds exactly one measure item; its first
-              // two values become width and height.
+              // two values (row, then column spacing) become height and width.
               if (PixelMeasureSequence != null && PixelMeasureSequence.Length == 1)
               {
                 var pMs = (double[])PixelMeasureSequence[0].GetData((Tag)2621488);
                 if (pMs != null)
                 {
-                  image.Scale = new SizeF((float)pMs[0], (float)pMs[1]);
+                  image.Scale = new SizeF((float)pMs[1], (float)pMs[0]);
                 }
               }
 

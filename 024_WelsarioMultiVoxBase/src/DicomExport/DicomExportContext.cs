@@ -142,7 +142,7 @@ namespace Welsario.MultiVox.Base.DicomExport
         // had it.
         if (image.Scale != new SizeF(1f, 1f))
         {
-          scModule.PixelSpacing = new double[] {image.Scale.Width, image.Scale.Height};
+          scModule.PixelSpacing = new double[] {image.Scale.Height, image.Scale.Width};
         }
 
         return true;
@@ -166,7 +166,7 @@ namespace Welsario.MultiVox.Base.DicomExport
 
         if (centerFrameScale != new SizeF(1f, 1f))
         {
-          scModule.PixelSpacing = new double[] {centerFrameScale.Width, centerFrameScale.Height};
+          scModule.PixelSpacing = new double[] {centerFrameScale.Height, centerFrameScale.Width};
         }
 
         return true;
