@@ -172,6 +172,28 @@ namespace Welsario.MultiVox.Base
         /// </summary>
         void m_ImageSeries_SeriesChanged(object sender, ImageEventArgs e)
         {
+            var stale = new List<Image>();
+            foreach (Image img in m_FrameControls.Keys)
+            {
+                bool found = false;
+                foreach (Image current in m_ImageSeries)
+                {
+                    if (current == img)
+                    {
+                        found = true;
+                        break;
+                    }
+                }
+                if (!found)
+                    stale.Add(img);
+            }
+            foreach (Image img in stale)
+                RemoveFrameControl(img);
+            foreach (var pair in m_FrameControls)
+            {
+                var rect = GetRectangleForImage(pair.Key);
+                pair.Value.Location = new System.Drawing.Point(rect.X, rect.Y - VerticalScroll.Value);
+            }
             bottomUpdateTimer.Start();
         }
 
