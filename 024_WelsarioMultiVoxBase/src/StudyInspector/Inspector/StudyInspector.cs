@@ -177,11 +177,13 @@ namespace Welsario.MultiVox.Base.StudyInspector.Inspector
         }
 
         /// <summary>
-        /// Unhooks frame events of the series still in the list, but not the list's own SeriesAdded
-        /// and SeriesRemoved handlers.
+        /// Unhooks the list's SeriesAdded and SeriesRemoved handlers and the frame events of the
+        /// series still in the list.
         /// </summary>
         public void Dispose()
         {
+            ImageSeriesList.Default.SeriesAdded -= Default_SeriesAdded;
+            ImageSeriesList.Default.SeriesRemoved -= Default_SeriesRemoved;
             foreach (var series in ImageSeriesList.Default)
             {
                 RemoveSeries(series);
