@@ -1,4 +1,5 @@
 using System;
+using System.Linq;
 
 namespace Welsario.MultiVox.Base.Traces
 {
@@ -12,8 +13,9 @@ namespace Welsario.MultiVox.Base.Traces
         /// </summary>
         public static int RequestImageNumber()
         {
-            var lastSeriesSave = Tracing.GetLast<SeriesSaveTrace>();
-            var requestsSinceLastSeriesSave = Tracing.Query<ImageNumberRequestTrace>(w => (lastSeriesSave == null || lastSeriesSave.DateTime < w.DateTime));
+            // Traces come newest first, so the requests before the last save in that order are
+            // the ones pushed after it, even when both share a clock tick.
+            var requestsSinceLastSeriesSave = Tracing.Query<TraceBase>(w => true).TakeWhile(w => !(w is SeriesSaveTrace)).OfType<ImageNumberRequestTrace>().ToArray();
             var trace = new ImageNumberRequestTrace() { ImageNumber = requestsSinceLastSeriesSave.Length + 1 };
             Tracing.Push(trace);
             return trace.ImageNumber;
