@@ -1,4 +1,5 @@
 using System;
+using System.Linq;
 
 namespace Welsario.MultiVox.Base.Traces
 {
@@ -12,9 +13,9 @@ namespace Welsario.MultiVox.Base.Traces
         /// </summary>
         public static int RequestSeriesNumber()
         {
-            var lastSave = Tracing.GetLast<SeriesSaveTrace>();
-            // A request with the same timestamp as the save does not count.
-            var query = Tracing.Query<SeriesNumberRequestTrace>(w => lastSave == null || lastSave.DateTime < w.DateTime);
+            // Traces come newest first, so the requests before the last save in that order are
+            // the ones pushed after it, even when both share a clock tick.
+            var query = Tracing.Query<TraceBase>(w => true).TakeWhile(w => !(w is SeriesSaveTrace)).OfType<SeriesNumberRequestTrace>().ToArray();
 
             var result = new SeriesNumberRequestTrace() { SeriesNumber = query.Length + 1 };
             Tracing.Push(result);
