@@ -45,7 +45,9 @@ namespace Welsario.MultiVox.Base.ViewModels
 
         void images_ItemsChanged(object sender, EventArgs e)
         {
+            UpdateIndexState();
             UpdateBounds();
+            UpdateCommandStates();
         }
 
         /// <summary>
