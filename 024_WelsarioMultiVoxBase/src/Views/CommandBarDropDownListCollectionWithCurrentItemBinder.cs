@@ -36,9 +36,9 @@ namespace Welsario.MultiVox.Base.Views
             dropDownList.SelectedIndexChanged -= dropDownList_SelectedIndexChanged;
             foreach (var listDataItem in dropDownList.Items)
             {
-                // The Tag is never null when it is compared, only when the collection holds a null
-                // item. In that case Equals throws.
-                if (((object)listDataItem.Tag).Equals(collectionWithCurrentItem.ItemObject))
+                // The Tag is null only when the collection holds a null item; such entries are
+                // skipped, as in UpdateList.
+                if (listDataItem.Tag != null && ((object)listDataItem.Tag).Equals(collectionWithCurrentItem.ItemObject))
                 {
                     dropDownList.SelectedItem = listDataItem;
                 }

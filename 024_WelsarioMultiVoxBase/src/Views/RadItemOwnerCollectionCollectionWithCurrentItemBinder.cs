@@ -78,9 +78,8 @@ namespace Welsario.MultiVox.Base.Views
                 // The toggle handler is detached while IsChecked is set from the model, so the
                 // view update does not write back to the collection.
                 item.ToggleStateChanged -= item_ToggleStateChanged;
-                // Every Tag comes from collection.Items. A null entry there throws at this Equals
-                // call.
-                item.IsChecked = ((object)item.Tag).Equals(collection.ItemObject);
+                // Every Tag comes from collection.Items. A null entry there is never checked.
+                item.IsChecked = item.Tag != null && ((object)item.Tag).Equals(collection.ItemObject);
                 item.ToggleStateChanged += item_ToggleStateChanged;
             }
         }
