@@ -37,7 +37,7 @@ namespace Welsario.MultiVox.Base.Views {
                 if (collectionWidthCurrentItem.Item != null) {
                     radioButton.Checked = collectionWidthCurrentItem.Item.Equals(radioButton.Tag);
                 } else {
-                    radioButton.Checked = collectionWidthCurrentItem.Item == null;
+                    radioButton.Checked = radioButton.Tag == null;
                 }
 
                 radioButton.CheckedChanged += radioButton_CheckedChanged;
