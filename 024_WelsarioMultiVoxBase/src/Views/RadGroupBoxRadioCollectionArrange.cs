@@ -48,9 +48,8 @@ namespace Welsario.MultiVox.Base.Views
                 }
                 else
                 {
-                    // When no item is current, every button is turned on here, because the
-                    // condition is always true in this branch.
-                    radioButton.ToggleState = collectionWidthCurrentItem.Item == null ? ToggleState.On : ToggleState.Off;
+                    // When no item is current, every button is turned off here.
+                    radioButton.ToggleState = ToggleState.Off;
                 }
                 radioButton.ToggleStateChanged += radButton_ToggleStateChanged;
             }
