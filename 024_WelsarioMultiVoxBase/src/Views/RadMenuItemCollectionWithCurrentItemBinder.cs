@@ -26,9 +26,10 @@ namespace Welsario.MultiVox.Base.Views
                 item.Text = infoProvider.DisplayName;
             }
             collection.ItemsChanged += collection_ItemsChanged;
-            // The drop-down starts empty. It is filled only after the first ItemsChanged, even if
-            // the collection already holds values.
+            // The drop-down is filled now from the values the collection already holds, and
+            // rebuilt on each ItemsChanged.
             item.DropDown.Items.Clear();
+            collection_ItemsChanged(collection, EventArgs.Empty);
         }
 
         private void collection_ItemsChanged(object sender, EventArgs e)
