@@ -199,6 +199,10 @@ namespace Welsario.MultiVox.LocalCache
                     {
                     }
                 }
+                else
+                {
+                    fileList.RemoveAt(fileList.Count - 1);
+                }
             }
         }
 
