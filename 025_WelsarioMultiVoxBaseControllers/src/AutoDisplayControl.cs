@@ -268,9 +268,9 @@ namespace Welsario.MultiVox.BaseControllers
         private void FillByOther(int p)
         {
             int[][] combinations = GetCombinations(p);
-            // Items are rebuilt only when the new list is longer than the menu. Otherwise the
+            // Items are rebuilt only when the new list differs in length from the menu. Otherwise the
             // existing items stay, while ByOtherCombinations is still replaced.
-            if (combinations.Length > byOtherScroll.DropDown.Items.Count)
+            if (combinations.Length != byOtherScroll.DropDown.Items.Count)
             {
                 byOtherScroll.DropDown.Items.Clear();
                 foreach (var combination in combinations)
