@@ -1346,7 +1346,7 @@ namespace Welsario.MultiVox.BaseControllers
             int columns = sheetView.SheetLayout.Columns;
             bool started;
             // Each page fills row g with the next `columns` frames of group g. Pages continue
-            // until no group has frames left, and the final page added is always blank. Cell
+            // until no group has frames left, and a page with no frames is not added. Cell
             // indexing assumes the layout's areas are row-major, with one row per group.
             do
             {
@@ -1369,7 +1369,10 @@ namespace Welsario.MultiVox.BaseControllers
                 }
                 imageIndex += columns;
 
-                list.Add(windowElements);
+                if (started)
+                {
+                    list.Add(windowElements);
+                }
             } while (started);
 
 
