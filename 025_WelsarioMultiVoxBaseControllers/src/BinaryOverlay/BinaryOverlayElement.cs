@@ -146,16 +146,16 @@ namespace Welsario.MultiVox.BaseControllers.BinaryOverlay
         private void overlay_VisibleChanged(object sender, EventArgs e)
         {
             IUpdateOverlaysContainer dov = window as IUpdateOverlaysContainer;
+            this.needUpdateBinaryCopy = true;
 
             if (dov != null)
             {
-                this.needUpdateBinaryCopy = true;
                 dov.UpdateOverlays(true);
             }
         }
 
         /// <summary>
-        /// Replacing the overlay list re-subscribes to visibility changes but does not set
+        /// Replacing the overlay list re-subscribes to visibility changes and sets
         /// needUpdateBinaryCopy.
         /// </summary>
         private void currentFrame_BinaryOverlaysChanged(object sender, EventArgs e)
@@ -164,6 +164,8 @@ namespace Welsario.MultiVox.BaseControllers.BinaryOverlay
             {
                 CurrentOverlays = CurrentFrame.BinaryOverlays;
             }
+
+            needUpdateBinaryCopy = true;
         }
 
         [Deployment("INCOMPLETE", true)]
