@@ -148,13 +148,13 @@ namespace Welsario.MultiVox.BaseControllers
 
       LayoutController.SetLayout(profile.Columns, profile.Rows);
 
-      var dict = new Dictionary<OrientationItem, Image>();
-      // Only the first image matching each source orientation is used; an orientation with no
-      // match maps to null.
+      var list = new List<Image>();
+      // Each source orientation entry takes the first matching image not already taken; an entry
+      // with no match maps to null.
       foreach (var item in profile.FromItems)
-        dict[item] = images.Where(f2 => PatientOrientationItem.OrientationFromImage(f2).Equals(item)).FirstOrDefault();
+        list.Add(images.Where(f2 => PatientOrientationItem.OrientationFromImage(f2).Equals(item) && !list.Contains(f2)).FirstOrDefault());
 
-      foreach (var f in dict.Values)
+      foreach (var f in list)
         if (f != null)
           TransformImage(f, profile);
 
@@ -166,12 +166,12 @@ namespace Welsario.MultiVox.BaseControllers
           .Select(a => a.w)
           .ToArray();
 
-      Image[] frames = dict.Values.ToArray();
+      Image[] frames = list.ToArray();
 
       if (SerializableSettings<AutoDisplaySettings>.Instance.AutoDisplayActive)
       {
-        // The auto-display group gets images only when every profile orientation is a key;
-        // duplicate entries in FromItems shrink the dictionary and skip this step.
+        // The auto-display group gets images only when every profile orientation entry has a
+        // frame slot.
         if (frames.Length == profile.FromItems.Length)
           autoDisplayController.Groups[0].AddImages(frames, true);
       }
