@@ -221,6 +221,8 @@ namespace Welsario.MultiVox.BaseControllers.Cell
                     var x_image_offsets =points.Select((w)=>(int)w.X).ToArray();
 
                     int h_measurement = (int)points[0].Y;
+                    int band_height = System.Math.Min(80, nw_z.image.Height);
+                    int band_top = System.Math.Max(0, System.Math.Min(h_measurement - 40, nw_z.image.Height - band_height));
     
                     // Clamps both edge columns into 0..Width-1 so the search windows and the
                     // sub-curve stay inside the image.
@@ -257,8 +259,9 @@ namespace Welsario.MultiVox.BaseControllers.Cell
                                 }
                             }
                             // Takes an 80-row band centred on the marked line's row (40 above, 40
-                            // below), so the column means average out noise along the edges.
-                            using (var imageBufferPart = ImageBuffer.GetSubImageBuffer(d, new Rectangle(0, h_measurement - 40, nw_z.image.Width, 80)))
+                            // below), shifted or shortened to stay inside the image, so the column
+                            // means average out noise along the edges.
+                            using (var imageBufferPart = ImageBuffer.GetSubImageBuffer(d, new Rectangle(0, band_top, nw_z.image.Width, band_height)))
                             {
                                 // Collapses the band to one mean intensity per image column, so
                                 // res holds one value for each x from 0 to Width-1.
