@@ -105,8 +105,8 @@ namespace Welsario.MultiVox.BaseControllers.Consultations
                 return;
             }
             
-            // Pairs each fetched consultation with its row by ID. Only the cell texts are
-            // rewritten; each row's Tag keeps the consultation object it was built with.
+            // Pairs each fetched consultation with its row by ID. The cell texts are rewritten
+            // and each row's Tag is replaced with the fetched consultation object.
             foreach (var pair in from q in consultations
                               from li in sortedListView_Consultations.Items.OfType<ListViewItem>()
                               where ((Consultation)li.Tag).ID == q.ID
@@ -117,7 +117,9 @@ namespace Welsario.MultiVox.BaseControllers.Consultations
                 {
                     pair.li.SubItems[i].Text = strings[i];
                 }
+                pair.li.Tag = pair.q;
             }
+            UpdateControlStates();
         }
 
         void ConsultationsForm_FormClosed(object sender, FormClosedEventArgs e)
