@@ -63,9 +63,8 @@ namespace Welsario.MultiVox.BaseControllers
                   .Select(q => new {q, plane = q.FramePlane()})
                   .FirstOrDefault();
 
-              if (exactFrame != null)
-                foreach (IController controller in window.ControllerList)
-                  if ((controller.GetLockFlags((IControllerWindow)window) & LockFlags.Slice) == 0)
+              if (exactFrame != null &&
+                  window.ControllerList.Cast<IController>().All(controller => (controller.GetLockFlags((IControllerWindow)window) & LockFlags.Slice) == 0))
                   {
                     if (!activeContainers.Contains((ITransformWindow) window))
                       activeContainers.Add((ITransformWindow) window);
