@@ -44,8 +44,10 @@ namespace Welsario.MultiVox.BaseControllers.DICOMSend {
                     int idx = Array.IndexOf(this.workList, sender);
                     // Columns 3 and 4 are SendState and FailExplonation in designer order, the
                     // only cells that follow a state change.
-                    dataGridView_Items.UpdateCellValue(3, idx);
-                    dataGridView_Items.UpdateCellValue(4, idx);
+                    if (idx >= 0) {
+                        dataGridView_Items.UpdateCellValue(3, idx);
+                        dataGridView_Items.UpdateCellValue(4, idx);
+                    }
                 }
             }, null);
         }
