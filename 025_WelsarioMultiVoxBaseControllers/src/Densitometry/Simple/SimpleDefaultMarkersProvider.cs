@@ -27,8 +27,10 @@ namespace Welsario.MultiVox.BaseControllers.Densitometry.Simple {
 			// only supply defaults.
 			int cnt = this.constantsArea.GetInteger("MarkersCount", "", markers.Length);
 			// The resize keeps the built-in entries at the front, so marker i takes built-in entry
-			// i as the default for its X, Y, R and D keys.
+			// i as the default for its X, Y, R and D keys; markers past them take the last built-in entry.
 			Array.Resize(ref markers, cnt);
+			for (int i = 1; i < cnt; i++)
+				if (markers[i] == null) markers[i] = markers[i - 1];
 			for (int i = 0; i < cnt; i++) {
 				// Keys are indexed per marker (X0, Y0, R0, D0, X1, ...), so marker order is set by
 				// the index.
