@@ -141,7 +141,7 @@ namespace Welsario.MultiVox.BaseControllers.Densitometry.ViewModel
 
             // The denominator is n times the variance of the means; it is zero when there are no
             // markers or all means are equal, e.g. means 100 and 100, so no slope exists.
-            if (s1 - s3 * s3 / ms.Length == 0.0)
+            if (ms.Length == 0 || s1 - s3 * s3 / ms.Length == 0.0)
                 return null;
 
             // Least-squares line Y = aX + b. Example: means 100 and 200 with densities 0 and 500
