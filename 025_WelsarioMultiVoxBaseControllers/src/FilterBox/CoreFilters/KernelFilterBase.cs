@@ -81,8 +81,7 @@ namespace Welsario.MultiVox.BaseControllers.FilterBox.CoreFilters
 
                 ImageBuffer cache = null;
 
-                // Fast path: the first pass always calls FilterGauss directly rather than
-                // FilterBy, even in subclasses.
+                // Fast path: the first pass filters the source buffer directly in its own format.
                 if (formats.Contains(sourceImage.Format))
                 {                    
                     
@@ -93,7 +92,7 @@ namespace Welsario.MultiVox.BaseControllers.FilterBox.CoreFilters
                         {
                             using (DirectBufferScope source = sourceImage.Data.GetBufferScope())
                             {
-                                FilterGauss.FilterImage(source.Buffer, destBuffer, kernelSize);
+                                FilterBy(source.Buffer, destBuffer, kernelSize, sourceImage.Format);
                             }
                         }
                         else
@@ -102,7 +101,7 @@ namespace Welsario.MultiVox.BaseControllers.FilterBox.CoreFilters
                             {
                                 // Later passes need a separate source, since filtering in place
                                 // would read already-smoothed neighbours. The cache is allocated
-                                // once and reused; it is not disposed here.
+                                // once and reused; it is disposed once filtering finishes.
                                 cache = new ImageBuffer(sourceImage.Width, sourceImage.Height, sourceImage.Format);
                             }
                             ImageBuffer.Copy(destBuffer, cache);
@@ -148,6 +147,10 @@ namespace Welsario.MultiVox.BaseControllers.FilterBox.CoreFilters
 
                         }
                     }
+                }
+                if (cache != null)
+                {
+                    cache.Dispose();
                 }
             }
 
