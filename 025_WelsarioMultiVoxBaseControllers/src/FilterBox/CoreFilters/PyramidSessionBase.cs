@@ -120,7 +120,7 @@ namespace Welsario.MultiVox.BaseControllers.FilterBox.CoreFilters
                         }
                         if (destBuffer.Format == PixelFormat.Y2)
                         {
-                            ImageSubtract.ThresholdF(tmpBuff, 0f, 65536f);
+                            ImageSubtract.ThresholdF(tmpBuff, 0f, 65535f);
                         }
                         if (destBuffer.Format == PixelFormat.sY2)
                         {

@@ -104,7 +104,7 @@ namespace Welsario.MultiVox.BaseControllers.FilterBox.Moire
 
                                 if (destBuffer.Format == PixelFormat.Y2)
                                 {
-                                    ImageSubtract.ThresholdF(buffer, 0, 65536.0f);
+                                    ImageSubtract.ThresholdF(buffer, 0, 65535.0f);
                                 }
 
                                 if (destBuffer.Format == PixelFormat.sY2)
