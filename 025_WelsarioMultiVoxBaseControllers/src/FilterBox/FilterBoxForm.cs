@@ -243,7 +243,7 @@ namespace Welsario.MultiVox.BaseControllers.FilterBox
 		{
 			try
 			{
-				if (currentSeries == null)
+				if (currentSeries == null || imageWnd == null)
 				{
 					return;
 				}
