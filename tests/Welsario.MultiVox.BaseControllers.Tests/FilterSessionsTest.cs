@@ -1,7 +1,10 @@
+using System;
+using System.IO;
 using System.Runtime.InteropServices;
 using NUnit.Framework;
 using Welsario.Imaging;
 using Welsario.MultiVox.BaseControllers.FilterBox.CoreFilters;
+using Welsario.MultiVox.BaseControllers.FilterBox.Moire;
 
 namespace Welsario.MultiVox.BaseControllers.Tests
 {
@@ -30,6 +33,27 @@ namespace Welsario.MultiVox.BaseControllers.Tests
 				new SharpenFilter.SharpenSession(new ImageSeries(image), Kernel.K3_3, 1).FilterImage(image, dest);
 
 				Assert.AreEqual(5 * 60 - 4 * 50, dest.GetValue(1, 1, ColorComponent.Y));
+			}
+		}
+
+		/// <summary>
+		/// Without a Moire folder in the working directory a session still starts.
+		/// </summary>
+		[Test]
+		public void MoireSessionStartsWithoutMoireFolder()
+		{
+			string old = Environment.CurrentDirectory;
+			string dir = Path.Combine(Path.GetTempPath(), "FilterSessionsTest" + Guid.NewGuid().ToString("N"));
+			Directory.CreateDirectory(dir);
+			try
+			{
+				Environment.CurrentDirectory = dir;
+				Assert.IsNotNull(new MoireFilter().QuerySession(null));
+			}
+			finally
+			{
+				Environment.CurrentDirectory = old;
+				Directory.Delete(dir);
 			}
 		}
 	}

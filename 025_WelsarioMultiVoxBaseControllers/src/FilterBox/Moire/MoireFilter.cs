@@ -29,11 +29,11 @@ namespace Welsario.MultiVox.BaseControllers.FilterBox.Moire
             {
                 spectrums = new Dictionary<Size, ImageSpectrum>();
                 // Resolved against the process working directory, not the executable location. A
-                // missing Moire folder makes GetFiles throw inside the static constructor,
-                // disabling the whole session type.
+                // missing Moire folder leaves no reference spectra loaded, so no image is
+                // filtered.
                 string curDir= System.Environment.CurrentDirectory;
                 string moireDir = System.IO.Path.Combine(curDir, "Moire");                
-                string[] files = Directory.GetFiles(moireDir);
+                string[] files = Directory.Exists(moireDir) ? Directory.GetFiles(moireDir) : new string[0];
                 foreach (var file in files)
                 {
                     try
