@@ -92,7 +92,7 @@ namespace Welsario.MultiVox.BaseControllers
             Bounds = bounds;
 
             // The 300-pixel panel width scales with the display factor. The mouse auto-hide in
-            // timer_Tick still tests an unscaled 300 pixels.
+            // timer_Tick tests the panel's actual width.
             panelForm.Width = (int)(300 * SerializableSettings<LocalSettings>.Instance.DisplayScaleFactor);
             panelForm.Height = Screen.FromControl(panelControl).Bounds.Height;
 
@@ -310,10 +310,10 @@ namespace Welsario.MultiVox.BaseControllers
             if (SerializableSettings<ControllersSettings>.Instance.FullScreenPanelDisplayType != FSPanelDisplayType.MouseHover)
                 return;
 
-            // The panel is shown only while the cursor is within 300 pixels to the right of the
+            // The panel is shown only while the cursor is within the panel's width to the right of the
             // panel's left edge. The check runs once per one-second tick, so showing and hiding
             // can lag the mouse by up to a second.
-            bool autohideVisible = Cursor.Position.X < panelForm.Location.X + 300 && Cursor.Position.X >= panelForm.Location.X;
+            bool autohideVisible = Cursor.Position.X < panelForm.Location.X + panelForm.Width && Cursor.Position.X >= panelForm.Location.X;
             if (panelForm.Visible != autohideVisible)
             {
                 panelForm.Visible = autohideVisible;
