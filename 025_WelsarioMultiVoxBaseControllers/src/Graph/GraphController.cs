@@ -127,6 +127,7 @@ namespace Welsario.MultiVox.BaseControllers.Graph
         {
             if (!GraphForm.Visible)
             {
+                GraphForm.Visible = true;
                 GraphForm.BringToFront();
             }
         }
