@@ -108,7 +108,10 @@ namespace Welsario.MultiVox.BaseControllers
 
                 if (bottomAligned) textRectangle.Y = textRectangle.Bottom;
 
-                foreach (var text in m_TextLines)
+                var lines = (string[])m_TextLines.Clone();
+                if (bottomAligned) Array.Reverse(lines);
+
+                foreach (var text in lines)
                 {
                     SizeF textSize = g.MeasureString(text, textFont);
 
@@ -153,10 +156,16 @@ namespace Welsario.MultiVox.BaseControllers
                     SizeF size = GetSize(g,font);
 
                     if (size.Width > rect.Width)
+                    {
+                        fontSize = System.Math.Max(2f, fontSize - 0.5f);
                         break;
+                    }
 
                     if (size.Height > rect.Height)
+                    {
+                        fontSize = System.Math.Max(2f, fontSize - 0.5f);
                         break;
+                    }
 
                     fontSize += 0.5f;
                 }
