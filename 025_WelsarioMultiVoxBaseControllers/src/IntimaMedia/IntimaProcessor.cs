@@ -151,10 +151,10 @@ namespace Welsario.MultiVox.BaseControllers.IntimaMedia
             // get width and height of region
             var scale = System.Math.Min(image.Scale.Width, image.Scale.Height);
             // The region is resampled into an image of RoiSize across and Length down, in pixels
-            // of the finer scale axis. Either dimension truncating to zero aborts.
+            // of the finer scale axis. Either dimension truncating to zero or below aborts.
             var width = (int)(imshape.RoiSize / scale);
             var height = (int)(imshape.Length / scale);
-            if (width == 0 || height == 0)
+            if (width <= 0 || height <= 0)
                 return false;
 
             // calc transformation matrix
