@@ -138,9 +138,11 @@ namespace Welsario.MultiVox.BaseControllers
         /// </summary>
         public void Dispose()
         {
-            // Detaches only from the window. The handler on the current Image stays attached, so
-            // the frame keeps this element reachable.
+            // Detaches from the window and from the current Image, so the frame no longer keeps
+            // this element reachable.
             window.FrameChanged -= window_FrameChanged;   
+
+            Image = null;
 
             if (window is IPaintWindowOverlays)
                 (window as IPaintWindowOverlays).PaintWindowOverlays -= KeyFrameController_PaintWindowOverlays;
