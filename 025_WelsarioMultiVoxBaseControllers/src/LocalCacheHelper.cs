@@ -179,15 +179,14 @@ namespace Welsario.MultiVox.BaseControllers
 
 
                 }
-                // A cached series for this UID that is no longer in the list is cleared. This call
-                // then returns without loading, so only a later call for the same UID builds a new
-                // series.
+                // A cached series for this UID that is no longer in the list is cleared, so a new
+                // series is built for this UID below.
                 series = seriesInstanceUIDCache[seriesModule.SeriesInstanceUID];
                 if (series != null &&
                     !ImageSeriesList.Default.Contains(series))
                 {
                     seriesInstanceUIDCache[seriesModule.SeriesInstanceUID] = null;
-                    return;
+                    series = null;
                 }
 
                 // A multi-frame file always becomes its own series. It is not cached by
