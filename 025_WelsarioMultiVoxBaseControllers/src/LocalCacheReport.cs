@@ -146,7 +146,7 @@ namespace Welsario.MultiVox.BaseControllers
 					callback(state);
 			    // startLoadingTime is set only by StartSeriesLoading, so loading time is logged
 			    // only for new series. With 8 seconds elapsed, the log shows "8.00 sec".
-			    if (startLoadingTime.HasValue)
+			    if (startLoadingTime.HasValue && imageSeries != null)
 			    {
 					Information information = imageSeries.InfoEx as Information;
 			        if (information != null)
@@ -298,7 +298,7 @@ namespace Welsario.MultiVox.BaseControllers
 				XmlElement image_el = aDoc.DocumentElement;
 				// During an append, frames already in the series (matched by image Guid) are
 				// skipped, so they are not added twice.
-				if (__appending && IsInSeries(new Guid(image_el.GetAttribute("Guid"))))
+				if (__appending && image_el.GetAttribute("Guid") != string.Empty && IsInSeries(new Guid(image_el.GetAttribute("Guid"))))
 					continue;
 
 				FrameLoadProcess(fileNames[ff], image_el, out image);
