@@ -355,7 +355,7 @@ namespace Welsario.MultiVox.BaseControllers
             {
                 // The menu carries the clicked row's item, because the delete handler reads it
                 // from Tag, not from the grid.
-                contextMenuStrip_Cell.Tag = dataGridView_Items.SelectedRows[0].DataBoundItem;
+                contextMenuStrip_Cell.Tag = dataGridView_Items.Rows[e.RowIndex].DataBoundItem;
                 contextMenuStrip_Cell.Show(Cursor.Position);
             }
 
