@@ -399,7 +399,7 @@ namespace Welsario.MultiVox.BaseControllers
             var seriesList = new List<ImageSeries>();
             foreach (var img in Controller.ActiveImages)
             {
-                if (img.Lut.Params != null)
+                if (img.Lut.Params != null && lut.Params != null)
                 {
                     img.Lut.Params = (LutParams)lut.Params.Clone();
                 }
@@ -430,7 +430,10 @@ namespace Welsario.MultiVox.BaseControllers
                 {
                     if (img.Lut != lut)
                     {
-                        img.Lut.Params = (LutParams)lut.Params.Clone();
+                        if (lut.Params != null)
+                        {
+                            img.Lut.Params = (LutParams)lut.Params.Clone();
+                        }
                         img.Lut.Inversion = lut.Inversion;
                     }
                 }
@@ -830,7 +833,14 @@ namespace Welsario.MultiVox.BaseControllers
         {
             if (mLut != null)
             {
-                mLut.Params.Power = (int)PowerBox.SelectedItem;
+                // Read before the LUT gets parameters, since that refreshes PowerBox from the LUT.
+                int power = (int)PowerBox.SelectedItem;
+                if (mLut.Params == null)
+                {
+                    mLut.InitLut();
+                    mLut.Params = LutParams.FromLeftRight((float)mLut.Left, (float)mLut.Right);
+                }
+                mLut.Params.Power = power;
                 this.UpdateSeriesLut(mLut);
             }
         }

@@ -119,6 +119,41 @@ namespace Welsario.MultiVox.BaseControllers.Tests
 			});
 		}
 
+		/// <summary>
+		/// A power chosen while the LUT has no window parameters (a VOI LUT) gives it parameters
+		/// with that power.
+		/// </summary>
+		[Test]
+		public void PowerOnLutWithoutParameters()
+		{
+			InWindow(wnd =>
+			{
+				var mainContext = Base.MultiVoxInstance.MainContext;
+				Base.MultiVoxInstance.MainContext = SynchronizationContext.Current;
+				var controller = new LutController();
+				try
+				{
+					controller.Add(wnd);
+					var table = new ushort[2048];
+					for (int i = 0; i < table.Length; i++)
+						table[i] = (ushort)i;
+					wnd.LUT.InitLut(new VOILut(null, table, 0));
+					controller.Control.LutWindow = wnd;
+					var powerBox = (ComboBox)typeof(LutControl)
+						.GetField("PowerBox", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(controller.Control);
+
+					powerBox.SelectedItem = 3;
+
+					Assert.AreEqual(3, wnd.LUT.Params.Power);
+				}
+				finally
+				{
+					controller.Dispose();
+					Base.MultiVoxInstance.MainContext = mainContext;
+				}
+			});
+		}
+
 		[Test]
 		public void ZoomInAndOnePixelPerPixel()
 		{
