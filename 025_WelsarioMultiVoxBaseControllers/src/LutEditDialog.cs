@@ -72,6 +72,13 @@ namespace Welsario.MultiVox.BaseControllers
             }
         }
 
+        private static byte[] SerializeDbLutItems()
+        {
+            var ms = new System.IO.MemoryStream();
+            DbLutItems.Instance.Save(ms);
+            return ms.ToArray();
+        }
+
         private void listBox_LUTItems_SelectedIndexChanged(object sender, EventArgs e)
         {
             button_DeleteSelected.Enabled = (listBox_LUTItems.SelectedItem != null);
@@ -129,15 +136,17 @@ namespace Welsario.MultiVox.BaseControllers
             {
                 DbLutItems.Instance.LutStoreItems = store;
                 // Create truncates, so the saved list replaces the whole stored file.
-                using (var dsinStream = RisInstance.Ris.FsInDbStream("/MultiVox/Application Settings/Luts/LutsSettings.xml", System.IO.FileMode.Create, System.IO.FileAccess.Write))
+                try
                 {
-                    try
+                    byte[] data = SerializeDbLutItems();
+                    using (var dsinStream = RisInstance.Ris.FsInDbStream("/MultiVox/Application Settings/Luts/LutsSettings.xml", System.IO.FileMode.Create, System.IO.FileAccess.Write))
                     {
-                        DbLutItems.Instance.Save(dsinStream);
+                        dsinStream.Write(data, 0, data.Length);
                     }
-                    catch
-                    {
-                    }                    
+                }
+                catch (Exception ex)
+                {
+                    MessageBox.Show(this, ex.Message, Text, MessageBoxButtons.OK, MessageBoxIcon.Error);
                 }
             }
             else
@@ -210,15 +219,17 @@ namespace Welsario.MultiVox.BaseControllers
                     if (nliDialog.StoreInDb)
                     {
                         DbLutItems.Instance.LutStoreItems = store;
-                        using (var dsinStream = RisInstance.Ris.FsInDbStream("/MultiVox/Application Settings/Luts/LutsSettings.xml", System.IO.FileMode.Create, System.IO.FileAccess.Write))
+                        try
                         {
-                            try
+                            byte[] data = SerializeDbLutItems();
+                            using (var dsinStream = RisInstance.Ris.FsInDbStream("/MultiVox/Application Settings/Luts/LutsSettings.xml", System.IO.FileMode.Create, System.IO.FileAccess.Write))
                             {
-                                DbLutItems.Instance.Save(dsinStream);
+                                dsinStream.Write(data, 0, data.Length);
                             }
-                            catch
-                            {
-                            }                            
+                        }
+                        catch (Exception ex)
+                        {
+                            MessageBox.Show(this, ex.Message, Text, MessageBoxButtons.OK, MessageBoxIcon.Error);
                         }
                     }
                     else
