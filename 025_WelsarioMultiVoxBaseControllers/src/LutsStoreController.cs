@@ -63,12 +63,13 @@ namespace Welsario.MultiVox.BaseControllers
             {
                 if (m_CurrentLut == value)
                     return;
+                bool hadLut = m_CurrentLut != null;
                 if (m_CurrentLut != null)
                     m_CurrentLut.ParamsChanged -= m_CurrentLut_ParamsChanged;
                 m_CurrentLut = value;
                 if (m_CurrentLut != null)
                     m_CurrentLut.ParamsChanged += m_CurrentLut_ParamsChanged;
-                if (__lastModality != Modality)
+                if (__lastModality != Modality || hadLut != (m_CurrentLut != null))
                 {
                     __lastModality = Modality;
                     UpdateLutItemsList();
@@ -175,16 +176,16 @@ namespace Welsario.MultiVox.BaseControllers
 
         void LoadDbItems()
         {
-            using (var stream = RisInstance.Ris.FsInDbStream("/MultiVox/Application Settings/Luts/LutsSettings.xml", FileMode.Open, FileAccess.Read))
+            // A missing or unreadable file leaves the previous database presets in place, and
+            // the list is still rebuilt.
+            try
             {
-                // A missing or unreadable file leaves the previous database presets in place, and
-                // the list is still rebuilt.
-                try
+                using (var stream = RisInstance.Ris.FsInDbStream("/MultiVox/Application Settings/Luts/LutsSettings.xml", FileMode.Open, FileAccess.Read))
                 {
                     DbLutItems.Load(stream);
                 }
-                catch { }
             }
+            catch { }
             UpdateLutItemsList();
         }
 
