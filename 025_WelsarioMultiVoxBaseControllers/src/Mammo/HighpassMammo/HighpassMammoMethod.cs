@@ -134,7 +134,7 @@ namespace Welsario.MultiVox.BaseControllers.Mammo.HighpassMammo
                 {
                     // Remaps each block's bin into the global range and clamps to 0..999, so
                     // rounding never goes out of range.
-                    int newColor = Math.Max(Math.Min((int)Math.Round((blocks[i].histMin + blocks[i].histMax * color / (float)(HistogramSize - 1) - histMin) * (float)(HistogramSize - 1) / (histMax - histMin)), HistogramSize - 1), 0);
+                    int newColor = Math.Max(Math.Min((int)Math.Round((blocks[i].histMin + (blocks[i].histMax - blocks[i].histMin) * color / (float)(HistogramSize - 1) - histMin) * (float)(HistogramSize - 1) / (histMax - histMin)), HistogramSize - 1), 0);
                     result[newColor] += blocks[i].histogram[color];
                 }
             }
