@@ -106,6 +106,7 @@ namespace Welsario.MultiVox.BaseControllers.Mammo
                 };
 
             currentMammoWindow.FrameChanged += currentMammoWindow_FrameChanged;
+            UpdateCommandState();
         }
 
         void currentMammoWindow_FrameChanged(object sender, EventArgs e)
