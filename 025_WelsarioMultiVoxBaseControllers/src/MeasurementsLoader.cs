@@ -45,6 +45,9 @@ namespace Welsario.MultiVox.BaseControllers
                     // Every requested series is listed here; the retry only runs once this list is
                     // empty.
                     waitForLoad.Add(guid);
+                }
+                foreach (Guid guid in measurement.Images)
+                {
                     MultiVoxInstance.Multivox.LoadDBImages(guid);
                 }
                 LocalCacheReportControl.Instance.ShortMessage(Properties.Resources.String_WaitingSeriesLoading);
