@@ -20,8 +20,13 @@ namespace Welsario.MultiVox.BaseControllers
         ImageWnd imageWnd_BottomWindow;
         ImageWnd imageWnd_ResultWindow;
 
-        public Welsario.Imaging.Image ImageTop { get { return imageWnd_TopWindow.Frame; } }
-        public Welsario.Imaging.Image ImageBottom { get { return imageWnd_BottomWindow.Frame; } }
+        public Welsario.Imaging.Image ImageTop { get { return merging ? mergeTop : imageWnd_TopWindow.Frame; } }
+        public Welsario.Imaging.Image ImageBottom { get { return merging ? mergeBottom : imageWnd_BottomWindow.Frame; } }
+
+        // While a merge runs, the frames it started with are kept here.
+        bool merging;
+        Welsario.Imaging.Image mergeTop;
+        Welsario.Imaging.Image mergeBottom;
 
         MergeController controller;
         int trackBarQuality;
@@ -90,7 +95,7 @@ namespace Welsario.MultiVox.BaseControllers
                     mergeAvailable = false;
                 }
             }
-            this.button_MergeImages.Enabled = mergeAvailable;
+            this.button_MergeImages.Enabled = mergeAvailable && !merging;
         }
 
         protected override void OnClosing(CancelEventArgs e)
@@ -109,6 +114,11 @@ namespace Welsario.MultiVox.BaseControllers
             // The value is read here on the UI thread, since the worker must not touch the
             // control. It ranges from 1 to 4.
             trackBarQuality = trackBar_Quality.Value;
+
+            mergeTop = imageWnd_TopWindow.Frame;
+            mergeBottom = imageWnd_BottomWindow.Frame;
+            merging = true;
+            this.button_MergeImages.Enabled = false;
 
             Thread thread = new Thread(new ParameterizedThreadStart(CalculateThread)) { IsBackground = true };
 
@@ -199,12 +209,22 @@ namespace Welsario.MultiVox.BaseControllers
                     this.imageWnd_TopWindow.Frame = null;
                 },null);
             }
+            catch (Exception ex)
+            {
+                MultiVoxInstance.MainContext.Post((a) =>
+                {
+                    MessageBox.Show(this, ex.Message);
+                },null);
+            }
             finally
             { 
                 // This runs on failure too, so the button disabled above is checked again rather
                 // than left off.
                 MultiVoxInstance.MainContext.Post((a) =>
                 {
+                    merging = false;
+                    mergeTop = null;
+                    mergeBottom = null;
                     UpdateMergeState();
                 },null);
             }
