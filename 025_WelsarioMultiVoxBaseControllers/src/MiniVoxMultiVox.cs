@@ -198,9 +198,9 @@ namespace Welsario.MultiVox.BaseControllers
                         if (series.InfoEx is Information)
                         {
                             Information dbInfo = series.InfoEx as Information;
-                            // Dereferences Exam without a null check. Series with an empty exam
+                            // Series with no exam or an empty exam
                             // guid are skipped.
-                            if (dbInfo.Exam.Guid != Guid.Empty)
+                            if (dbInfo.Exam != null && dbInfo.Exam.Guid != Guid.Empty)
                             {
                                 SaveImageSeriesToDB(dbInfo.Exam.Guid, new[] { series.Guid });
                             }
