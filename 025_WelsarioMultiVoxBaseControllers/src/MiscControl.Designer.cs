@@ -468,7 +468,7 @@ namespace Welsario.MultiVox.BaseControllers
                     bpr.Process(delegate { dicomDir = Dicom.Lib.Utils.DicomDirBuilder.ParseFolder(path, bpr.SynchronizedProgress); }, null, this);
                 }
 
-                if (dicomDir.SubRecords.Count > 0)
+                if (dicomDir != null && dicomDir.SubRecords.Count > 0)
                 {
                     ShowDicomDirDialog(path, dicomDir);
                 }
