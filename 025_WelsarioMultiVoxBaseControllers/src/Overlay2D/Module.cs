@@ -123,6 +123,7 @@ namespace Welsario.MultiVox.BaseControllers.Overlay2D
             {
                 using (var transformClientImage = transformWindow.TransformClientImage)
                 using (var transformMetricClient = transformWindow.TransformClientMetric)
+                using (var transformClientImageForward = transformWindow.TransformClientImage)
                 {
 
                     // Both matrices are inverted in place; they are owned copies disposed by the
@@ -132,7 +133,7 @@ namespace Welsario.MultiVox.BaseControllers.Overlay2D
 
                     // A fresh TransformClientImage is passed uninverted next to its inverse, so
                     // the handler receives both directions.
-                    Overlay2DDraw(window.Frame, e.Graphics, transformMetricClient, transformWindow.TransformClientImage, transformClientImage, new Rectangle(0, 0, window.Width, window.Height));
+                    Overlay2DDraw(window.Frame, e.Graphics, transformMetricClient, transformClientImageForward, transformClientImage, new Rectangle(0, 0, window.Width, window.Height));
                 }
             }
         }
