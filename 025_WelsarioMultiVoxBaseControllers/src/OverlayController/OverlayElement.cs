@@ -104,6 +104,7 @@ namespace Welsario.MultiVox.BaseControllers.OverlayController
 			textUpdateTimer.Tick += textUpdateTimer_Tick;
 			imageUpdateTimer.Tick += imageUpdateTimer_Tick;
 			Window = window;
+			Series = window.Series;
 			// Boxes must exist before Image is set below, since the Image setter fills their text.
 			UpdateBoxes();
 			window.PaintGraphicsOverlays += window_PaintOverlays;
@@ -195,6 +196,9 @@ namespace Welsario.MultiVox.BaseControllers.OverlayController
 			Window.FrameChanged -= window_FrameChanged;
 			if (Window is ITransformWindow)
 				((ITransformWindow)Window).TransformChanged -= OverlayElement_TransformChanged;
+			if (image != null)
+				image.InfoExChanged -= image_InfoExChanged;
+			Series = null;
 		}
 
 		private void textUpdateTimer_Tick(object sender, EventArgs e)
