@@ -97,5 +97,35 @@ namespace Welsario.MultiVox.BaseControllers.Tests
 				}
 			});
 		}
+
+		/// <summary>
+		/// An overlay class that defines no Dispose is left alone when its interpreter is
+		/// disposed.
+		/// </summary>
+		[Test]
+		public void OverlayClassWithoutDisposeIsDisposed()
+		{
+			var script = new OverlayScript
+			{
+				OverlayClassName = "NoDisposeOverlay",
+				Modules = new[]
+				{
+					new OverlayModule
+					{
+						ModuleName = "NoDisposeOverlay",
+						Source = "class NoDisposeOverlay(object):\n" +
+							"    def GetLeftTopBoxText(self, data):\n        return 'left top'\n" +
+							"    def GetRightTopBoxText(self, data):\n        return ''\n" +
+							"    def GetLeftBottomBoxText(self, data):\n        return ''\n" +
+							"    def GetRightBottomBoxText(self, data):\n        return ''\n" +
+							"    def Draw(self, data):\n        pass\n"
+					}
+				}
+			};
+			var interpreter = new OverlayInterpreter(new OverlayScriptEngine(), script);
+			Assert.AreEqual("left top", interpreter.GetLeftTopText(null));
+
+			Assert.DoesNotThrow(interpreter.Dispose);
+		}
 	}
 }

@@ -126,8 +126,8 @@ namespace Welsario.MultiVox.BaseControllers.OverlayController2
             // Dispose on the script object is called only if the instance was built; a script
             // class without a Dispose member is left alone.
             if (invalidState) return;
-            var dispose_method = scriptEngine.Operations.GetMember(py_overlay_object, "Dispose");
-            if (dispose_method != null)
+            object dispose_method;
+            if (scriptEngine.Operations.TryGetMember(py_overlay_object, "Dispose", out dispose_method) && dispose_method != null)
                 scriptEngine.Operations.Invoke(dispose_method);
         }
     }
