@@ -133,6 +133,7 @@ namespace Welsario.MultiVox.BaseControllers.ROIView
 			}
 			else
 			{
+				lock (this) __filterUID = Guid.NewGuid();
 				frame = targetWindow.Frame;
 				CurrentFrame = frame;
 				if (CurrentFrame != null)
@@ -192,6 +193,7 @@ namespace Welsario.MultiVox.BaseControllers.ROIView
 			}
 			else
 			{
+				lock (this) __filterUID = Guid.NewGuid();
 				frame = currentFrame;
 				UpdateMetricCenter();
 			}
@@ -205,7 +207,8 @@ namespace Welsario.MultiVox.BaseControllers.ROIView
 			// Each run gets a new id. The result of an earlier, slower run is dropped because its
 			// id is no longer the latest.
 			__filterUID = Guid.NewGuid();
-			System.Threading.ThreadPool.QueueUserWorkItem(_StartFiltering, __filterUID);
+			Image source = currentFrame;
+			System.Threading.ThreadPool.QueueUserWorkItem(_StartFiltering, new object[] { __filterUID, source, GetFilterSession() });
 		}
 
 		private FilterBox.IFilterSession GetFilterSession()
@@ -242,23 +245,25 @@ namespace Welsario.MultiVox.BaseControllers.ROIView
 		private void _StartFiltering(object state)
 		{
 			//Получаем параметры сессии фильтрации в зависимости от типа фильтра
-			IFilterSession session = GetFilterSession();
+			object[] args = (object[])state;
+			Image source = (Image)args[1];
+			IFilterSession session = (IFilterSession)args[2];
 
 			//Запускаем сессию фильтрации
-			ImageBuffer buffer = new ImageBuffer(currentFrame.Width, currentFrame.Height, currentFrame.Format);
+			ImageBuffer buffer = new ImageBuffer(source.Width, source.Height, source.Format);
 			// Runs on a thread-pool thread outside the lock. Only the swap of the result is
 			// locked.
-			session.FilterImage(currentFrame, buffer);
+			session.FilterImage(source, buffer);
 
 			//Синхронизируем доступ на установку отфильтрованного изображения
 			lock (this)
 			{
-				// state is the id passed in by StartFiltering.
-				if (__filterUID == (Guid) state)
+				// args[0] is the id passed in by StartFiltering.
+				if (__filterUID == (Guid) args[0])
 				{
 					filteredBuffer = buffer;
 					frame = new Image(buffer);
-					Image.CopyImageParameters(currentFrame, frame);
+					Image.CopyImageParameters(source, frame);
 					// The redraw is posted to the main context because it touches controls.
 					MultiVoxInstance.MainContext.Post(delegate(object o)
 					{
