@@ -43,6 +43,8 @@ namespace Welsario.MultiVox.BaseControllers.ROIView
         /// </summary>
         private void UpdateRelative()
         {
+            if (targetWindow.Width <= 0 || targetWindow.Height <= 0)
+                return;
             relativeSize = new SizeF(
                 (float) roiControl.Width/(float) targetWindow.Width,
                 (float) roiControl.Height/(float) targetWindow.Height);

@@ -112,6 +112,8 @@ namespace Welsario.MultiVox.BaseControllers.ROIView
 		private void UpdateRelative(ROIItemControl itemControl)
 		{
 			ImageWnd targetWindow = itemControl.Item.TargetWindow;
+			if (targetWindow.Width <= 0 || targetWindow.Height <= 0)
+				return;
 			System.Drawing.PointF relativeLocation = new System.Drawing.PointF((float)itemControl.Location.X / (float)targetWindow.Width, (float)itemControl.Location.Y / (float)targetWindow.Height);
 			System.Drawing.SizeF relativeSize = new System.Drawing.SizeF((float)itemControl.Width / (float)targetWindow.Width, (float)itemControl.Height / (float)targetWindow.Height);
 			SerializableSettings<ControllersSettings>.Instance.ROIRelativeLocation = relativeLocation;
