@@ -60,6 +60,17 @@ namespace Welsario.MultiVox.Base.QueueRecs
 			
 		}
 		
+		// A failed server call on the pool thread enables the form again and shows the error.
+		void _PostLoadError(Exception ex)
+		{
+			MultiVoxInstance.MainContext.Post(
+				(w) =>
+				{
+					Enabled = true;
+					MessageBox.Show(this, ex.Message);
+				}, null);
+		}
+		
 		void _LoadModalityItems()
 		{
 			// Runs on a pool thread. Controls are touched only inside the posted callback.
@@ -70,12 +81,7 @@ namespace Welsario.MultiVox.Base.QueueRecs
 			}
 			catch(Exception ex)
 			{
-				MultiVoxInstance.MainContext.Post(
-					(w) =>
-					{
-						Enabled = true;
-						MessageBox.Show(this, ex.Message);
-					}, null);
+				_PostLoadError(ex);
 				return;
 			}
 
@@ -143,12 +149,7 @@ namespace Welsario.MultiVox.Base.QueueRecs
 			}
 			catch(Exception ex)
 			{
-				MultiVoxInstance.MainContext.Post(
-					(w) =>
-					{
-						Enabled = true;
-						MessageBox.Show(this, ex.Message);
-					}, null);
+				_PostLoadError(ex);
 				return;
 			}
 			
@@ -202,12 +203,7 @@ namespace Welsario.MultiVox.Base.QueueRecs
 			}
 			catch(Exception ex)
 			{
-				MultiVoxInstance.MainContext.Post(
-					(w) =>
-					{
-						Enabled = true;
-						MessageBox.Show(this, ex.Message);
-					}, null);
+				_PostLoadError(ex);
 				return;
 			}
 			
