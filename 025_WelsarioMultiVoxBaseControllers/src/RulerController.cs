@@ -300,13 +300,13 @@ namespace Welsario.MultiVox.BaseControllers {
                                     gr.DrawLine(bgrayPen, x, rectangle.Top, x, rectangle.Bottom);
                                 }
                                 float txt = (x - rectangle.Left) / pS2_0.Scalar;
-                                txt = (float)Math.Round(txt, 0);
+                                txt = (float)Math.Round(txt, pixSizeMetric_0 < 1 ? 1 : 0);
                                 // Skips the label at the origin, where the perpendicular ruler's
                                 // ticks would cross it.
                                 if (txt > 0)
                                 {
-                                    SizeF size = gr.MeasureString(txt.ToString("n0"), f);
-                                    gr.DrawString(txt.ToString("n0"), f, b, x - size.Width / 2.0f, rectangle.Top + tickSize * 1.1f);
+                                    SizeF size = gr.MeasureString(txt.ToString(pixSizeMetric_0 < 1 ? "n1" : "n0"), f);
+                                    gr.DrawString(txt.ToString(pixSizeMetric_0 < 1 ? "n1" : "n0"), f, b, x - size.Width / 2.0f, rectangle.Top + tickSize * 1.1f);
                                 }
 
                             }
@@ -330,13 +330,13 @@ namespace Welsario.MultiVox.BaseControllers {
                                 gr.DrawLine(p, x, (rectangle.Bottom - tickSize), x, rectangle.Bottom);
 
                                 float txt = (x - rectangle.Left) / pS2_0.Scalar;
-                                txt = (float)Math.Round(txt, 0);
+                                txt = (float)Math.Round(txt, pixSizeMetric_0 < 1 ? 1 : 0);
                                 if (txt > 0)
                                 {
-                                    SizeF size = gr.MeasureString(txt.ToString("n0"), f);
+                                    SizeF size = gr.MeasureString(txt.ToString(pixSizeMetric_0 < 1 ? "n1" : "n0"), f);
                                     // Subtracting the text height keeps labels above the bottom
                                     // ticks and inside the rectangle.
-                                    gr.DrawString(txt.ToString("n0"), f, b, x - size.Width / 2.0f, rectangle.Bottom - tickSize * 1.1f - size.Height);
+                                    gr.DrawString(txt.ToString(pixSizeMetric_0 < 1 ? "n1" : "n0"), f, b, x - size.Width / 2.0f, rectangle.Bottom - tickSize * 1.1f - size.Height);
                                 }
 
                             }
@@ -364,11 +364,11 @@ namespace Welsario.MultiVox.BaseControllers {
                                     gr.DrawLine(bgrayPen, rectangle.Left, x, rectangle.Right, x);
                                 }
                                 float txt = (x - rectangle.Top) / pS2_90.Scalar;
-                                txt = (float)Math.Round(txt, 0);
+                                txt = (float)Math.Round(txt, pixSizeMetric_90 < 1 ? 1 : 0);
                                 if (txt > 0)
                                 {
-                                    SizeF size = gr.MeasureString(txt.ToString("n0"), f);
-                                    gr.DrawString(txt.ToString("n0"), f, b, rectangle.Left + tickSize * 1.1f, x - size.Height / 2.0f);
+                                    SizeF size = gr.MeasureString(txt.ToString(pixSizeMetric_90 < 1 ? "n1" : "n0"), f);
+                                    gr.DrawString(txt.ToString(pixSizeMetric_90 < 1 ? "n1" : "n0"), f, b, rectangle.Left + tickSize * 1.1f, x - size.Height / 2.0f);
                                 }
 
                             }
@@ -392,13 +392,13 @@ namespace Welsario.MultiVox.BaseControllers {
 
                                 float txt = (y - rectangle.Top) / pS2_90.Scalar;
 
-                                txt = (float)Math.Round(txt, 0);
+                                txt = (float)Math.Round(txt, pixSizeMetric_90 < 1 ? 1 : 0);
                                 if (txt > 0)
                                 {
-                                    SizeF size = gr.MeasureString(txt.ToString("n0"), f);
+                                    SizeF size = gr.MeasureString(txt.ToString(pixSizeMetric_90 < 1 ? "n1" : "n0"), f);
                                     // Subtracting the width right-aligns right-edge labels against
                                     // their ticks.
-                                    gr.DrawString(txt.ToString("n0"), f, b, rectangle.Right - tickSize * 1.1f - size.Width, y - size.Height / 2.0f);
+                                    gr.DrawString(txt.ToString(pixSizeMetric_90 < 1 ? "n1" : "n0"), f, b, rectangle.Right - tickSize * 1.1f - size.Width, y - size.Height / 2.0f);
                                 }
 
                             }
