@@ -106,7 +106,7 @@ namespace Welsario.MultiVox.BaseControllers.SettingsTabs {
 
                 // A click on the last pixel row or column can compute an index equal to rows or
                 // columns; this check drops it.
-                if ((row < rows) && (column < columns))
+                if ((row < rows) && (column < columns) && (row*columns + column < this.items.Length))
                 {
                     int orderIndex = row*columns + column;
                     // The dialog edits this item in place, so the same instance in Items changes
