@@ -229,6 +229,8 @@ namespace Welsario.MultiVox.BaseControllers.Snakes.Force
         /// </summary>
         public void Dispose()
         {
+            gradXBuffer.Dispose();
+            gradYBuffer.Dispose();
             
         }
 
