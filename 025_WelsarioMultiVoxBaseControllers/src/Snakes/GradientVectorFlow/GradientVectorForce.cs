@@ -129,6 +129,8 @@ namespace Welsario.MultiVox.BaseControllers.Snakes.GradientVectorFlow
         /// </summary>
         public void Dispose()
         {
+            flowXBuffer.Dispose();
+            flowYBuffer.Dispose();
 
         }
 
