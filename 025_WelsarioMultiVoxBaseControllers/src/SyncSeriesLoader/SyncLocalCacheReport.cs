@@ -270,6 +270,10 @@ namespace Welsario.MultiVox.BaseControllers.SyncSeriesLoader
 
             __started = true;
 
+            series = null;
+            loadingComplete = false;
+            loadingFailed = false;
+
             dataSetCache.Clear();
 
             this.seriesInfoXML = seriesInfoXML;
