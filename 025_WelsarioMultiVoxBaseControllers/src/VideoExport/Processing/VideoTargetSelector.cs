@@ -52,10 +52,11 @@ namespace Welsario.MultiVox.BaseControllers.VideoExport.Processing
             if (str != null)
             {
                 // The tool is matched by the exact extension of the chosen path, compared
-                // case-sensitively; FirstOrDefault yields null when nothing matches.
-                return videoTools
-                    .FirstOrDefault(w => w.FileExtension == System.IO.Path.GetExtension(str))
-                    .StartSession(str);
+                // case-insensitively; FirstOrDefault yields null when nothing matches.
+                var tool = videoTools
+                    .FirstOrDefault(w => string.Equals(w.FileExtension, System.IO.Path.GetExtension(str),
+                        StringComparison.OrdinalIgnoreCase));
+                return tool == null ? null : tool.StartSession(str);
             }
             return null;
         }
