@@ -153,7 +153,7 @@ namespace Welsario.MultiVox.BaseControllers.WEBPacsDownloadController
             }
             catch
             {
-                MessageBox.Show(this, Resources.String_ErrorLoadingImage, "", MessageBoxButtons.OK,
+                MessageBox.Show(Resources.String_ErrorLoadingImage, "", MessageBoxButtons.OK,
                     MessageBoxIcon.Warning);
             }
         }
