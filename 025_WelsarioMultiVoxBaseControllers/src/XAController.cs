@@ -400,7 +400,7 @@ namespace Welsario.MultiVox.BaseControllers
 		public override ControllerLockType GetLockFlags(IControllerWindow window)
 		{
 			if (__lockFrameChanged || __lockSeriesChaged)
-				return base.GetLockFlags(window) & ControllerLockType.AutoFrameSync & ControllerLockType.IrisChanged;
+				return base.GetLockFlags(window) & (ControllerLockType.AutoFrameSync | ControllerLockType.IrisChanged);
 			else
 				return base.GetLockFlags(window);
 		}
@@ -1943,6 +1943,14 @@ namespace Welsario.MultiVox.BaseControllers
         void IDisposable.Dispose()
         {
             Dispose();
+            SerializableSettings<XASettings>.Instance.UseMiddleSubtractionChanged -= new EventHandler(Instance_UseMiddleSubtractionChanged);
+            SerializableSettings<XASettings>.Instance.SynchronizeIndicesChanged -= new EventHandler(Instance_SynchronizeIndicesChanged);
+            SerializableSettings<XASettings>.Instance.UseThresholdChanged -= new EventHandler(Instance_UseThresholdChanged);
+            SerializableSettings<XASettings>.Instance.UseFiltrationChanged -= new EventHandler(Instance_UseMedianChanged);
+            SerializableSettings<XASettings>.Instance.UseHQAccumulationChanged -= new EventHandler(Instance_UseHQAccumulationChanged);
+            SerializableSettings<XASettings>.Instance.AddMaskToAccumulationChanged -= new EventHandler(Instance_AddMaskToAccumulationChanged);
+            SerializableSettings<XASettings>.Instance.UseOnlyNegativeValuesChanged -= new EventHandler(Instance_UseOnlyNegativeValuesChanged);
+            SerializableSettings<XASettings>.Instance.UseFrameAutoLUTChanged -= Instance_UseFrameAutoLUTChanged;
             this.MaskImageWnd = null;
             this.SubtractImageWnd = null;
             this.AccImageWnd = null;
