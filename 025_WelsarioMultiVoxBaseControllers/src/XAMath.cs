@@ -94,27 +94,15 @@ namespace Welsario.MultiVox.BaseControllers
             {
                 float[] m = transitionCache[tr.Index];
 
-                // Vertices are truncated to whole pixels and clamped to the image, so triangles
-                // partly outside the frame are drawn only over their visible part.
+                // Vertices are truncated to whole pixels, and each span is clipped to the image
+                // while scanning, so triangles partly outside the frame are drawn only over their
+                // visible part.
                 int y1 = (int)tr.P1Y;
                 int x1 = (int)tr.P1X;
                 int y2 = (int)tr.P2Y;
                 int x2 = (int)tr.P2X;
                 int y3 = (int)tr.P3Y;
                 int x3 = (int)tr.P3X;
-
-                if (y1 < 0) y1 = 0;
-                if (y1 >= height) y1 = height - 1;
-                if (x1 < 0) x1 = 0;
-                if (x1 >= width) x1 = width - 1;
-                if (y2 < 0) y2 = 0;
-                if (y2 >= height) y2 = height - 1;
-                if (x2 < 0) x2 = 0;
-                if (x2 >= width) x2 = width - 1;
-                if (y3 < 0) y3 = 0;
-                if (y3 >= height) y3 = height - 1;
-                if (x3 < 0) x3 = 0;
-                if (x3 >= width) x3 = width - 1;
 
                 // These three swaps sort the vertices by y, so that y1 <= y2 <= y3. The scan then
                 // covers the upper half from y1 to y2 and the lower half from y2 to y3.
@@ -160,7 +148,8 @@ namespace Welsario.MultiVox.BaseControllers
                 int yOffset = y1 * yPitch;
                 for (int y = y1; y < y2; y++)
                 {
-                    FillRow((float*)(xData + xOffset), (float*)(yData + yOffset), y, left, right, m);
+                    if (y >= 0 && y < height)
+                        FillRow((float*)(xData + xOffset), (float*)(yData + yOffset), y, System.Math.Max(left, 0f), System.Math.Min(right, width - 1), m);
                     left += leftSlope;
                     right += rightSlope;
                     xOffset += xPitch;
@@ -174,7 +163,8 @@ namespace Welsario.MultiVox.BaseControllers
                 // neighbouring triangle get written twice.
                 for (int y = y2; y <= y3; y++)
                 {
-                    FillRow((float*)(xData + xOffset), (float*)(yData + yOffset), y, left, right, m);
+                    if (y >= 0 && y < height)
+                        FillRow((float*)(xData + xOffset), (float*)(yData + yOffset), y, System.Math.Max(left, 0f), System.Math.Min(right, width - 1), m);
                     left += longSlope;
                     right += lowerSlope;
                     xOffset += xPitch;
