@@ -39,10 +39,12 @@ namespace Welsario.MultiVox.BaseControllers.XMARO
 					return series;
 				}).ContinueWith(tr =>
 					{
-						// A failed build or arrange is dropped silently: the series is not added
+						// A failed build or arrange is logged: the series is not added
 						// and the exception is not rethrown.
 						if(tr.Exception == null)
 							ImageSeriesList.Default.Add(tr.Result);
+						else
+							Log.Write(tr.Exception);
 					}, uiScheduler);
 		}
 
