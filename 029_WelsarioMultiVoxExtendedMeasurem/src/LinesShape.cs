@@ -175,6 +175,7 @@ namespace Welsario.MultiVox.ExtendedMeasurements {
         public override GraphicsPath GetOutline(RectangleF bounds) {
             var path = new GraphicsPath();
             path.AddLine(this.GetMetricPoints(bounds)[0], this.GetMetricPoints(bounds)[1]);
+            path.StartFigure();
             path.AddLine(this.GetMetricPoints(bounds)[2], this.GetMetricPoints(bounds)[3]);
             return path;
         }
@@ -270,6 +271,17 @@ namespace Welsario.MultiVox.ExtendedMeasurements {
 
         public override bool Contains(PointF pt, Matrix2D transform, RectangleF bounds) {
             return base.OutlineContains(pt, transform, bounds);
+        }
+
+        public override bool InteriorContains(PointF pt, Matrix2D transform, RectangleF bounds) {
+            // The outline keeps the lines apart; the area of both lines joined as one figure is
+            // where a drag moves them together.
+            var path = new GraphicsPath();
+            path.AddLines(this.GetMetricPoints(bounds));
+            using (var m = transform.QueryMatrix()) {
+                path.Transform(m);
+                return path.IsVisible(pt);
+            }
         }
 
         public override void Drag(PointF oldPos, PointF newPos) {
