@@ -89,8 +89,9 @@ namespace Welsario.MultiVox.FilmMaker.Controllers
 
 		private void PrintOnDICOMPrinter(object sender, EventArgs args)
 		{
-			// Only the parent sheet of the first registered window is printed. WindowList must not
-			// be empty here, because nothing in this handler checks for that.
+			// Only the parent sheet of the first registered window is printed. Without registered
+			// windows there is no sheet to print, so nothing happens.
+			if (WindowList.Count == 0) return;
 			var sheetView = (WindowList[0] as ICommonControl).Parent as ISheetView;
 			if (sheetView != null)
 			{
