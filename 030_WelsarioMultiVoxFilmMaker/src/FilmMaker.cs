@@ -198,10 +198,10 @@ namespace Welsario.MultiVox.FilmMaker
 
 
 		/// <summary>
-		/// Sets every pixel of a three-float BGRF buffer to 255 in each channel; other formats
+		/// Sets every pixel of a three-float BGRF buffer to Scale (white) in each channel; other formats
 		/// throw.
 		/// </summary>
-		unsafe private static void WhiteBuffer(IImageBuffer buffer)
+		unsafe private void WhiteBuffer(IImageBuffer buffer)
 		{
 			if(buffer.Format != PixelFormat.BGRF)
 				throw new ArgumentException("only BGRF format supported");
@@ -209,13 +209,14 @@ namespace Welsario.MultiVox.FilmMaker
             int bitmapWidth = buffer.Width;
             int bitmapHeight = buffer.Height;
             int pitch = buffer.Pitch;
+            float white = Scale;
             for (int y = 0; y < bitmapHeight; ++y)
             {
                 // Rows are stepped by pitch, not by width, because rows may be padded.
                 float *ptr = (float*)(&bitmapBytes[y * pitch]);
                 for (int x = 0; x < bitmapWidth; ++x)
                 {
-                    *ptr = ptr[1] = ptr[2] = 255;
+                    *ptr = ptr[1] = ptr[2] = white;
                     ptr += 3;
                 }
             }
@@ -267,7 +268,7 @@ namespace Welsario.MultiVox.FilmMaker
                     if(!whiteElements)
                     	DrawFrameOutsideImage(im, _subBuffer, areaMatrix, blockTransform, rect, dy, 0);
 					else
-                        DrawFrameOutsideImage(im, _subBuffer, areaMatrix, blockTransform, rect, dy, 255);
+                        DrawFrameOutsideImage(im, _subBuffer, areaMatrix, blockTransform, rect, dy, Scale);
 					if (ShowOverlays)
 						DrawOverlays(el, _subBuffer, areaMatrix, blockTransform, rect, dy);
                 }
