@@ -813,7 +813,10 @@ namespace Welsario.MultiVox.FilmMaker.PrintController
       // The control counts pages from 1, while currentPage counts from 0.
       this.currentPage = (int)numericUpDown_Page.Value - 1;
       UpdatePageLabel();
-      BeginPregenerate();
+      if (CurrentPrinterMode != null)
+      {
+        BeginPregenerate();
+      }
     }
 
     void checkBox_PrintRealScaleSizeOnMainItems_CheckedChanged(object sender, EventArgs e)
