@@ -70,9 +70,9 @@ namespace Welsario.MultiVox.FilmMaker.SettingsTab
 				{
 				    foreach (Printer? m in comboBox_Model.Items)
 					{
-					    // Selecting a model raises comboBox_Model_SelectedIndexChanged, which
-					    // writes the model's Guid and a "DP: " name back into this printer and
-					    // rebuilds the printer list.
+					    // Selecting a model raises comboBox_Model_SelectedIndexChanged, which, when
+					    // the model differs from this printer's, writes the model's Guid and a "DP: "
+					    // name back into this printer and rebuilds the printer list.
 					    if (m.Value.Guid == value.ModelGuid)
 						{
 						    comboBox_Model.SelectedItem = m;
@@ -209,11 +209,13 @@ namespace Welsario.MultiVox.FilmMaker.SettingsTab
 		{
 			if (this.CurrentPrinter != null)
 			{
-			    if (this.CurrentModel != null)
+			    if (this.CurrentModel != null && this.CurrentPrinter.ModelGuid != this.CurrentModel.Value.Guid)
 			    {
+			        Welsario.MultiVox.Info.DicomPrinter p = this.CurrentPrinter;
 			        this.CurrentPrinter.ModelGuid = this.CurrentModel.Value.Guid;
 			        this.CurrentPrinter.Name = "DP: " + CurrentModel.Value.Name;
 			        this.UpdatePrintersCombo();
+			        this.CurrentPrinter = p;
 			    }
 			}
 		}
