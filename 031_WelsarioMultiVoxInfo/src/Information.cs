@@ -88,7 +88,7 @@ namespace Welsario.MultiVox.Info
 				int ageYears = Welsario.Framework.TypeExtensions.DateTimeHelper.DateDiff(Welsario.Framework.TypeExtensions.DateTimeHelper.DatePart.Year, birthDate, examDate);
 				// This is the total month difference minus the whole years. For example, ageYears
 				// 1 with a month difference of 15 gives "1y/3m".
-				int ageMonths = (examDate.Year - birthDate.Year) * 12 + examDate.Month - birthDate.Month - ageYears * 12;
+				int ageMonths = (examDate.Year - birthDate.Year) * 12 + examDate.Month - birthDate.Month - (examDate.Day < birthDate.Day ? 1 : 0) - ageYears * 12;
 
 				// Whole days are shown only when both years and months are zero.
 				if (ageYears == 0 && ageMonths == 0)
@@ -157,7 +157,7 @@ namespace Welsario.MultiVox.Info
 			// over.
 			return new Information()
 			{
-				Exam = Welsario.MultiVox.Info.Exam.Copy(info.Exam),
+				Exam = info.Exam == null ? null : Welsario.MultiVox.Info.Exam.Copy(info.Exam),
 				Patient = Welsario.MultiVox.Info.Patient.Copy(info.Patient),
 				IsFromDB = info.IsFromDB
 			};
