@@ -163,8 +163,8 @@ namespace Welsario.MultiVox.Info
 
 		public void Load(System.Xml.XmlElement e, StoreCollection collection)
 		{
-			// The fields are set directly, so no PropertyChanged is raised and Age is not
-			// recomputed.
+			// The fields are set directly, so no PropertyChanged is raised; Age is recomputed
+			// from the loaded birth date.
 			guid = new Guid(e.GetAttribute("Guid"));
 			lastName = e.GetAttribute("LastName");
 			middleName = e.GetAttribute("MiddleName");
@@ -177,6 +177,7 @@ namespace Welsario.MultiVox.Info
 				birthDate = DateTime.Parse(birthDateString, CultureInfo.InvariantCulture);
 			else
 				birthDate = null;
+			age = birthDate != null ? (int?)(int)(DateTime.Now.Subtract(birthDate.Value).TotalDays / 365) : null;
 			patientID = e.GetAttribute("PatientID");
 		}
 
