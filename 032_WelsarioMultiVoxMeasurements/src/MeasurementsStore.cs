@@ -22,12 +22,12 @@ namespace Welsario.MultiVox.Measurements
             List<ImageSeries> lst = new List<ImageSeries>();
             lst.AddRange(seriesArray);
             // Series given by the caller count toward the total along with each completely loaded
-            // series whose Guid matches an image.
+            // series whose Guid matches an image and is not already among them.
             foreach (Guid guid in measurement.Images)
             {
                 foreach (ImageSeries imageSeries in ImageSeriesList.Default)
                 {
-                    if (imageSeries.Guid == guid && imageSeries.Complete)
+                    if (imageSeries.Guid == guid && imageSeries.Complete && !lst.Exists(s => s.Guid == guid))
                     {
                         lst.Add(imageSeries);
                     }
