@@ -547,9 +547,10 @@ namespace Welsario.MultiVox.Measurements
                 {
                     // The first shape whose outline is hit is the one toggled, in collection
                     // order.
-                    if (mList.Contains(shape) && mList.Count > 1)
+                    if (mList.Contains(shape))
                     {
-                        mList.Remove(shape);
+                        if (mList.Count > 1)
+                            mList.Remove(shape);
                     }
                     else
                         this.mList.Add(shape);
