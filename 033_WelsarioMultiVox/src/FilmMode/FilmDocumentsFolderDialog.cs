@@ -124,6 +124,8 @@ namespace Welsario.MultiVox.FilmMode
 
         private void button_Delete_Click(object sender, EventArgs e)
         {
+            if (FilmDocument == null)
+                return;
             if (MessageBox.Show(Welsario.MultiVox.Mode2D.Properties.Resources.String_DeleteSelectedFilm, "MultiVox", MessageBoxButtons.YesNo, MessageBoxIcon.Question) == DialogResult.Yes)
             {
                 RisInstance.PrintFilmRis.DeleteFilm(FilmDocument.Guid);
@@ -142,6 +144,8 @@ namespace Welsario.MultiVox.FilmMode
 
         private void button_ChengeInfo_Click(object sender, EventArgs e)
         {
+            if (FilmDocument == null)
+                return;
             using (EditFilmDocumentDialog editFilmDocumentDialog = new EditFilmDocumentDialog(FilmDocument))
             {
                 if (editFilmDocumentDialog.ShowDialog(this) == DialogResult.OK)
