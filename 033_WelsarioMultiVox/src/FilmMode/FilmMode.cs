@@ -39,6 +39,8 @@ namespace Welsario.MultiVox.FilmMode
 
         private Welsario.MultiVox.Base.ViewModelArranger viewModelArranger;
 
+        private ModeInitParams seriesBrowserInitParams;
+
         public FilmMode(ModeInitParams initParams) : base(initParams)
         {
             // Makes the series control visible for this mode, keyed by the same name as the Mode
@@ -47,6 +49,7 @@ namespace Welsario.MultiVox.FilmMode
 
             Init();
 
+			seriesBrowserInitParams = initParams;
 			initParams.SeriesBrowserControl.SeriesActivate +=new EventHandler<SeriesEventArgs>(SeriesBrowserControl_SeriesActivate);
 
             // Attached before the sheet layout is set below, so any windows the layout creates
@@ -114,6 +117,8 @@ namespace Welsario.MultiVox.FilmMode
 
             modeControl.SheetView.WindowCreated -= new EventHandler<FrameViewEventArgs>(SheetView_WindowCreated);
             modeControl.SheetView.WindowClosed -= new EventHandler<FrameViewEventArgs>(SheetView_WindowClosed); 
+
+			seriesBrowserInitParams.SeriesBrowserControl.SeriesActivate -= new EventHandler<SeriesEventArgs>(SeriesBrowserControl_SeriesActivate);
 
 			ControllerList.Get<LayoutController>().Remove(modeControl.SheetView);
 			base.Dispose(disposing);
