@@ -60,6 +60,19 @@ namespace Welsario.MultiVox.FilmMode
 			CurrentFilm = FilmMakerContext.CurrentFilm;
 		}
 
+		protected override void Dispose(bool disposing)
+		{
+			if (disposing)
+			{
+				FilmMakerContext.CurrentFilmChanged -= new EventHandler(FilmMakerContext_CurrentFilmChanged);
+				if (currentFilm != null)
+				{
+					currentFilm.ParametersChanged -= new EventHandler(currentFilm_ParametersChanged);
+				}
+			}
+			base.Dispose(disposing);
+		}
+
 		protected override void OnSizeChanged(EventArgs e)
 		{
 			base.OnSizeChanged(e);
