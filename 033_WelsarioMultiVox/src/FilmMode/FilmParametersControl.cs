@@ -72,10 +72,12 @@ namespace Welsario.MultiVox.FilmMode
             new ControlAutoResizer(this, toolStrip1, groupBox_Printers, groupBox_Modes, panel_Buttons);
             // The combos are still empty here, so no printer or mode matches yet. They are
             // restored from saved settings by UpdatePrintersCombo at the end.
+            var savedIsLandscape = DICOMPrinterSettings.Instance.IsLandscape;
+            var savedGap = DICOMPrinterSettings.Instance.Gap;
             CurrentFilm = FilmMakerContext.CurrentFilm;
             // Setting these controls fires their change handlers, which push the saved orientation
             // and gap onto the current film and save the settings again.
-            checkBox_IsLandscape.Checked = DICOMPrinterSettings.Instance.IsLandscape;
+            checkBox_IsLandscape.Checked = savedIsLandscape;
             checkBox_UseAutoController.Checked = controller.FilmAutoDisplayController.Enabled;
             // This keeps the checkbox in step with changes made elsewhere. Its handler sets
             // Enabled back to the same value, and the loop ends because Checked raises no event
@@ -86,7 +88,7 @@ namespace Welsario.MultiVox.FilmMode
                                                                                controller.FilmAutoDisplayController.
                                                                                    Enabled;
                                                                        };
-            numericUpDown_Gap.Value = DICOMPrinterSettings.Instance.Gap;
+            numericUpDown_Gap.Value = savedGap;
             // Load, save and save-as need at least one available printer.
             loadFilmButton.Enabled =
                 toolStripButton_SaveFilm.Enabled =
