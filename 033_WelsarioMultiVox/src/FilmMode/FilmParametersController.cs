@@ -581,21 +581,25 @@ namespace Welsario.MultiVox.FilmMode
                 progress.Value += 1;
             }
             // The images of every referenced exam are loaded on a pool thread after the film is
-            // returned, so the film shows without waiting for them. Failures there are not caught.
+            // returned, so the film shows without waiting for them. Failures there are ignored.
             ThreadPool.QueueUserWorkItem( examsArray =>
 
                                               {
-                                                  foreach ( Guid examGuid in (Guid[])examsArray )
+                                                  try
                                                   {
-                                                      Exam exam = RisInstance.Ris.GetExam( examGuid );
-                                                      if ( exam != null )
+                                                      foreach ( Guid examGuid in (Guid[])examsArray )
                                                       {
-                                                          foreach ( Info.Image img in RisInstance.Connection.GetImagesForExam( exam ) )
+                                                          Exam exam = RisInstance.Ris.GetExam( examGuid );
+                                                          if ( exam != null )
                                                           {
-                                                              MultiVoxInstance.Multivox.LoadDBImages( img.Guid );
+                                                              foreach ( Info.Image img in RisInstance.Connection.GetImagesForExam( exam ) )
+                                                              {
+                                                                  MultiVoxInstance.Multivox.LoadDBImages( img.Guid );
+                                                              }
                                                           }
                                                       }
                                                   }
+                                                  catch { }
                                               }, examsList.ToArray() );
             return frameList.ToArray();
         }
