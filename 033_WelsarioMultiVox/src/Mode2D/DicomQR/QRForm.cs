@@ -161,6 +161,13 @@ namespace Welsario.MultiVox.Mode2D.DicomQR
         {
             this.tickTimer.Stop();
 
+            if (_quering)
+            {
+                // A query is still running, so the series query waits for a later tick.
+                this.tickTimer.Start();
+                return;
+            }
+
             if (this.dataGridView_Result.SelectedRows.Count > 0)
             {
                 DataGridViewRow selectedRow = this.dataGridView_Result.SelectedRows[0];
@@ -186,9 +193,9 @@ namespace Welsario.MultiVox.Mode2D.DicomQR
             // This polls every 10 ms until the endpoint's Timeout, in seconds, has passed.
             while (DateTime.Now.Subtract(start) < TimeSpan.FromSeconds(di.Timeout))
             {
-                // This pumps the message loop while waiting, so grid, timer and button events can
-                // re-enter and start another query. Each new call takes a fresh _queryID, and the
-                // earlier completion is then discarded.
+                // This pumps the message loop while waiting, so grid and timer events are still
+                // handled; the timer holds back a new series query until this one ends. Each new
+                // call takes a fresh _queryID, and an earlier completion is then discarded.
                 Application.DoEvents();
 
                 if (res.AsyncWaitHandle.WaitOne(10, false))
