@@ -25,14 +25,16 @@ namespace Welsario.MultiVox.Mode2D.DicomQR.Retrieve
 
         public void LoadInstance(string fileName)
         {
-            // Returns at once. Parse errors on the pool thread are not caught here, so a broken
-            // file fails outside this call.
+            // Returns at once. Parse errors on the pool thread are logged there, so a broken
+            // file is skipped.
             ThreadPool.QueueUserWorkItem(_BackgroundLoad, fileName);
         }
 
         private void _BackgroundLoad(object state)
         {
             var fileName = (string)state;
+            try
+            {
 
             // The read runs without content checks, and only the modules needed to match the
             // series are taken from it.
@@ -48,6 +50,11 @@ namespace Welsario.MultiVox.Mode2D.DicomQR.Retrieve
                 // The matching and adding happen on the main context because ImageSeriesList and
                 // the series are viewer state.
                 MultiVoxInstance.MainContext.Post(_LoadItem, new object[] { fileName, imageModule, seriesModule, sopCommon });
+            }
+            }
+            catch (Exception ex)
+            {
+                Log.WriteError(ex);
             }
         }
 
