@@ -139,6 +139,7 @@ namespace Welsario.MultiVox.Mode2D.FlowFilm.Controllers.FlowFilmEditor
         void FlowFilmMakerForm_FormClosed(object sender, FormClosedEventArgs e)
         {
             filmState.CurrentPageChanged -= filmState_CurrentPageChanged;
+            filmState.PagesChanged       -= filmState_PagesChanged;
         }
 
         void filmState_CurrentPageChanged(object sender, EventArgs e)
