@@ -34,13 +34,15 @@ namespace Welsario.MultiVox.Mode2D
             sheetView.WindowCreated += new EventHandler<FrameViewEventArgs>(SheetView_WindowCreated);
             sheetView.WindowClosed += new EventHandler<FrameViewEventArgs>(SheetView_WindowClosed);
 
-            // This subscribes to a shared static list. Nothing shown unsubscribes, so the handler
-            // keeps this mode reachable after it is disposed.
+            // This subscribes to a shared static list. Dispose unsubscribes, so the handler
+            // does not keep this mode reachable after it is disposed.
             ImageSeriesList.Default.SeriesRemoved += new EventHandler<SeriesEventArgs>(Default_SeriesRemoved);
         }
 
         protected override void Dispose(bool disposing)
         {
+            ImageSeriesList.Default.SeriesRemoved -= new EventHandler<SeriesEventArgs>(Default_SeriesRemoved);
+            InitParams.SeriesBrowserControl.ImagePerformedAction -= SeriesBrowserControl_ImagePerformedAction;
             // viewModelArranger is created in InitControllerList, so that method must have run
             // before Dispose.
             viewModelArranger.Dispose();
