@@ -372,6 +372,7 @@ namespace Welsario.MultiVox.Mode2D
          // The layout is rebuilt from item areas and assigned to the field directly, bypassing the
          // setter's item creation and removal.
          SetSheetLayout();
+         SortItems();
          newWindowItems.ForEach(window2 =>
             {
                if (window2!=window)
@@ -427,6 +428,7 @@ namespace Welsario.MultiVox.Mode2D
          newItem.Window.Active = true;
          SortItems();
          SetSheetLayout();
+         SortItems();
          foreach (Item item in items)
          {
             CloseItem(item);
