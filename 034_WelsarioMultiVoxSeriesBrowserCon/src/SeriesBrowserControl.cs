@@ -39,12 +39,27 @@ namespace Welsario.MultiVox.SeriesBrowserControl
                 // every series is re-added.
                 supressTabChange = true;
                 this.SelectTab(null, null, null);
+                List<Guid> blackSnapshot;
+                lock (blackSeriesList)
+                {
+                    blackSnapshot = new List<Guid>(blackSeriesList);
+                }
                 foreach (ImageSeries imageSeries in ImageSeriesList.Default)
                 {
                     // Series are removed while the old style is still set, because GetTab matches
                     // tabs by the current style and must find the tabs they were filed under. A
                     // tab page is removed when its last series leaves it.
                     Default_SeriesRemoved(this, new SeriesEventArgs(imageSeries));
+                }
+                lock (blackSeriesList)
+                {
+                    foreach (Guid blackGuid in blackSnapshot)
+                    {
+                        if (!blackSeriesList.Contains(blackGuid))
+                        {
+                            blackSeriesList.Add(blackGuid);
+                        }
+                    }
                 }
                 petse = value;
                 foreach (ImageSeries imageSeries in ImageSeriesList.Default)
@@ -97,6 +112,14 @@ namespace Welsario.MultiVox.SeriesBrowserControl
             // disposal.
             ImageSeriesList.Default.SeriesAdded -= new EventHandler<SeriesEventArgs>(Default_SeriesAdded);
             ImageSeriesList.Default.SeriesRemoved -= new EventHandler<SeriesEventArgs>(Default_SeriesRemoved);
+            MultiVoxInstance.CurrentExamGuidChanged -= new EventHandler(MultiVoxInstance_CurrentExamGuidChanged);
+            SerializableSettings<UISettings>.Instance.PatientExamTabStyleChanged -= new EventHandler(Instance_PatientExamTabStyleChanged);
+            foreach (ImageSeries imageSeries in ImageSeriesList.Default)
+            {
+                imageSeries.InfoExChanged -= new EventHandler(Series_InfoExChanged);
+            }
+            currentExamTimer.Stop();
+            currentExamTimer.Dispose();
         }
 
         private void Instance_PatientExamTabStyleChanged(object sender, EventArgs e)
