@@ -47,6 +47,7 @@ namespace Welsario.MultiVox.SeriesBrowserControl
         static Brush thumbnailFontBrush;
         bool __invalidateNeeded;
         Image frame;
+        ImageSeries series;
         string thumbnailShortText;
         string thumbnailFullText;
 
@@ -125,7 +126,7 @@ namespace Welsario.MultiVox.SeriesBrowserControl
 
         public ImageSeries Series
         {
-            get { return frame.Series; }
+            get { return series; }
         }
 
         public event EventHandler ActiveChanged
@@ -192,6 +193,7 @@ namespace Welsario.MultiVox.SeriesBrowserControl
             destSize = size;
 
             this.frame = frame;
+            this.series = frame.Series;
 
             // The tile only listens while the series is incomplete. Series_CompleteChanged removes
             // the handler once the series reports Complete.
@@ -278,7 +280,7 @@ namespace Welsario.MultiVox.SeriesBrowserControl
         {
             // If the frame being shown is removed, the tile falls back to the first frame still in
             // the series.
-            if (base.Image == e.Image)
+            if (base.Image == e.Image && this.Series.Count > 0)
                 base.Image = this.Series[0];
         }
 
@@ -332,11 +334,11 @@ namespace Welsario.MultiVox.SeriesBrowserControl
             // and keep calling into it.
             if (frame != null)
             {
-                frame.Series.FrameAdded -= SeriesCountChanged;
-                frame.Series.FrameRemoved -= SeriesCountChanged;
-                frame.Series.SeriesDbInfoChanged -= Series_SeriesDbInfoChanged;
-                frame.Series.FrameRemoved -= Series_FrameRemoved;
-                frame.Series.CompleteChanged -= Series_CompleteChanged;
+                series.FrameAdded -= SeriesCountChanged;
+                series.FrameRemoved -= SeriesCountChanged;
+                series.SeriesDbInfoChanged -= Series_SeriesDbInfoChanged;
+                series.FrameRemoved -= Series_FrameRemoved;
+                series.CompleteChanged -= Series_CompleteChanged;
 
                 Welsario.Framework.SerializableSettings<LocalSettings>.Instance.ThumbnailsFontColorChanged -= Instance_ThumbnailsFontColorChanged;
                 Welsario.Framework.SerializableSettings<Welsario.MultiVox.Configuration.LocalSettings>.Instance.PreviewImageSizeChanged -= Instance_PreviewImageSizeChanged;
@@ -361,7 +363,7 @@ namespace Welsario.MultiVox.SeriesBrowserControl
             // The handler removes itself at the first Complete notification, so it fires at most
             // once after loading finishes.
             if (((ImageSeries)sender).Complete)
-                frame.Series.CompleteChanged -= Series_CompleteChanged;
+                series.CompleteChanged -= Series_CompleteChanged;
         }
 
         protected override void OnMouseDown(MouseEventArgs e)
@@ -399,7 +401,7 @@ namespace Welsario.MultiVox.SeriesBrowserControl
 
 
             // An empty KeySeries attribute means the series is not a key series.
-            if (showSeriesKey && frame.Series.SeriesDbInfo != null && frame.Series.SeriesDbInfo.GetAttribute("KeySeries") != string.Empty)
+            if (showSeriesKey && Series.SeriesDbInfo != null && Series.SeriesDbInfo.GetAttribute("KeySeries") != string.Empty)
             {
                 
                 // The key icon is centred. For a 128 px tile and a 16 px icon, it is drawn at (56,
@@ -408,7 +410,7 @@ namespace Welsario.MultiVox.SeriesBrowserControl
             }
 
 
-            if (frame.Series.SeriesDbInfo != null && frame.Series.SeriesDbInfo.GetAttribute("NotSavedImage") == "True")
+            if (Series.SeriesDbInfo != null && Series.SeriesDbInfo.GetAttribute("NotSavedImage") == "True")
             {
                 pe.Graphics.DrawImage(exclamationImage, new PointF(4, 4));
             }
@@ -427,15 +429,15 @@ namespace Welsario.MultiVox.SeriesBrowserControl
                 // text, because a white shadow would not stand out there.
                 if (SerializableSettings<Welsario.Imaging.LocalSettings>.Instance.UseGrayscalePalette)
                 {
-                    SizeF sizeF = pe.Graphics.MeasureString(Frame.Series.Count.ToString(), SystemFonts.CaptionFont, PointF.Empty, framesCountStringFormat);
+                    SizeF sizeF = pe.Graphics.MeasureString(Series.Count.ToString(), SystemFonts.CaptionFont, PointF.Empty, framesCountStringFormat);
 
                     pe.Graphics.FillRectangle(Brushes.Black, rectS.Right - sizeF.Width, rectS.Bottom - sizeF.Height, sizeF.Width, sizeF.Height);
-                    pe.Graphics.DrawString(Frame.Series.Count.ToString(), SystemFonts.CaptionFont, Brushes.White, rectS, framesCountStringFormat);
+                    pe.Graphics.DrawString(Series.Count.ToString(), SystemFonts.CaptionFont, Brushes.White, rectS, framesCountStringFormat);
                 }
                 else
                 {                    
-                    pe.Graphics.DrawString(Frame.Series.Count.ToString(), thumbnailFont, backThumbBrush, rectS, framesCountStringFormat);
-                    pe.Graphics.DrawString(Frame.Series.Count.ToString(), thumbnailFont, thumbnailFontBrush, rectW, framesCountStringFormat);
+                    pe.Graphics.DrawString(Series.Count.ToString(), thumbnailFont, backThumbBrush, rectS, framesCountStringFormat);
+                    pe.Graphics.DrawString(Series.Count.ToString(), thumbnailFont, thumbnailFontBrush, rectW, framesCountStringFormat);
                 }
             }
         }
