@@ -225,6 +225,9 @@ namespace Welsario.MultiVox.SeriesBrowserControl
                 }
             if (freeLabel == null)
                 freeLabel = new Label();
+            // A freed placeholder keeps the font and alignment ClearValues gave it.
+            freeLabel.Font = null;
+            freeLabel.TextAlign = ContentAlignment.TopLeft;
             s_LabelCache[freeLabel] = true;
             return freeLabel;
         }
@@ -269,8 +272,13 @@ namespace Welsario.MultiVox.SeriesBrowserControl
 
         private void ClearValues()
         {
-            foreach (var control in flowPanel.Controls)
-                (control as Control).Click -= c_Click;
+            foreach (Control control in flowPanel.Controls)
+            {
+                var cachedLabel = control as Label;
+                if (cachedLabel != null && s_LabelCache.ContainsKey(cachedLabel))
+                    s_LabelCache[cachedLabel] = false;
+                control.Click -= c_Click;
+            }
             flowPanel.Controls.Clear();
             flowPanel.Controls.Add(MakeCommonLabel(Properties.Resources.String_SelectSeries));
 
