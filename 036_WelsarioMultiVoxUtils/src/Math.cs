@@ -84,7 +84,7 @@ namespace Welsario.MultiVox.Utils
         {
             PointF[] pfs = curve.ToArray();
             PointF[] pfs2 = new PointF[pfs.Length];
-            pfs2[0].X = 0;
+            pfs2[0].X = pfs[0].X;
             pfs2[0].Y = c;
 
             for (int i = 1; i < pfs.Length; i++)
