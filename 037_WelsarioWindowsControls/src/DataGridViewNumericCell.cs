@@ -23,9 +23,21 @@ namespace Welsario.Windows.Controls
 			edit.Minimum = numericColumn.CellValueMinimum;
 			edit.Maximum = numericColumn.CellValueMaximum;
 			edit.Increment = numericColumn.CellValueIncrement;
-			// A value that is not a decimal, including null or DBNull, starts at 0, and is then
+			// A value that is not a number, including null or DBNull, starts at 0, and is then
 			// clamped so the Value setter does not throw.
-			decimal value = Value is decimal ? (decimal) Value : 0;
+			decimal value = 0;
+			object cellValue = Value;
+			if (cellValue is decimal || cellValue is int || cellValue is long || cellValue is short ||
+				cellValue is byte || cellValue is double || cellValue is float)
+			{
+				try
+				{
+					value = Convert.ToDecimal(cellValue);
+				}
+				catch (OverflowException)
+				{
+				}
+			}
 			if (value < edit.Minimum)
 			{
 				value = edit.Minimum;
