@@ -91,8 +91,18 @@ namespace Welsario.Windows.Controls
 
 		public bool EditingControlWantsInputKey(Keys keyData, bool dataGridViewWantsInputKey)
 		{
-			// The grid's own preference is ignored; the decision rests on NumericUpDown's key
-			// handling.
+			// The grid's own preference is ignored; caret and stepping keys stay with the control,
+			// and other keys rest on NumericUpDown's key handling.
+			switch (keyData & Keys.KeyCode)
+			{
+				case Keys.Up:
+				case Keys.Down:
+				case Keys.Left:
+				case Keys.Right:
+				case Keys.Home:
+				case Keys.End:
+					return true;
+			}
 			return IsInputKey(keyData);
 		}
 
