@@ -38,6 +38,7 @@ namespace Welsario.Windows.Controls.LinesArrange
 			foreach (ILine line in view.Lines)
 			{
 				int colWidth = MARGIN;
+				IStateView lastStateView = null;
 				foreach (ILineItem lineItem in line.LineItems)
 				{
 					if (headerWidth != 0)
@@ -56,7 +57,10 @@ namespace Welsario.Windows.Controls.LinesArrange
 
 					colWidth += stateView.Control.Width + MARGIN;
 					disposables.Add(stateView);
+					lastStateView = stateView;
 				}
+				if (lastStateView != null)
+					lastStateView.Control.Anchor |= AnchorStyles.Right;
 				colHeight += ROWHEIGHT + MARGIN;
 			}
 
@@ -82,7 +86,7 @@ namespace Welsario.Windows.Controls.LinesArrange
 			// goes above the row's top.
 			int controlY = y + (ROWHEIGHT - controlHeight) / 2;
 			stateView.Control.Location = new Point(x, controlY);
-			stateView.Control.Anchor = AnchorStyles.Left | AnchorStyles.Right | AnchorStyles.Top;
+			stateView.Control.Anchor = AnchorStyles.Left | AnchorStyles.Top;
 			control.Controls.Add(stateView.Control);
 		}
 
