@@ -41,10 +41,15 @@ namespace Welsario.Windows.Controls.LinesArrange.StateViews
             // The spinner handler is detached while writing, so the value pushed from the state is
             // not written back into it.
             _numericUpDown.ValueChanged -= numericUpDown_ValueChanged;
-            // Throws if the state value lies outside Minimum..Maximum, because NumericUpDown
-            // rejects out-of-range values.
-            _numericUpDown.Value = (decimal)_state.Item;
-            _numericUpDown.ValueChanged += numericUpDown_ValueChanged;
+            try
+            {
+                // Clamped to Minimum..Maximum, because NumericUpDown rejects out-of-range values.
+                _numericUpDown.Value = Math.Max(_numericUpDown.Minimum, Math.Min(_numericUpDown.Maximum, (decimal)_state.Item));
+            }
+            finally
+            {
+                _numericUpDown.ValueChanged += numericUpDown_ValueChanged;
+            }
         }
 
         public Control Control
