@@ -149,6 +149,7 @@ namespace Welsario.Windows.Controls
     }
 
     private ArrayList m_List = new ArrayList();
+    private bool m_Processing;
 
     public IEnumerator GetEnumerator() { return m_List.GetEnumerator(); } 
  
@@ -168,6 +169,8 @@ namespace Welsario.Windows.Controls
     /// <param name="button">Интерфейс инициатора события</param>
     private void ButtonProcess(IRadioButton button)
     {
+      if (m_Processing)
+        return;
       bool check = false;
       foreach (IRadioButton item in m_List)
         if (button != item && item.Checked)
@@ -178,11 +181,19 @@ namespace Welsario.Windows.Controls
 
       if (check)
       {
-        // Unchecking other buttons raises their CheckedChanged, which re-enters this method. Each
-        // nested call finds this button checked and so unchecks nothing further.
-        foreach (IRadioButton item in m_List)
-          if (button != item && item.Checked)
-            item.Checked = false;
+        // Unchecking other buttons raises their CheckedChanged, which re-enters this method. Nested
+        // calls return at once while m_Processing is set.
+        m_Processing = true;
+        try
+        {
+          foreach (IRadioButton item in m_List)
+            if (button != item && item.Checked)
+              item.Checked = false;
+        }
+        finally
+        {
+          m_Processing = false;
+        }
         OnRadioChanged(new RadioChangedEventArgs(button));
       }
       else
