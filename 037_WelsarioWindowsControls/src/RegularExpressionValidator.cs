@@ -45,13 +45,13 @@ namespace Welsario.Windows.Controls
         [DefaultValue(null)]
         public virtual string GetValidationExpression(Control control)
         {
-            // Stored patterns are wrapped as "^" + value + "$". Trimming one character from each
-            // end returns the text the caller set. For example, a stored "^\d+$" comes back as
-            // "\d+".
+            // Stored patterns are wrapped as "^(?:" + value + ")$". Trimming four characters from the
+            // start and two from the end returns the text the caller set. For example, a stored
+            // "^(?:\d+)$" comes back as "\d+".
             if (m_ValidationExpressions.ContainsKey(control))
             {
                 string s = m_ValidationExpressions[control].ToString();
-                return s.Substring(1, s.Length-2);
+                return s.Substring(4, s.Length-6);
             }
             return null;
         }
@@ -71,9 +71,9 @@ namespace Welsario.Windows.Controls
                 if (!m_ValidationExpressions.ContainsKey(control))
                     m_ValidationExpressions.Add(control, null);
                 // Anchoring makes the whole text match rather than a substring. An alternation
-                // such as "a|b" still binds to only one anchor, because no group wraps the
+                // such as "a|b" binds to both anchors, because a group wraps the
                 // pattern. An invalid pattern throws here.
-                m_ValidationExpressions[control] = new Regex("^" + value + "$");  // doomed to be better text correspondence
+                m_ValidationExpressions[control] = new Regex("^(?:" + value + ")$");  // doomed to be better text correspondence
             }
             else
             {
