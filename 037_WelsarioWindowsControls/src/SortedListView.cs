@@ -214,17 +214,21 @@ namespace Welsario.Windows.Controls
 						ColumnWidthChanged -= new ColumnWidthChangedEventHandler(SortedListView_ColumnWidthChanged);
 
 						this.BeginUpdate();
+						try
+						{
+							// Integer arithmetic, multiplied before dividing: 100 * 300 / 400 = 75. If
+							// no column change has happened yet, m_InitColumnWidths is empty and the
+							// loop does not run.
+							for (int i = 0, count = m_InitClientWidth > 0 ? Math.Min(m_InitColumnWidths.Count, Columns.Count) : 0; i < count; i++)
+								Columns[i].Width = m_InitColumnWidths[i] * m_ClientWidth / m_InitClientWidth;
+						}
+						finally
+						{
+							EndUpdate();
 
-						// Integer arithmetic, multiplied before dividing: 100 * 300 / 400 = 75. If
-						// no column change has happened yet, m_InitColumnWidths is empty and the
-						// loop does not run.
-						for (int i = 0, count = Math.Min(m_InitColumnWidths.Count, Columns.Count); i < count; i++)
-							Columns[i].Width = m_InitColumnWidths[i] * m_ClientWidth / m_InitClientWidth;
-
-						EndUpdate();
-
-						// Catch ColumnWidthChanged...
-						ColumnWidthChanged += new ColumnWidthChangedEventHandler(SortedListView_ColumnWidthChanged);
+							// Catch ColumnWidthChanged...
+							ColumnWidthChanged += new ColumnWidthChangedEventHandler(SortedListView_ColumnWidthChanged);
+						}
 					}
 				}
 			}
