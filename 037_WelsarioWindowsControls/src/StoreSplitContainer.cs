@@ -124,6 +124,7 @@ namespace Welsario.Windows.Controls
                         catch
                         {
                         }
+                        UpdateTimer.Tick -= UpdateTimer_Tick;
                         UpdateTimer.Tick += UpdateTimer_Tick;
 
                     }
@@ -131,6 +132,7 @@ namespace Welsario.Windows.Controls
                 else
                 {
                     // No saved size yet, so start saving at once.
+                    UpdateTimer.Tick -= UpdateTimer_Tick;
                     UpdateTimer.Tick += UpdateTimer_Tick;
                 }
             }
