@@ -112,6 +112,7 @@ namespace Welsario.Windows.Controls
                     control.Validated -= new EventHandler(control_Validated);
                     control.EnabledChanged -= new EventHandler(control_EnabledChanged);
                     m_Errors.Remove(control);
+                    base.SetError(control, null);
                 }
             }
         }
