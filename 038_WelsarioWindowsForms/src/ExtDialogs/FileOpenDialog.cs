@@ -7,31 +7,27 @@ namespace Welsario.Windows.Forms.ExtDialogs
     #region Read-only structure declarations
 #pragma warning disable 169, 649
     /// <summary>
-    /// Fixed offsets assume 32-bit pointers; on a 64-bit process the IntPtr would overlap the
-    /// fields after it.
+    /// Sequential layout with pointer-sized slots, so the fields line up for both 32-bit and
+    /// 64-bit processes.
     /// </summary>
-    [StructLayout(LayoutKind.Explicit)]
+    [StructLayout(LayoutKind.Sequential)]
     struct NMHDR
     {
-        [FieldOffset(0x00)]
         public IntPtr hWndFrom;
-        [FieldOffset(0x04)]
-        public UInt16 idFrom;
-        [FieldOffset(0x08)]
-        public UInt16 code;
+        private UIntPtr idFromValue;
+        private UInt32 codeValue;
+        public UInt16 idFrom { get { return unchecked((UInt16)idFromValue.ToUInt64()); } }
+        public UInt16 code { get { return unchecked((UInt16)codeValue); } }
     }
 
-    [StructLayout(LayoutKind.Explicit)]
+    [StructLayout(LayoutKind.Sequential)]
     struct OfNotify
     {
-        [FieldOffset(0x00)]
         public NMHDR hdr;
         /// <summary>
-        /// Offset 0x0c follows the 12-byte header, so this also holds only for 32-bit layout.
+        /// Follows the pointer-aligned header, so its position matches the native layout for either pointer size.
         /// </summary>
-        [FieldOffset(0x0c)]
         public IntPtr Ofn;
-        [FieldOffset(0x10)]
         public IntPtr ipFile;
     }
 #pragma warning restore 169, 649
