@@ -36,7 +36,7 @@ namespace Welsario.Windows.Forms.ExtDialogs
     /// Must stay referenced from managed code while the dialog is open, or the delegate can be
     /// collected during a native callback.
     /// </summary>
-    delegate IntPtr OfnHookProc(IntPtr hWnd, UInt16 msg, Int32 wParam, Int32 lParam);
+    delegate IntPtr OfnHookProc(IntPtr hWnd, UInt16 msg, IntPtr wParam, IntPtr lParam);
 
     /// <summary>
     /// Sequential layout with field order fixed by the native structure; lStructSize must be set to

@@ -104,6 +104,11 @@ namespace Welsario.Windows.Forms.ExtDialogs
             set
             {
                 this.mFileName = value;
+                string name = value ?? "";
+                if (name.Length >= _MAX_PATH)
+                    name = name.Substring(0, _MAX_PATH - 1);
+                byte[] nameBytes = new UnicodeEncoding().GetBytes(name + "\0");
+                Marshal.Copy(nameBytes, 0, this._fileNameBuffer, nameBytes.Length);
             }
         }
         public string[] MFileNames
@@ -225,7 +230,7 @@ namespace Welsario.Windows.Forms.ExtDialogs
                     // With multiselect the buffer holds the directory followed by null-separated
                     // names and ends with an empty string. nFileOffset counts characters, so
                     // offset 12 means 24 bytes in.
-                    IntPtr pointer = new IntPtr(_fileNameBuffer.ToInt32() + (_ofn.nFileOffset * 2));
+                    IntPtr pointer = new IntPtr(_fileNameBuffer.ToInt64() + (_ofn.nFileOffset * 2));
                     string location = Marshal.PtrToStringUni(_ofn.lpstrFile);
                     while (true)
                     {
@@ -239,7 +244,7 @@ namespace Welsario.Windows.Forms.ExtDialogs
                             myList.Add(fileName);
                             // This skips the name plus its terminator: a 5-character name moves
                             // the pointer 5 * 2 + 2 = 12 bytes.
-                            pointer = new IntPtr(pointer.ToInt32() + (fileName.Length * 2) + 2);
+                            pointer = new IntPtr(pointer.ToInt64() + (fileName.Length * 2) + 2);
                         }
                     }
                     this.mFileNames = (string[])myList.ToArray();
@@ -272,7 +277,7 @@ namespace Welsario.Windows.Forms.ExtDialogs
         /// which is why GetParent is used throughout. Every path returns zero so the default
         /// processing continues.
         /// </summary>
-        private IntPtr MyHookProc(IntPtr hWnd, UInt16 msg, int wParam, int lParam)
+        private IntPtr MyHookProc(IntPtr hWnd, UInt16 msg, IntPtr wParam, IntPtr lParam)
         {
             const UInt16 WM_INITDIALOG = 0x110;
             const UInt16 WM_SIZE = 0x5;
@@ -294,7 +299,7 @@ namespace Welsario.Windows.Forms.ExtDialogs
                     NativeMethods.SetParent(this._userControl.Handle, hParent);
                     RECT rc = new RECT();
                     NativeMethods.GetClientRect(hParent, ref rc);
-                    NativeMethods.MoveWindow(hParent, rc.left, rc.right, 800, (rc.bottom - rc.top) + 32, true);
+                    NativeMethods.MoveWindow(hParent, rc.left, rc.top, 800, (rc.bottom - rc.top) + 32, true);
                     return IntPtr.Zero;
 
                 case WM_SIZE:
@@ -303,7 +308,7 @@ namespace Welsario.Windows.Forms.ExtDialogs
                 
                 case WM_NOTIFY:
                     {
-                        IntPtr pointerOF = new IntPtr(lParam);
+                        IntPtr pointerOF = lParam;
                         OfNotify ofn;
                         // CDN codes are negative numbers; the constants above are their low 16
                         // bits, to match the 16-bit hdr.code.
@@ -322,7 +327,7 @@ namespace Welsario.Windows.Forms.ExtDialogs
                                     NativeMethods.SendMessage(hWndR4, CDM_GETFILEPATH, (uint)_MAX_PATH, sb4);
                                     string FilePath4 = sb4.ToString();
                                     UnicodeEncoding encoding4 = new UnicodeEncoding();
-                                    byte[] cbuffer4 = encoding4.GetBytes(FilePath4);
+                                    byte[] cbuffer4 = encoding4.GetBytes(FilePath4 + "\0");
                                     // The live selection is written into the name buffer so that
                                     // FileName and SelectedPath follow it while the dialog is
                                     // open.
