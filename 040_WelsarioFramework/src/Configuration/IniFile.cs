@@ -170,7 +170,7 @@ namespace Welsario.Framework.Configuration
             {
                 return DateTime.Parse(
                     value,
-                    cultureInfo == null ? (IFormatProvider)NumberFormatInfo.InvariantInfo : new CultureInfo(cultureInfo));
+                    cultureInfo == null ? (IFormatProvider)DateTimeFormatInfo.InvariantInfo : new CultureInfo(cultureInfo));
             }
             catch
             {
@@ -241,7 +241,7 @@ namespace Welsario.Framework.Configuration
         {
             // Same culture choice as ReadDateTime, so a value written with a culture reads back
             // with that culture.
-            IFormatProvider dateFormatter = cultureInfo == null ? (IFormatProvider)NumberFormatInfo.InvariantInfo : new CultureInfo(cultureInfo);
+            IFormatProvider dateFormatter = cultureInfo == null ? (IFormatProvider)DateTimeFormatInfo.InvariantInfo : new CultureInfo(cultureInfo);
             return format == null
                 ? Write(sectionName, keyName, keyValue.ToString(dateFormatter))
                 : Write(sectionName, keyName, keyValue.ToString(format, dateFormatter));
