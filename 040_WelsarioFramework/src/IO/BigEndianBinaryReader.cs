@@ -79,7 +79,7 @@ namespace Welsario.Framework.IO
 
 		public override int PeekChar()
 		{
-			return BitConverter.ToChar(BitConverterEx.GetBytes((char) base.PeekChar(), false), 0);
+			return base.PeekChar();
 		}
 
 		/// <summary>
