@@ -34,9 +34,9 @@ namespace Welsario.Framework.Notifications
         return;
       Action<TF> a;
       // The per-property handler runs first, then the common handler. A null or empty PropertyName
-      // matches no per-property handler, because SortedList rejects a null key lookup and no
+      // matches no per-property handler, because a null name is not looked up and no
       // handler is stored under "".
-      if (_actions.TryGetValue(e.PropertyName, out a))
+      if (e.PropertyName != null && _actions.TryGetValue(e.PropertyName, out a))
         a((TF)sender);
       if (_commonAction != null)
         _commonAction((TF)sender);
