@@ -55,12 +55,12 @@ namespace Welsario.Framework.States.PropertiesBinders
 
 		void settings_SettingChanging(object sender, SettingChangingEventArgs e)
 			{
-			if(e.SettingKey == propertyName)
+			if(e.SettingName == propertyName)
 				{
 				// The handler is unhooked so reselecting does not write the setting again.
 				state.ItemChanged -= state_ItemChanged;
 				foreach (var obj in state.Items)
-					if(obj.Safe(toStringConvert) == (string)settings[propertyName])
+					if(obj.Safe(toStringConvert) == (string)e.NewValue)
 						state.Item = obj;
 				state.ItemChanged += state_ItemChanged;
 				}
