@@ -54,6 +54,8 @@ namespace Welsario.Framework.States
 				addHandler(tDelegate);
 				if (ItemChanged != null)
 					ItemChanged(this, EventArgs.Empty);
+				if (ValueChanged != null)
+					ValueChanged(this, EventArgs.Empty);
 				// The old value is read before the set and the new one is read back afterwards.
 				// Any value adjusted by the source shows as stored.
 				if (ItemChangedEx != null)
