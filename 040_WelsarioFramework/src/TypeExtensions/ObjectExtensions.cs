@@ -16,10 +16,9 @@ namespace Welsario.Framework.TypeExtensions
 			if (prop == null)
 				throw new ArgumentException(string.Format("Класс '{0}' не содержит публичного свойства '{1}' заданного параметром.", _this.GetType(), propertyName), "propertyName");
 
-			// Accepts exact type or subclass; for interface TR the property type must also
-			// implement it.
-			if (prop.PropertyType != typeof(TR) && !prop.PropertyType.IsSubclassOf(typeof(TR))
-				|| (typeof(TR).IsInterface && !prop.PropertyType.GetInterfaces().Contains(typeof(TR))))
+			// Accepts exact type, subclass, or an interface the property type is or
+			// implements.
+			if (!typeof(TR).IsAssignableFrom(prop.PropertyType))
 				throw new ArgumentException(string.Format("Заданное параметром публичное свойство '{1}' класса '{0}' имеет тип '{2}' отлисный от заданного '{3}' и не может быть приведено к нему.", _this.GetType(), propertyName, prop.PropertyType, typeof(TR)), "propertyName");
 
 			// Non-public getters are not returned here, so a public property with a private getter
