@@ -59,9 +59,8 @@ namespace Welsario.Framework.TypeExtensions
 			for (int i = 0; i <= n - 1; ++i)
 			{
 				start = maxLen * i;
-				// Because of the -1, a single trailing character left past a slice boundary yields
-				// "" rather than that character.
-				if (start >= s.Length - 1)
+				// A slice starting at or past the end of the text is empty.
+				if (start >= s.Length)
 					partsText[i] = "";
 				else
 					if ((i != n - 1) && (start + maxLen <= s.Length - 1))
