@@ -31,6 +31,8 @@ namespace Welsario.Framework.XmlDumpExtension
       Action<object, XElement, int, List<object>> AddXElement = null;
       AddXElement = (obj, root, depth, objList) =>
       {
+        if (obj == null)
+          return;
         var t = obj.GetType();
 # region element
         // Value types and strings become "value" or "object" leaf elements containing their
@@ -85,7 +87,7 @@ namespace Welsario.Framework.XmlDumpExtension
         foreach (var p in pi)
         {
           //свойства с дополнительными теоржественными арумантами не трогаем
-          if (p.GetGetMethod().GetParameters().Length != 0)
+          if (p.GetGetMethod() == null || p.GetGetMethod().GetParameters().Length != 0)
             continue;
           //объявление и значение свойства
           #region property
