@@ -220,6 +220,8 @@ namespace Welsario.MultiVox.BaseControllers
 			}
 			startLoadingTime = DateTime.Now;
 			__started = true;
+			imageSeries = null;
+			__appending = false;
 
 			binaryBoxes.Clear();
 
