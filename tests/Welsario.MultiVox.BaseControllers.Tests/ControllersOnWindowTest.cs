@@ -196,5 +196,38 @@ namespace Welsario.MultiVox.BaseControllers.Tests
 				controller.Dispose();
 			});
 		}
+
+		/// <summary>
+		/// The XA motion map of a triangle reaching past the left edge covers the whole visible
+		/// part, not the triangle its vertices would give when clamped to the image one by one.
+		/// </summary>
+		[Test]
+		public void XAMotionMapFillsTheVisiblePartOfATrianglePartlyOutside()
+		{
+			var triangle = new[] { new PointF(-10, 0), new PointF(10, 0), new PointF(10, 20) };
+			var math = new XAMath(new[] { new Welsario.Framework.Tuple<PointF[], PointF[]>(triangle, triangle) });
+			using (var xMap = new ImageBuffer(10, 10, PixelFormat.YF))
+			using (var yMap = new ImageBuffer(10, 10, PixelFormat.YF))
+			{
+				xMap.Initialize(0);
+				yMap.Initialize(0);
+				math.FillMap(xMap, yMap);
+				var mapped = yMap.GetValues(new[] { new Point(0, 5), new Point(2, 8) }, ColorComponent.Y);
+				Assert.AreEqual(5f, mapped[0], 1e-3);
+				Assert.AreEqual(8f, mapped[1], 1e-3);
+			}
+		}
+
+		/// <summary>
+		/// A disposed XA controller no longer answers a change of the XA settings.
+		/// </summary>
+		[Test]
+		public void DisposedXAControllerIgnoresXASettingChanges()
+		{
+			var controller = new XAController(null);
+			((IDisposable)controller).Dispose();
+			var settings = Welsario.Framework.SerializableSettings<XASettings>.Instance;
+			Assert.DoesNotThrow(() => settings.UseThreshold = settings.UseThreshold);
+		}
 	}
 }
