@@ -51,5 +51,18 @@ namespace Welsario.MultiVox.Measurements.Tests
             Assert.IsNull(shape.RatioValue);
             Assert.IsNull(Result(shape));
         }
+
+        [Test]
+        public void TwoLinesAreNotJoinedInOutline()
+        {
+            // Vertical lines at x=10 and x=30 across a 40x40 area; (20,20) lies between them
+            var shape = new VLinesShape { BasePoint = new PointF(10, 0), BaseVector = new Vector(1, 0) };
+            shape.SetSecondLinePoint(new PointF(30, 0));
+            var bounds = new RectangleF(0, 0, 40, 40);
+            Assert.IsTrue(shape.Contains(new PointF(10, 20), new Matrix2D(), bounds));
+            Assert.IsFalse(shape.Contains(new PointF(20, 20), new Matrix2D(), bounds));
+            // Near a line, between the two, a drag still moves both
+            Assert.IsTrue(shape.InteriorContains(new PointF(12, 20), new Matrix2D(), bounds));
+        }
     }
 }

@@ -26,5 +26,33 @@ namespace Welsario.MultiVox.Measurements.Tests
             Assert.AreEqual("P1", q.PatientID);
             Assert.AreEqual(p.BirthDate.Value.ToString(), q.BirthDate.Value.ToString());
         }
+
+        [Test]
+        public void ExamAgeCountsOnlyWholeMonths()
+        {
+            var info = new Information { Patient = new Patient { BirthDate = new DateTime(2020, 5, 10) }, Exam = new Exam() };
+            info.Exam.Time = new DateTime(2021, 5, 5);
+            Assert.AreEqual("0y/11m", info.ExamPatientAgeString);
+            info.Exam.Time = new DateTime(2020, 6, 5);
+            Assert.AreEqual("26d", info.ExamPatientAgeString);
+        }
+
+        [Test]
+        public void SeriesGivenAndLoadedCountsOnce()
+        {
+            var series = new Welsario.Imaging.ImageSeries();
+            var header = new XmlDocument();
+            header.LoadXml("<Measurements/>");
+            var m = new Measurement { Images = new[] { series.Guid }, Header = header };
+            Welsario.Imaging.ImageSeriesList.Default.Add(series);
+            try
+            {
+                Assert.DoesNotThrow(() => MeasurementsStore.LoadMeasurements(m, new[] { series }));
+            }
+            finally
+            {
+                Welsario.Imaging.ImageSeriesList.Default.Remove(series);
+            }
+        }
     }
 }
