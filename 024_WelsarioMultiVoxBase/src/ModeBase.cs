@@ -425,6 +425,8 @@ namespace Welsario.MultiVox.Base
         protected virtual void Dispose(bool disposing)
         {
             Welsario.Imaging.ImageSeriesList.Default.SeriesRemoved -= Default_SeriesRemoved;
+            if (InitParams.SeriesBrowserControl != null)
+                InitParams.SeriesBrowserControl.SeriesActivate -= SeriesBrowserControl_SeriesActivate;
             foreach (Welsario.Imaging.Base.IController controller in this.ControllerList)
                 controller.Dispose();
             UserControl.Dispose();
