@@ -50,6 +50,8 @@ namespace Welsario.MultiVox.Mode2D
 
         protected override void Dispose(bool disposing)
         {
+            ImageSeriesList.Default.SeriesRemoved -= Default_SeriesRemoved;
+            InitParams.SeriesBrowserControl.ImagePerformedAction -= SeriesBrowserControl_ImagePerformedAction;
             // The arranger is created in InitControllerList, so that method must have run before
             // this mode is disposed.
             viewModelArranger.Dispose();
