@@ -169,5 +169,23 @@ namespace Welsario.MultiVox.Tests
 				Directory.Delete(folder, true);
 			}
 		}
+
+		// ---- Issue #35, film sheet windows (SheetView) ----
+
+		[Test]
+		public void SheetWindows_SplitOrUnitedInARegularGrid_KeepNoRowOrColumnOfThatGrid()
+		{
+			using (var sheet = new Welsario.MultiVox.Mode2D.SheetView())
+			{
+				sheet.SheetLayout = new Welsario.MultiVox.Configuration.SheetLayout(2, 2);
+				sheet.SplitWindow(sheet.Windows[3], 2, 1);
+				Assert.IsFalse(sheet.SheetLayout.Regular);
+				Assert.IsTrue(sheet.Windows.All(w => w.Row == -1 && w.Column == -1), "after a split");
+
+				sheet.SheetLayout = new Welsario.MultiVox.Configuration.SheetLayout(2, 2);
+				sheet.UniteWindows(new[] { sheet.Windows[0], sheet.Windows[1] });
+				Assert.IsTrue(sheet.Windows.All(w => w.Row == -1 && w.Column == -1), "after a union");
+			}
+		}
 	}
 }

@@ -148,6 +148,18 @@ namespace Welsario.MultiVox.Tests
 			Assert.AreEqual("C-Find request failed", last);
 		}
 
+		[Test]
+		public void BackgroundLoadOfATruncatedRetrievedFile_DoesNotThrowOnThePoolThread()
+		{
+			string path = Path.Combine(folder, "truncated.dcm");
+			WriteImage(path, "P-3", "CT", StudyCT + ".9", 1);
+			using (var stream = File.Open(path, FileMode.Open))
+				stream.SetLength(stream.Length / 2);
+			// LoadInstance runs this on a pool thread, where an exception ends the process.
+			var load = typeof(MultiVoxLoader).GetMethod("_BackgroundLoad", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance);
+			Assert.DoesNotThrow(() => load.Invoke(new MultiVoxLoader(), new object[] { path }));
+		}
+
 		class ProgressRecord : IDicomProgressContainer
 		{
 			public bool Finished;
