@@ -55,5 +55,31 @@ namespace Welsario.MultiVox.SeriesBrowserControl.Tests
                 ImageSeriesList.Default.Clear();
             }
         }
+
+        [Test]
+        public void TileOutlivesRemovalOfItsShownFrame()
+        {
+            if (SynchronizationContext.Current == null)
+                SynchronizationContext.SetSynchronizationContext(new WindowsFormsSynchronizationContext());
+            ImageSeriesList.Default.Clear();
+            var ct = Series("CT", "1.2.643.18619941.21.3");
+            try
+            {
+                using (var browser = new SeriesBrowserControl())
+                {
+                    ImageSeriesList.Default.Add(ct);
+                    var tab = browser.PatientTabs.Single(t => t.Patient != null);
+                    ct.Remove(ct[0]);
+                    Assert.AreEqual(new[] { ct }, tab.Series);
+
+                    ImageSeriesList.Default.Remove(ct);
+                    Assert.IsEmpty(browser.PatientTabs.Where(t => t.Patient != null), "the emptied tab closes");
+                }
+            }
+            finally
+            {
+                ImageSeriesList.Default.Clear();
+            }
+        }
     }
 }
