@@ -3,7 +3,9 @@ using System.Threading;
 using System.Windows.Forms;
 using NUnit.Framework;
 using Welsario.Dicom.Lib;
+using Welsario.Framework;
 using Welsario.Imaging;
+using Welsario.MultiVox.Configuration;
 using Welsario.MultiVox.Info;
 using Image = Welsario.Imaging.Image;
 
@@ -78,6 +80,33 @@ namespace Welsario.MultiVox.SeriesBrowserControl.Tests
             }
             finally
             {
+                ImageSeriesList.Default.Clear();
+            }
+        }
+
+        [Test]
+        public void BlacklistedSeriesStayHiddenWhenTheTabStyleChanges()
+        {
+            if (SynchronizationContext.Current == null)
+                SynchronizationContext.SetSynchronizationContext(new WindowsFormsSynchronizationContext());
+            ImageSeriesList.Default.Clear();
+            var ct = Series("CT", "1.2.643.18619941.21.4");
+            var settings = SerializableSettings<UISettings>.Instance;
+            var style = settings.PatientExamTabStyle;
+            try
+            {
+                using (var browser = new SeriesBrowserControl())
+                {
+                    browser.AddToBlackSeriesList(ct.Guid);
+                    ImageSeriesList.Default.Add(ct);
+                    settings.PatientExamTabStyle = style == UISettings.PatientExamTabStyleEnum.ModalityTab
+                        ? UISettings.PatientExamTabStyleEnum.PatientTab : UISettings.PatientExamTabStyleEnum.ModalityTab;
+                    Assert.IsFalse(browser.PatientTabs.Any(t => t.Series.Contains(ct)));
+                }
+            }
+            finally
+            {
+                settings.PatientExamTabStyle = style;
                 ImageSeriesList.Default.Clear();
             }
         }
