@@ -44,7 +44,7 @@ namespace Welsario.Framework.States.PropertiesBinders
 
     private void settings_SettingChanging(object sender, SettingChangingEventArgs e)
     {
-      if (e.SettingKey == propertyName)
+      if (e.SettingName == propertyName)
       {
         //на время отписываемся от события
         //чтобы иметь возможность изменить состояние и не получить цикл 
