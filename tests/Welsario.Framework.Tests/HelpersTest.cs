@@ -5,6 +5,7 @@ using NUnit.Framework;
 using Welsario.Framework.IO;
 using Welsario.Framework.Linq;
 using Welsario.Framework.TypeExtensions;
+using Welsario.Framework.XmlDumpExtension;
 
 namespace Welsario.Framework.Tests
 {
@@ -41,6 +42,18 @@ namespace Welsario.Framework.Tests
 			var reader = new BigEndianBinaryReader(new MemoryStream(new byte[] { 0, 0, 1, 2, 0x12, 0x34 }));
 			Assert.AreEqual(258, reader.ReadInt32());
 			Assert.AreEqual(0x1234, reader.ReadUInt16());
+		}
+
+		public class WriteOnly
+		{
+			public int Shown = 1;
+			public string Secret { set { } }
+		}
+
+		[Test]
+		public void XmlDumpSkipsPropertiesWithoutAPublicGetter()
+		{
+			StringAssert.Contains("<Shown>1</Shown>", new WriteOnly().XmlDump());
 		}
 
 		[Test]
