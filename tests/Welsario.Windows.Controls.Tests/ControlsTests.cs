@@ -5,6 +5,8 @@ using NUnit.Framework;
 using Welsario.DbConnection;
 using Welsario.Framework.States;
 using Welsario.Windows.Controls.States.Bindings;
+using Welsario.Windows.Controls.LinesArrange;
+using Welsario.Windows.Controls.LinesArrange.StateViews;
 
 namespace Welsario.Windows.Controls.Tests
 {
@@ -97,6 +99,57 @@ namespace Welsario.Windows.Controls.Tests
             Assert.AreEqual("pa55word", tool.Decrypt(secret));
             Assert.AreEqual("", tool.Decrypt(""));
             Assert.Catch(() => new CryptoTool("key two").Decrypt(secret));
+        }
+
+        // Tests for #35 (helper E)
+
+        [Test]
+        public void ValidatorHidesIconWhenErrorIsCleared()
+        {
+            using (var form = new Form())
+            using (var box = new TextBox())
+            using (var validator = new Validator(form))
+            {
+                form.Controls.Add(box);
+                validator.Validating += (s, e) => e.Valid = false;
+                validator.SetError(box, "bad");
+                validator.ValidateControl(box);
+                Assert.AreEqual("bad", ((ErrorProvider)validator).GetError(box));
+
+                validator.SetError(box, "");
+                Assert.IsTrue(string.IsNullOrEmpty(((ErrorProvider)validator).GetError(box)));
+            }
+        }
+
+        [Test]
+        public void NumericUpDownStateViewKeepsWorkingAfterOutOfRangeState()
+        {
+            var state = new CurrentItemState<float> { Item = 5 };
+            var view = new NumericUpDownStateView(1, 10, state);
+            var spinner = (NumericUpDown)view.Control;
+
+            state.Item = 50;
+            Assert.AreEqual(10m, spinner.Value);
+            spinner.Value = 3;
+            Assert.AreEqual(3f, state.Item);
+        }
+
+        [Test]
+        public void SimpleControlArrangeKeepsLineItemsApartWhenWidened()
+        {
+            using (var panel = new UserControl { ClientSize = new System.Drawing.Size(408, 100) })
+            {
+                var first = new CheckBoxStateView(new CurrentItemState<bool>(), "1");
+                var second = new CheckBoxStateView(new CurrentItemState<bool>(), "2");
+                var view = new LinesView();
+                view.AddLine(new Line(new LineItem { Space = 0.5f, StateView = first },
+                    new LineItem { Space = 0.5f, StateView = second }));
+                new SimpleControlArrange(0).Arrange(panel, view);
+
+                panel.Width += 100;
+                Assert.LessOrEqual(first.Control.Right, second.Control.Left);
+                Assert.AreEqual(296, second.Control.Width);
+            }
         }
     }
 }
