@@ -183,6 +183,7 @@ namespace Welsario.MultiVox.Mode2D
 
 		protected override void Dispose(bool disposing)
 		{
+			InitParams.SeriesBrowserControl.ImagePerformedAction -= SeriesBrowserControl_ImagePerformedAction;
 			// viewModelArranger is assigned in InitControllerList, so this relies on that call
 			// having happened first.
 			viewModelArranger.Dispose();
