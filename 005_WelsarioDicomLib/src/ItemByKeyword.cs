@@ -113,7 +113,7 @@ namespace Welsario.Dicom.Lib.Utils {
             static DicomTableItem _ReferencedSeriesSequence;
             static DicomTableItem _ReferencedPatientSequence;
             static DicomTableItem _ReferencedVisitSequence;
-#if ITEMBYKEYWORD_REPEATS // repeats: these fields stand beside their properties in 006 (DicomLibGenerated.2/.11/.13/.34/.38.cs, DataDictionary.g.cs)
+#if ITEMBYKEYWORD_REPEATS // repeats: these fields stand beside their properties in 006 (DicomLibGenerated.Tags00081130-00100022/.Tags00189424-00189602/.Tags00200105-00209450/.Tags30080251-300A00D0/.Tags300C0002-40101020.cs, DataDictionary.g.cs)
             static DicomTableItem _ReferencedOverlaySequence;
             static DicomTableItem _ReferencedStereometricInstanceSequence;
             static DicomTableItem _ReferencedWaveformSequence;
@@ -1091,7 +1091,7 @@ namespace Welsario.Dicom.Lib.Utils {
             static DicomTableItem _FrameAcquisitionSequence;
             static DicomTableItem _XRayReceptorType;
             static DicomTableItem _AcquisitionProtocolName;
-#if ITEMBYKEYWORD_REPEATS // repeats: these fields stand beside their properties in 006 (DicomLibGenerated.2/.11/.13/.34/.38.cs, DataDictionary.g.cs)
+#if ITEMBYKEYWORD_REPEATS // repeats: these fields stand beside their properties in 006 (DicomLibGenerated.Tags00081130-00100022/.Tags00189424-00189602/.Tags00200105-00209450/.Tags30080251-300A00D0/.Tags300C0002-40101020.cs, DataDictionary.g.cs)
             static DicomTableItem _AcquisitionProtocolDescription;
             static DicomTableItem _ContrastBolusIngredientOpaque;
             static DicomTableItem _DistanceReceptorPlaneToDetectorHousing;
@@ -1273,7 +1273,7 @@ namespace Welsario.Dicom.Lib.Utils {
             static DicomTableItem _MaskingImage;
             static DicomTableItem _ReportNumber;
             static DicomTableItem _TemporalPositionIdentifier;
-#if ITEMBYKEYWORD_REPEATS // repeats: these fields stand beside their properties in 006 (DicomLibGenerated.2/.11/.13/.34/.38.cs, DataDictionary.g.cs)
+#if ITEMBYKEYWORD_REPEATS // repeats: these fields stand beside their properties in 006 (DicomLibGenerated.Tags00081130-00100022/.Tags00189424-00189602/.Tags00200105-00209450/.Tags30080251-300A00D0/.Tags300C0002-40101020.cs, DataDictionary.g.cs)
             static DicomTableItem _NumberOfTemporalPositions;
             static DicomTableItem _TemporalResolution;
             static DicomTableItem _SynchronizationFrameOfReferenceUID;
@@ -3017,7 +3017,7 @@ namespace Welsario.Dicom.Lib.Utils {
             static DicomTableItem _ImplantTemplateGroupMemberMatching2DCoordinatesSequence;
             static DicomTableItem _TwoDImplantTemplateGroupMemberMatchingPoint;
             static DicomTableItem _TwoDImplantTemplateGroupMemberMatchingAxes;
-#if ITEMBYKEYWORD_REPEATS // repeats: these fields stand beside their properties in 006 (DicomLibGenerated.2/.11/.13/.34/.38.cs, DataDictionary.g.cs)
+#if ITEMBYKEYWORD_REPEATS // repeats: these fields stand beside their properties in 006 (DicomLibGenerated.Tags00081130-00100022/.Tags00189424-00189602/.Tags00200105-00209450/.Tags30080251-300A00D0/.Tags300C0002-40101020.cs, DataDictionary.g.cs)
             static DicomTableItem _ImplantTemplateGroupVariationDimensionSequence;
             static DicomTableItem _ImplantTemplateGroupVariationDimensionName;
             static DicomTableItem _ImplantTemplateGroupVariationDimensionRankSequence;
@@ -3392,7 +3392,7 @@ namespace Welsario.Dicom.Lib.Utils {
             static DicomTableItem _BeamStopperPosition;
             static DicomTableItem _FractionStatusSummarySequence;
             static DicomTableItem _TreatmentDate;
-#if ITEMBYKEYWORD_REPEATS // repeats: these fields stand beside their properties in 006 (DicomLibGenerated.2/.11/.13/.34/.38.cs, DataDictionary.g.cs)
+#if ITEMBYKEYWORD_REPEATS // repeats: these fields stand beside their properties in 006 (DicomLibGenerated.Tags00081130-00100022/.Tags00189424-00189602/.Tags00200105-00209450/.Tags30080251-300A00D0/.Tags300C0002-40101020.cs, DataDictionary.g.cs)
             static DicomTableItem _TreatmentTime;
             static DicomTableItem _RTPlanLabel;
             static DicomTableItem _RTPlanName;
@@ -3761,7 +3761,7 @@ namespace Welsario.Dicom.Lib.Utils {
             static DicomTableItem _DeviceMotionExecutionMode;
             static DicomTableItem _DeviceMotionObservationMode;
             static DicomTableItem _DeviceMotionParameterCodeSequence;
-#if ITEMBYKEYWORD_REPEATS // repeats: these fields stand beside their properties in 006 (DicomLibGenerated.2/.11/.13/.34/.38.cs, DataDictionary.g.cs)
+#if ITEMBYKEYWORD_REPEATS // repeats: these fields stand beside their properties in 006 (DicomLibGenerated.Tags00081130-00100022/.Tags00189424-00189602/.Tags00200105-00209450/.Tags30080251-300A00D0/.Tags300C0002-40101020.cs, DataDictionary.g.cs)
             static DicomTableItem _ReferencedRTPlanSequence;
             static DicomTableItem _ReferencedBeamSequence;
             static DicomTableItem _ReferencedBeamNumber;
