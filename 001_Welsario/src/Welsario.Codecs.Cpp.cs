@@ -9,12 +9,12 @@ internal unsafe partial class Module1
         // 32-bit process.
         uint _max_storage = (uint)*(int*)((byte*)_This + 12);
         // A zero start word means no block is held, and only the zeroing below runs. All three
-        // words are cleared afterwards, so a second call sees zero and skips WriteBuffer.
+        // words are cleared afterwards, so a second call sees zero and skips FreeBuffer.
         if (_max_storage != 0u)
         {
             // The length passed is the word at +20 minus the start. For example, a start of 0x5000
             // and +20 at 0x5040 give 64 bytes.
-            WriteBuffer((NativeStd.ByteAllocator*)((byte*)_This + 8), (sbyte*)_max_storage, (uint)*(int*)((byte*)_This + 20) - _max_storage);
+            FreeBuffer((NativeStd.ByteAllocator*)((byte*)_This + 8), (sbyte*)_max_storage, (uint)*(int*)((byte*)_This + 20) - _max_storage);
         }
         *(int*)((byte*)_This + 12) = 0;
         *(int*)((byte*)_This + 16) = 0;
@@ -910,7 +910,7 @@ internal unsafe partial class Module1
 
     internal static void ReleaseUicOwner(UIC.UicOwner* _This)
     {
-        ReleaseEh((UIC.UicHandle*)_This);
+        ReleaseUicHandle((UIC.UicHandle*)_This);
     }
 
     internal static void ThrowDecodingError(sbyte* msg, void* client_data)
@@ -1140,8 +1140,8 @@ internal unsafe partial class Module1
     internal static NativeWord* GetListIteratorAt(LinkedList* _This, NativeWord* _Iter, NativeWord* position)
     {
         NativeWord* _Result;
-        // _Iter receives whatever InsertLinkAfter returns for the link stored in position.
-        OFListLinkBase* _Ptr = InsertLinkAfter((OFListBase*)_This, (OFListLinkBase*)*(int*)position);
+        // _Iter receives whatever InsertLinkBefore returns for the link stored in position.
+        OFListLinkBase* _Ptr = InsertLinkBefore((OFListBase*)_This, (OFListLinkBase*)*(int*)position);
         *(int*)_Iter = (int)_Ptr;
         _Result = _Iter;
         return _Result;

@@ -42,7 +42,7 @@ internal unsafe partial class Module1
     /// <summary>
     /// Frees the storage of a byte vector; the allocator sits 8 bytes into the vector.
     /// </summary>
-    internal static void WriteBuffer(NativeStd.ByteAllocator* _Al, sbyte* _Ptr, uint _Count)
+    internal static void FreeBuffer(NativeStd.ByteAllocator* _Al, sbyte* _Ptr, uint _Count)
     {
         delete((void*)_Ptr);
     }
@@ -68,7 +68,7 @@ internal unsafe partial class Module1
     /// <summary>
     /// Frees the object a UIC handle holds and clears the handle.
     /// </summary>
-    internal static void ReleaseEh(UIC.UicHandle* _This)
+    internal static void ReleaseUicHandle(UIC.UicHandle* _This)
     {
         delete((void*)*(int*)_This);
         *(int*)_This = 0;
@@ -92,7 +92,7 @@ internal unsafe partial class Module1
     /// <summary>
     /// Links a new element in before position, as OFList inserts, and returns it.
     /// </summary>
-    internal static OFListLinkBase* InsertLinkAfter(OFListBase* _This, OFListLinkBase* position)
+    internal static OFListLinkBase* InsertLinkBefore(OFListBase* _This, OFListLinkBase* position)
     {
         int link = (int)AllocateObject(8u);
         int prev = *(int*)((byte*)position + 4);
@@ -122,7 +122,7 @@ internal unsafe partial class Module1
     /// <summary>
     /// Copies the block's owning pointer word from source to destination.
     /// </summary>
-    internal static void ConcatenateGd(NativeStd.NativeBlock* destination, NativeStd.NativeBlock* source)
+    internal static void CopyBlockWord(NativeStd.NativeBlock* destination, NativeStd.NativeBlock* source)
     {
         *(int*)destination = *(int*)source;
     }

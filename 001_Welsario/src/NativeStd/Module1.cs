@@ -12,8 +12,8 @@ namespace NativeStd
 		[SpecialName]
 		public unsafe static void CopyFrom(NativeBlock* destination, NativeBlock* source)
 		{
-			// The copy is delegated entirely to ConcatenateGd with the destination first.
-			Module1.ConcatenateGd(destination, source);
+			// The copy is delegated entirely to CopyBlockWord with the destination first.
+			Module1.CopyBlockWord(destination, source);
 		}
 	
 	}
