@@ -70,8 +70,7 @@ namespace Welsario.Dicom.Lib
         {
             // Both parts must be at most 0xFFFF, because a larger elemNum carries into the group
             // bits through the addition. CreateTag(0x7FE0, 0x0010) gives 0x7FE00010.
-            uint tag = (groupNum << 16) + (elemNum);
-            return tag;
+            return (groupNum << 16) + (elemNum);
         }
 
         public override bool Equals(object obj)

@@ -72,8 +72,7 @@ namespace Welsario.Configuration.Base
 			var typeName = session.ReadString(Path.Combine(folderPath, "$UISPECTYPE"));
 			var displayName = session.ReadString(Path.Combine(folderPath, "$UISPECDISPLAYNAME"));
 			// Display name may come back null when the key was never written.
-			var spec = new ConfigurationUIFolderSpec(folderPath, assmName, typeName) { displayName = displayName };
-			return spec;
+			return new ConfigurationUIFolderSpec(folderPath, assmName, typeName) { displayName = displayName };
 		}
 
 		/// <summary>
