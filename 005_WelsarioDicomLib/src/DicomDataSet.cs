@@ -976,7 +976,7 @@ namespace Welsario.Dicom.Lib
             /// Инициализация распакованным содержимым, доступным по требованию через Lazy
             /// </summary>
             public PixelDataContainer(string transferSyntax, Func<MemBuffer> pixelDataFunc, int valuesSize)
-                : this(transferSyntax, (object)new Welsario.Framework.Net4.Lazy<MemBuffer>(pixelDataFunc) as object, valuesSize)
+                : this(transferSyntax, (object)new Welsario.Framework.Net4.Lazy<MemBuffer>(pixelDataFunc), valuesSize)
             { }
 
             /// <summary>
