@@ -465,7 +465,7 @@ namespace Welsario.Dicom.Lib
                 // The marker group is odd, so its entries, including the 0x01xx blob added above,
                 // stay outside this blob.
                 if ((this[i].GroupNum % 2) == 0
-                    && (this[i].Tag != 0x7fe00010)
+                    && (this[i].Tag != (uint)DicomLib.Tags.PixelData)
                     )
                 {
                     odd.Add(this[i]);
@@ -729,7 +729,7 @@ namespace Welsario.Dicom.Lib
                 if (sopUID == "1.2.840.10008.5.1.4.1.1.6" ||
                     sopUID == "1.2.840.10008.5.1.4.1.1.6.1")
                 {
-                    if ((int)this.GetDataEx(0x00280008, 1) <= 1)
+                    if ((int)this.GetDataEx((uint)DicomTags.NumberOfFrames, 1) <= 1)
                     {
                         return 3;
                     }

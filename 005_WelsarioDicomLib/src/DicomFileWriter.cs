@@ -176,8 +176,8 @@ namespace Welsario.Dicom.Lib
         private void WriteMetaInfo(DicomDataSet dataset)
         {
             WriteMetaInfo(
-                (string)dataset.GetData(0x00080016),
-                (string)dataset.GetData(0x00080018));
+                (string)dataset.GetData((uint)DicomTags.SopClassUID),
+                (string)dataset.GetData((uint)DicomLib.Tags.SOPInstanceUID));
         }
 
         /// <summary>

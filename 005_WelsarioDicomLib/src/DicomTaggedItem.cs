@@ -22,11 +22,11 @@ namespace Welsario.Dicom.Lib
             Keyword = keyword;
         }
 
-        public bool Item { get { return Tag == (uint)0xFFFEE000; } }
-        public bool ItemDelim { get { return Tag == (uint)0xFFFEE00D; } }
-        public bool SQDelim { get { return Tag == (uint)0xFFFEE0DD; } }
-        public bool TrailPadding { get { return Tag == (uint)0xFFFCFFFC; } }
-        public bool PixelData { get { return Tag == (uint)0x7FE00010; } }
+        public bool Item { get { return Tag == (uint)DicomLib.Tags.Item; } }
+        public bool ItemDelim { get { return Tag == (uint)DicomLib.Tags.ItemDelim; } }
+        public bool SQDelim { get { return Tag == (uint)DicomLib.Tags.SQDelim; } }
+        public bool TrailPadding { get { return Tag == (uint)DicomLib.Tags.TrailPadding; } }
+        public bool PixelData { get { return Tag == (uint)DicomLib.Tags.PixelData; } }
         /// <summary>
         /// Dividing by 0x10000 keeps the high 16 bits: 0x7FE00010 gives group 0x7FE0 and element
         /// 0x0010.

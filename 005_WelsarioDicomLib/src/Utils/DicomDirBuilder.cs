@@ -183,7 +183,7 @@ namespace Welsario.Dicom.Lib.Utils
 
                         DicomDataSet data = reader.ReadDataSet();
 
-                        DicomElement numberOfFramesElement = data.FindItem(0x00280008u);
+                        DicomElement numberOfFramesElement = data.FindItem((uint)DicomTags.NumberOfFrames);
 
                         // Validation runs against a placeholder list sized by Number of Frames. A
                         // failure throws, and the catch below skips the file.
