@@ -68,7 +68,7 @@ namespace Welsario.Imaging
 					// both were set.
 					if (m_Table_US != null)
 					{
-						int num3 = m_Table_US.Length;
+						int tableLength = m_Table_US.Length;
 						// Index is the stored value plus the offset, clamped to the first or last
 						// entry. With offset 1024 and a 4096-entry table, stored -2000 returns
 						// entry 0 and 5000 returns entry 4095.
@@ -76,22 +76,22 @@ namespace Welsario.Imaging
 						{
 							return m_Table_US[0];
 						}
-						if (v + m_Offset >= num3)
+						if (v + m_Offset >= tableLength)
 						{
-							return m_Table_US[num3 - 1];
+							return m_Table_US[tableLength - 1];
 						}
 						return m_Table_US[v + m_Offset];
 					}
 					if (m_Table_B != null)
 					{
-						int num4 = m_Table_B.Length;
+						int tableLength = m_Table_B.Length;
 						if (v + m_Offset < 0)
 						{
 							return m_Table_B[0];
 						}
-						if (v + m_Offset >= num4)
+						if (v + m_Offset >= tableLength)
 						{
-							return m_Table_B[num4 - 1];
+							return m_Table_B[tableLength - 1];
 						}
 						return m_Table_B[v + m_Offset];
 					}
@@ -150,40 +150,40 @@ namespace Welsario.Imaging
 			{
 				// Nearest-entry search: the first index with the smallest absolute difference
 				// wins, so on ties or runs of equal entries the lowest index is returned.
-				float num = float.MaxValue;
-				int num2 = 0;
-				int num3 = m_Table_US.Length;
-				for (int i = 0; i < num3; i++)
+				float minDifference = float.MaxValue;
+				int nearestIndex = 0;
+				int tableLength = m_Table_US.Length;
+				for (int i = 0; i < tableLength; i++)
 				{
-					float num4 = m_Table_US[i];
-					num4 -= v;
-					num4 = ((!(num4 > 0f)) ? (0f - num4) : num4);
-					if (num > num4)
+					float difference = m_Table_US[i];
+					difference -= v;
+					difference = ((!(difference > 0f)) ? (0f - difference) : difference);
+					if (minDifference > difference)
 					{
-						num = num4;
-						num2 = i;
+						minDifference = difference;
+						nearestIndex = i;
 					}
 				}
 				// Undoes the indexer's offset, so the result is a stored value, not a table index.
-				return num2 - m_Offset;
+				return nearestIndex - m_Offset;
 			}
 			if (m_Table_B != null)
 			{
-				float num5 = float.MaxValue;
-				int num6 = 0;
-				int num7 = m_Table_B.Length;
-				for (int j = 0; j < num7; j++)
+				float minDifference = float.MaxValue;
+				int nearestIndex = 0;
+				int tableLength = m_Table_B.Length;
+				for (int j = 0; j < tableLength; j++)
 				{
-					float num8 = m_Table_B[j];
-					num8 -= v;
-					num8 = ((!(num8 > 0f)) ? (0f - num8) : num8);
-					if (num5 > num8)
+					float difference = m_Table_B[j];
+					difference -= v;
+					difference = ((!(difference > 0f)) ? (0f - difference) : difference);
+					if (minDifference > difference)
 					{
-						num5 = num8;
-						num6 = j;
+						minDifference = difference;
+						nearestIndex = j;
 					}
 				}
-				return num6 - m_Offset;
+				return nearestIndex - m_Offset;
 			}
 			throw new Exception("LutType exception");
 		}
