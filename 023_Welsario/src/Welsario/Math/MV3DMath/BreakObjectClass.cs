@@ -27,45 +27,45 @@ namespace Welsario.Math.MV3DMath
             if (sourceSeries != null && sourceSeries[0].Format == PixelFormat.sY2)
                 mode = 3;
             // Each cimage entry holds the plane pointer, then width, height and size.
-            int num8;
+            int entryOffset;
             cimage* imagePtr;
-            int num4;
-            int num6;
-            int num7;
-            uint num2;
-            uint num3;
-            int num9 = (sourceSeries != null) ? sourceSeries.Length : segmSeries.Length;
-            this.count = num9;
-            num3 = (uint) num9;
-            if (num3 <= 0x0fffffff)
+            int sliceIndex;
+            int planeSize;
+            int planeHeight;
+            uint tableSize;
+            uint unsignedSliceCount;
+            int sliceCount = (sourceSeries != null) ? sourceSeries.Length : segmSeries.Length;
+            this.count = sliceCount;
+            unsignedSliceCount = (uint) sliceCount;
+            if (unsignedSliceCount <= 0x0fffffff)
             {
-                num2 = num3 * (uint)sizeof(cimage);
+                tableSize = unsignedSliceCount * (uint)sizeof(cimage);
             }
             else
             {
-                num2 = uint.MaxValue;
+                tableSize = uint.MaxValue;
             }
-            this.tempsegm = (cimage*)Mv3DMath.AllocateNative(num2);
+            this.tempsegm = (cimage*)Mv3DMath.AllocateNative(tableSize);
             this.width = segmSeries[0].Width;
-            num7 = segmSeries[0].Height;
-            this.height = num7;
-            this.size = (width * num7);
-            num4 = 0;
+            planeHeight = segmSeries[0].Height;
+            this.height = planeHeight;
+            this.size = (width * planeHeight);
+            sliceIndex = 0;
             if (0 < this.count)
             {
                 imagePtr = this.tempsegm;
-                num8 = 0;
+                entryOffset = 0;
                 do
                 {
-                    ((cimage*)((long)imagePtr + num8))->width = this.width;
-                    ((cimage*)((long)imagePtr + num8))->height = this.height;
-                    num6 = this.size;
-                    ((cimage*)((long)imagePtr + num8))->size = num6;
-                    ((cimage*)((long)imagePtr + num8))->data = ((byte*)Mv3DMath.AllocateNative((uint) num6));
-                    num4++;
-                    num8 += sizeof(cimage);
+                    ((cimage*)((long)imagePtr + entryOffset))->width = this.width;
+                    ((cimage*)((long)imagePtr + entryOffset))->height = this.height;
+                    planeSize = this.size;
+                    ((cimage*)((long)imagePtr + entryOffset))->size = planeSize;
+                    ((cimage*)((long)imagePtr + entryOffset))->data = ((byte*)Mv3DMath.AllocateNative((uint) planeSize));
+                    sliceIndex++;
+                    entryOffset += sizeof(cimage);
                 }
-                while ((num4 < this.count));
+                while ((sliceIndex < this.count));
             }
         }
 
@@ -77,62 +77,62 @@ namespace Welsario.Math.MV3DMath
         public unsafe void BreakObject(int code, int[] objects, int[] pairs)
         {
 
-            int num7;
-            int num4;
+            int objectCount;
+            int index;
             int* objectsPtr;
             int* pairsPtr;
             int* objectsPairsPtr;
-            int num3;
-            byte b2;
-            int num8;
-            uint num2;
-            uint num5;
-            num7 = objects.Length;
-            num8 = num7;
-            if (num8 != 0)
+            int objectsOffset;
+            byte codeByte;
+            int copyCount;
+            uint pairsSize;
+            uint objectsSize;
+            objectCount = objects.Length;
+            copyCount = objectCount;
+            if (copyCount != 0)
             {
-                if (((uint) num8) <= 0x3fffffff)
+                if (((uint) copyCount) <= 0x3fffffff)
                 {
-                    num5 = ((uint) num8) << 2;
+                    objectsSize = ((uint) copyCount) << 2;
                 }
                 else
                 {
-                    num5 = uint.MaxValue;
+                    objectsSize = uint.MaxValue;
                 }
                 // Native copies are made for the native routines and freed after ApplyFields.
-                objectsPairsPtr = (int*)Mv3DMath.AllocateNative(num5);
-                if (((uint) num8) <= 0x3fffffff)
+                objectsPairsPtr = (int*)Mv3DMath.AllocateNative(objectsSize);
+                if (((uint) copyCount) <= 0x3fffffff)
                 {
-                    num2 = ((uint) num8) << 2;
+                    pairsSize = ((uint) copyCount) << 2;
                 }
                 else
                 {
-                    num2 = uint.MaxValue;
+                    pairsSize = uint.MaxValue;
                 }
-                pairsPtr = (int*)Mv3DMath.AllocateNative(num2);
-                num4 = 0;
-                if (0 < num8)
+                pairsPtr = (int*)Mv3DMath.AllocateNative(pairsSize);
+                index = 0;
+                if (0 < copyCount)
                 {
                     objectsPtr = pairsPtr;
-                    num3 = (
+                    objectsOffset = (
                         ((int) ((long)objectsPairsPtr)) - ((int) ((long)pairsPtr))
                     );
                     do
                     {
-                        *((int*)(((void*)((long)objectsPtr + num3)))) = objects[num4];
-                        *objectsPtr = pairs[num4];
-                        num4++;
+                        *((int*)(((void*)((long)objectsPtr + objectsOffset)))) = objects[index];
+                        *objectsPtr = pairs[index];
+                        index++;
                         objectsPtr += 1;
                     }
-                    while ((num4 < num8));
+                    while ((index < copyCount));
                 }
-                b2 = (
+                codeByte = (
                     (
                     byte)
                 code);
                 // Fields must be generated into the scratch planes before ApplyFields reads them.
-                BreakObject_C.GenerateFields(this.segm.GetImage(), this.tempsegm, this.count, objectsPairsPtr, (num7), b2);
-                BreakObject_C.ApplyFields(this.segm.GetImage(), this.tempsegm, this.count, b2, objectsPairsPtr, pairsPtr, (num7));
+                BreakObject_C.GenerateFields(this.segm.GetImage(), this.tempsegm, this.count, objectsPairsPtr, (objectCount), codeByte);
+                BreakObject_C.ApplyFields(this.segm.GetImage(), this.tempsegm, this.count, codeByte, objectsPairsPtr, pairsPtr, (objectCount));
                 Mv3DMath.FreeNative(objectsPairsPtr);
                 Mv3DMath.FreeNative(pairsPtr);
             }
@@ -144,20 +144,20 @@ namespace Welsario.Math.MV3DMath
         /// </summary>
         unsafe void Free()
         {
-            int num3;
+            int entryOffset;
             if (this.tempsegm == null)
                 return;
-            int num4 = 0;
+            int sliceIndex = 0;
             if (0 < this.count)
             {
-                num3 = 0;
+                entryOffset = 0;
                 do
                 {
-                    Mv3DMath.FreeNative(*((byte**)(((void*)((long)this.tempsegm + num3)))));
-                    num4++;
-                    num3 += sizeof(cimage);
+                    Mv3DMath.FreeNative(*((byte**)(((void*)((long)this.tempsegm + entryOffset)))));
+                    sliceIndex++;
+                    entryOffset += sizeof(cimage);
                 }
-                while ((num4 < this.count));
+                while ((sliceIndex < this.count));
             }
             Mv3DMath.FreeNative(this.tempsegm);
             this.tempsegm = null;

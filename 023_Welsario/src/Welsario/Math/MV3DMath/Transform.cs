@@ -32,89 +32,89 @@ namespace Welsario.Math.MV3DMath
             if (sourceSeries[0].Format == PixelFormat.sY2)
                 mode = 3;
 
-            int cinqa;
+            int sliceIndex;
             vector3* vector3Ptr;
             void* voidPtr1;
-            int num2;
+            int transformiSize;
             vector3* vector3Ptr2;
             float* singlePtr;
             void* voidPtr;
-            float single3;
-            float single4;
+            float inverseZGap;
+            float zGap;
             vector3* sourceImagePos3dPatientCc1;
-            int num3;
-            uint num4;
-            int num5;
-            uint num6;
-            int num8;
-            uint num9;
-            uint item;
-            int num11 = sourceSeries.Length;
-            this.count = num11;
+            int transformiCount;
+            uint transformmSize;
+            int transformmCount;
+            uint transformpSize;
+            int transformpCount;
+            uint transformSize;
+            uint unsignedSliceCount;
+            int sliceCount = sourceSeries.Length;
+            this.count = sliceCount;
             this.zerro = zerro;
-            item = (uint) num11;
+            unsignedSliceCount = (uint) sliceCount;
             // Each vector3 takes 12 bytes, and 0x15555555 is the largest count whose byte size
             // fits in a uint. A larger count saturates the size to uint.MaxValue instead of
             // wrapping to a small allocation.
-            if (item <= 0x15555555)
+            if (unsignedSliceCount <= 0x15555555)
             {
-                num9 = item * 12;
+                transformSize = unsignedSliceCount * 12;
             }
             else
             {
-                num9 = uint.MaxValue;
+                transformSize = uint.MaxValue;
             }
-            this.transform = (vector3*)Mv3DMath.AllocateNative(num9);
-            num8 = this.count;
+            this.transform = (vector3*)Mv3DMath.AllocateNative(transformSize);
+            transformpCount = this.count;
             // The size is 4 bytes per slice and saturates instead of wrapping once count exceeds
             // 0x3fffffff.
-            if (((uint) num8) <= 0x3fffffff)
+            if (((uint) transformpCount) <= 0x3fffffff)
             {
-                num6 = ((uint) num8) << 2;
+                transformpSize = ((uint) transformpCount) << 2;
             }
             else
             {
-                num6 = uint.MaxValue;
+                transformpSize = uint.MaxValue;
             }
-            this.transformp = (float*)Mv3DMath.AllocateNative(num6);
-            num5 = this.count;
-            if (((uint) num5) <= 0x3fffffff)
+            this.transformp = (float*)Mv3DMath.AllocateNative(transformpSize);
+            transformmCount = this.count;
+            if (((uint) transformmCount) <= 0x3fffffff)
             {
-                num4 = ((uint) num5) << 2;
+                transformmSize = ((uint) transformmCount) << 2;
             }
             else
             {
-                num4 = uint.MaxValue;
+                transformmSize = uint.MaxValue;
             }
-            this.transformm = (float*)Mv3DMath.AllocateNative(num4);
-            num3 = this.count;
+            this.transformm = (float*)Mv3DMath.AllocateNative(transformmSize);
+            transformiCount = this.count;
             // This is the same 4-bytes-per-slice size. The int form saturates to -1, which becomes
             // uint.MaxValue in the cast below.
-            if (((uint) num3) <= 0x3fffffff)
+            if (((uint) transformiCount) <= 0x3fffffff)
             {
-                num2 = num3 << 2;
+                transformiSize = transformiCount << 2;
             }
             else
             {
-                num2 = -1;
+                transformiSize = -1;
             }
-            voidPtr1 = Mv3DMath.AllocateNative((uint) num2);
+            voidPtr1 = Mv3DMath.AllocateNative((uint) transformiSize);
             this.transformi = (float*)voidPtr1;
-            cinqa = 0;
+            sliceIndex = 0;
             if (0 < this.count)
             {
-                int num10 = this.count;
+                int copyCount = this.count;
                 vector3Ptr = this.transform;
                 // Copies X, Y and Z into consecutive floats of each 12-byte vector3.
                 do
                 {
-                    vector3Ptr->x = v3[cinqa].X;
-                    *(((float*)(((void*)((long)vector3Ptr + 4L)))) + 0) = v3[cinqa].Y;
-                    *(((float*)(((void*)((long)vector3Ptr + 4L)))) + 1) = v3[cinqa].Z;
-                    cinqa++;
+                    vector3Ptr->x = v3[sliceIndex].X;
+                    *(((float*)(((void*)((long)vector3Ptr + 4L)))) + 0) = v3[sliceIndex].Y;
+                    *(((float*)(((void*)((long)vector3Ptr + 4L)))) + 1) = v3[sliceIndex].Z;
+                    sliceIndex++;
                     vector3Ptr = (vector3*)((void*)((long)vector3Ptr + 12L));
                 }
-                while ((cinqa < num10));
+                while ((sliceIndex < copyCount));
             }
             // With a single slice there are no gaps between slices, so only the sentinels below
             // are written.
@@ -129,37 +129,37 @@ namespace Welsario.Math.MV3DMath
                 vector3Ptr = (vector3*)((void*)((long)vector3Ptr2 + 8L));
                 // This is the byte distance from transformi to transformp. Adding it to voidPtr
                 // lets one cursor write transformp[k] and transformi[k] together.
-                int num = (
+                int transformpOffset = (
                     ((int) ((long)this.transformp)) - ((int) ((long)voidPtr1))
                 );
-                int num7 = this.count - 1;
+                int gapCount = this.count - 1;
                 // Runs count-1 times, once per gap between neighbouring slices k and k+1.
                 // transformp[k] and transformm[k+1] both receive the z of slice k+1.
                 do
                 {
-                    *((float*)((void*)((long)voidPtr + (long)num))) = *(float*)sourceImagePos3dPatientCc1;
+                    *((float*)((void*)((long)voidPtr + (long)transformpOffset))) = *(float*)sourceImagePos3dPatientCc1;
                     *singlePtr = *(float*)sourceImagePos3dPatientCc1;
-                    single4 = (float)((
+                    zGap = (float)((
                         (double)*(float*)sourceImagePos3dPatientCc1) - ((double)*(float*)vector3Ptr)
                     );
                     // transformi[k] is 1/(z[k+1]-z[k]). For example, z values 2.0 and 2.5 give
                     // 2.0. A gap that is zero or negative stores 0 instead of dividing by zero or
                     // going negative.
-                    if (single4 > 0f)
+                    if (zGap > 0f)
                     {
-                        single3 = (float)((double) 1 / ((double)single4));
+                        inverseZGap = (float)((double) 1 / ((double)zGap));
                     }
                     else
                     {
-                        single3 = (float)((double) 0f);
+                        inverseZGap = (float)((double) 0f);
                     }
-                    *((float*) voidPtr) = single3;
+                    *((float*) voidPtr) = inverseZGap;
                     singlePtr = (float*)((void*)((long)singlePtr + 4L));
                     voidPtr = (void*)((long)voidPtr + 4L);
                     sourceImagePos3dPatientCc1 = (vector3*)((void*)((long)sourceImagePos3dPatientCc1 + 12L));
                     vector3Ptr = (vector3*)((void*)((long)vector3Ptr + 12L));
                 }
-                while ((--num7) > 0);
+                while ((--gapCount) > 0);
             }
             // The last transformp entry is set to 100000 and transformm[0] to -100000. These
             // sentinels bound the outermost slices, so the range is open on both ends.
