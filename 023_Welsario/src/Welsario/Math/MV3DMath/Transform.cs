@@ -178,10 +178,8 @@ namespace Welsario.Math.MV3DMath
         public unsafe void Transform(int frame, Matrix tmatrix)
         {
 
-            float tmatrix3;
             // The matrix is stored row by row, M11 through M44, as 16 consecutive floats.
-            tmatrix3 = tmatrix.M11;
-            *this.matrix = tmatrix3;
+            *this.matrix = tmatrix.M11;
             *(((float*)(((void*)((long)this.matrix + 4L)))) + 0) = tmatrix.M12;
             *(((float*)(((void*)((long)this.matrix + 4L)))) + 1) = tmatrix.M13;
             *(((float*)(((void*)((long)this.matrix + 4L)))) + 2) = tmatrix.M14;
