@@ -102,7 +102,7 @@ namespace Welsario.Dicom.Services {
     {
         List<AssociateRQPdu.PresentationContextRQItem> presentationRequest = new List<AssociateRQPdu.PresentationContextRQItem>(presentationContexts);
         List<PresentationContextInfo> acceptedContexts = new List<PresentationContextInfo>();
-        foreach (AssociateRQPdu.PresentationContextACItem context in ((AssociateRQPdu)acceptPdu).PresentationContexts)
+        foreach (AssociateRQPdu.PresentationContextACItem context in acceptPdu.PresentationContexts)
         {
             if (context.Result == AssociateRQPdu.PresentationContextACItem.ContextResultStatus.Acceptance)
             {

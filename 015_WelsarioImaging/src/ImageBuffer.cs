@@ -488,7 +488,7 @@ namespace Welsario.Imaging
 				// either way.
 				if( m_DisposeMemBuffer) 
 				{
-					IDisposable disp = (IDisposable)m_Buffer;
+					IDisposable disp = m_Buffer;
 					if (disp != null)
 						disp.Dispose();
 				}

@@ -227,7 +227,7 @@ namespace Welsario.Imaging.Overlay
             // dummy shape
             this.targetShape = new Line();
             TargetShape.Guid = guid;
-            collection.RingReferenceList.Add((IGuidObject)this.targetShape);
+            collection.RingReferenceList.Add(this.targetShape);
 
             // Call the base class.
             base.Load(e, collection);

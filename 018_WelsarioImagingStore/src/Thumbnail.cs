@@ -95,7 +95,7 @@ namespace Welsario.Imaging.Store
 				   {
 					   using (ImageBuffer tmpImageBuffer = new ImageBuffer(tmpSize.Width, tmpSize.Height, image.Format))
 					   {
-						   using (DirectBufferScope scope = DirectImageBufferProxy.GetBufferScope(((ImageBase)image).Data))
+						   using (DirectBufferScope scope = DirectImageBufferProxy.GetBufferScope(image.Data))
 						   {
 							   ImageBuffer.FilterToSmallerImageBuffer(scope.Buffer, tmpImageBuffer, (uint)FilterLimit);
 						   }
@@ -114,7 +114,7 @@ namespace Welsario.Imaging.Store
 		   if (imageAlreadyTransformed == false)
 		   {
 			   ImageTransformInterp imz = new ImageTransformInterp(InterpolationMode.Bilinear);
-			   using (DirectBufferScope scope = DirectImageBufferProxy.GetBufferScope(((ImageBase)image).Data))
+			   using (DirectBufferScope scope = DirectImageBufferProxy.GetBufferScope(image.Data))
 			   {
 				   imz.TransformImage(scope.Buffer, result, imageToImage);
 			   }

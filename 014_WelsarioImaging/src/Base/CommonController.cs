@@ -41,7 +41,7 @@ namespace Welsario.Imaging.Base
                 T Window = this.Window;
                 foreach ( IController controller in Window.ControllerList )
                 {
-                    retVal |= controller.GetLockFlags ( ( IControllerWindow ) Window );
+                    retVal |= controller.GetLockFlags ( Window );
                 }
                 return retVal;
             }

@@ -61,7 +61,7 @@ namespace Welsario.Imaging.Base
             ControllerLockType retVal = ControllerLockType.None;
             foreach (IController controller in window.ControllerList)
                 if (!ExceptThis || (ExceptThis && this != controller))
-                    retVal |= controller.GetLockFlags((IControllerWindow)window);
+                    retVal |= controller.GetLockFlags(window);
             return retVal;
         }
         /// <summary>
@@ -97,7 +97,7 @@ namespace Welsario.Imaging.Base
             if (window is IActiveBorderContainer)
                 ((IActiveBorderContainer)window).ActiveChanged -= new EventHandler(GroupController_ActiveChanged);
             if (window is IImageSeriesContainer)
-                ((IFrameSeriesContainer)(IImageSeriesContainer)window).SeriesChanged -= new EventHandler(GroupController_SeriesChanged);
+                ((IImageSeriesContainer)window).SeriesChanged -= new EventHandler(GroupController_SeriesChanged);
             // Leaving the window's ControllerList last mirrors the order of adding in reverse.
             window.ControllerList.Remove(this);
         }
@@ -113,7 +113,7 @@ namespace Welsario.Imaging.Base
             if (window is IActiveBorderContainer)
                 ((IActiveBorderContainer)window).ActiveChanged += new EventHandler(GroupController_ActiveChanged);
             if (window is IImageSeriesContainer)
-                ((IFrameSeriesContainer)(IImageSeriesContainer)window).SeriesChanged += new EventHandler(GroupController_SeriesChanged);
+                ((IImageSeriesContainer)window).SeriesChanged += new EventHandler(GroupController_SeriesChanged);
             RegisterWindow(window);
         }
         /// <summary>
@@ -132,8 +132,8 @@ namespace Welsario.Imaging.Base
             {
                 List<Image> retVal = new List<Image>();
                 foreach (T window in ActiveWindows)
-                    if (window is IImageSeriesContainer && ((IFrameSeriesContainer)(IImageSeriesContainer)window).Frame != null)
-                        retVal.Add(((IFrameSeriesContainer)(IImageSeriesContainer)window).Frame);
+                    if (window is IImageSeriesContainer && ((IImageSeriesContainer)window).Frame != null)
+                        retVal.Add(((IImageSeriesContainer)window).Frame);
                 return retVal.ToArray();
             }
         }

@@ -274,12 +274,12 @@ namespace Welsario.Math.MV3DMath
 
         public static NativeBuffersCache ImagesFromSeries(ImageBuffer[] images)
         {
-            return new NativeBuffersCache((IImageBuffer[]) images);
+            return new NativeBuffersCache(images);
         }
 
         public static NativeBuffersCache ImagesFromSeries(IImageBuffer[] images)
         {
-            return new NativeBuffersCache((IImageBuffer[]) images);
+            return new NativeBuffersCache(images);
         }
 
         /// <summary>
@@ -289,7 +289,7 @@ namespace Welsario.Math.MV3DMath
         public static void TransformCubeToCube(IImageBuffer[] sourceSeries, ImageBuffer[] destSeries, SlimDX.Matrix transform, InterpolationMode interpolation, int zerro)
         {
             using (NativeBuffersCache cache = new NativeBuffersCache(sourceSeries))
-            using (NativeBuffersCache cache2 = new NativeBuffersCache((IImageBuffer[]) destSeries))
+            using (NativeBuffersCache cache2 = new NativeBuffersCache(destSeries))
             {
                 TransformCubeToCube(cache, cache2, transform, interpolation, zerro);
             }

@@ -10,8 +10,8 @@ namespace Welsario.Math.Segmentation.Morphology
         {
             int size;
             int count = segmSeries.Count;
-            int width = ((ImageBase) segmSeries.CenterFrame).Width;
-            int height = ((ImageBase) segmSeries.CenterFrame).Height;
+            int width = segmSeries.CenterFrame.Width;
+            int height = segmSeries.CenterFrame.Height;
             if ((uint) count <= 0x3fffffff)
             {
                 size = count * sizeof(byte*);
@@ -25,7 +25,7 @@ namespace Welsario.Math.Segmentation.Morphology
             {
                 for (int i = 0; i < count; i++)
                 {
-                    if (((ImageBase) segmSeries[i]).Pitch != ((ImageBase) segmSeries[i]).Width)
+                    if (segmSeries[i].Pitch != segmSeries[i].Width)
                     {
                         throw new NotSupportedException("Pitch must be equal to Width (NOT SUPPORTED YET)");
                     }
@@ -61,15 +61,15 @@ namespace Welsario.Math.Segmentation.Morphology
             {
                 // The centre frame's width and height are used for every slice, so all slices must
                 // share that size.
-                int width = ((ImageBase) segmSeries.CenterFrame).Width;
-                int height = ((ImageBase) segmSeries.CenterFrame).Height;
+                int width = segmSeries.CenterFrame.Width;
+                int height = segmSeries.CenterFrame.Height;
                 // If a later slice fails the pitch check, earlier slices have already been
                 // changed.
                 for (int i = 0; i < count; i++)
                 {
                     // The native routines receive only width and height, so each row must start
                     // exactly width bytes after the previous one.
-                    if (((ImageBase) segmSeries[i]).Pitch != ((ImageBase) segmSeries[i]).Width)
+                    if (segmSeries[i].Pitch != segmSeries[i].Width)
                     {
                         throw new NotSupportedException("Pitch must be equal to Width (NOT SUPPORTED YET)");
                     }
@@ -104,11 +104,11 @@ namespace Welsario.Math.Segmentation.Morphology
             byte** pointers = (byte**) Module1.AllocateNative((uint) size);
             try
             {
-                int width = ((ImageBase) segmSeries.CenterFrame).Width;
-                int height = ((ImageBase) segmSeries.CenterFrame).Height;
+                int width = segmSeries.CenterFrame.Width;
+                int height = segmSeries.CenterFrame.Height;
                 for (int i = 0; i < count; i++)
                 {
-                    if (((ImageBase) segmSeries[i]).Pitch != ((ImageBase) segmSeries[i]).Width)
+                    if (segmSeries[i].Pitch != segmSeries[i].Width)
                     {
                         throw new NotSupportedException("Pitch must be equal to Width (NOT SUPPORTED YET)");
                     }
