@@ -369,19 +369,19 @@ namespace Welsario.Imaging
                 using (MemoryStream memoryStream = new MemoryStream())
                 {
                     byte[] array = new byte[1024];
-                    int result = 0;
+                    int totalRead = 0;
                     while (true)
                     {
-                        int num = gZipStream.Read(array, 0, 1024);
-                        if (num == 0)
+                        int bytesRead = gZipStream.Read(array, 0, 1024);
+                        if (bytesRead == 0)
                             break;
-                        if (result + num > length)
+                        if (totalRead + bytesRead > length)
                         {
-                            memoryStream.Write(array, 0, length - result);
+                            memoryStream.Write(array, 0, length - totalRead);
                             break;
                         }
-                        memoryStream.Write(array, 0, num);
-                        result += num;
+                        memoryStream.Write(array, 0, bytesRead);
+                        totalRead += bytesRead;
                     }
                     memoryStream.Seek(0, SeekOrigin.Begin);
                     document.Load(memoryStream);
