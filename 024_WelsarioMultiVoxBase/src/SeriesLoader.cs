@@ -297,40 +297,40 @@ namespace Welsario.MultiVox.Base
     public static ImageSeries LoadSeriesAsync(XmlElement imageSeries, ILocalCacheReport report, Framework.IProgress progress)
     {
       string framesHeader;
-      var dsfns = RisInstance.Ris.GetDataSourceFileNamesEx(imageSeries.OuterXml, report, out framesHeader);
+      var fileNames = RisInstance.Ris.GetDataSourceFileNamesEx(imageSeries.OuterXml, report, out framesHeader);
 
-      return engine_LoadSeriesAsync(imageSeries, framesHeader, dsfns, new Dictionary<Guid, IImageBuffer>());
+      return engine_LoadSeriesAsync(imageSeries, framesHeader, fileNames, new Dictionary<Guid, IImageBuffer>());
     }
 
     public static ImageSeries LoadSeriesAsync(XmlElement imageSeries, ILocalCacheReport report, Framework.IProgress progress, Dictionary<Guid, IImageBuffer> pixelCache)
     {
       string framesHeader;
-      var dsfns = RisInstance.Ris.GetDataSourceFileNamesEx(imageSeries.OuterXml, report, out framesHeader);
+      var fileNames = RisInstance.Ris.GetDataSourceFileNamesEx(imageSeries.OuterXml, report, out framesHeader);
 
-      return engine_LoadSeriesAsync(imageSeries, framesHeader, dsfns, pixelCache);
+      return engine_LoadSeriesAsync(imageSeries, framesHeader, fileNames, pixelCache);
     }
 
     public static ImageSeries LoadSeriesAsync(IRis ris, XmlElement imageSeries, ILocalCacheReport report, Framework.IProgress progress)
     {
       string framesHeader;
-      var dsfns = ris.GetDataSourceFileNamesEx(imageSeries.OuterXml, report, out framesHeader);
+      var fileNames = ris.GetDataSourceFileNamesEx(imageSeries.OuterXml, report, out framesHeader);
 
-      return engine_LoadSeriesAsync(imageSeries, framesHeader, dsfns, new Dictionary<Guid, IImageBuffer>());
+      return engine_LoadSeriesAsync(imageSeries, framesHeader, fileNames, new Dictionary<Guid, IImageBuffer>());
     }
 
     public static ImageSeries LoadSeriesAsync(ILiteRis liteRis, XmlElement imageSeries, Framework.IProgress progress)
     {
       string framesHeader;
-      var dsfns = liteRis.GetDataSourceFileNamesEx(imageSeries.OuterXml, out framesHeader);
+      var fileNames = liteRis.GetDataSourceFileNamesEx(imageSeries.OuterXml, out framesHeader);
 
-      return engine_LoadSeriesAsync(imageSeries, framesHeader, dsfns, new Dictionary<Guid, IImageBuffer>());
+      return engine_LoadSeriesAsync(imageSeries, framesHeader, fileNames, new Dictionary<Guid, IImageBuffer>());
     }
 
     /// <summary>
-    /// Frames pair with dsfns by position, so the header must list Image elements in the same order
-    /// and count as dsfns.
+    /// Frames pair with fileNames by position, so the header must list Image elements in the same order
+    /// and count as fileNames.
     /// </summary>
-    private static ImageSeries engine_LoadSeriesAsync(XmlElement imageSeries, string framesHeader, DataSourceFileNames[] dsfns, Dictionary<Guid, IImageBuffer> pixelCache)
+    private static ImageSeries engine_LoadSeriesAsync(XmlElement imageSeries, string framesHeader, DataSourceFileNames[] fileNames, Dictionary<Guid, IImageBuffer> pixelCache)
     {
       ImageSeries imgSeries = null;
 
@@ -345,8 +345,8 @@ namespace Welsario.MultiVox.Base
       foreach (XmlElement imgInfo in xmlDoc.DocumentElement.SelectNodes("Image"))
       {
         // Создаем кадр
-        Welsario.Imaging.Image head = imgActivator.CreateImage(imgInfo, dsfns[index].PixelData, new Dictionary<Guid, BinaryBox>(), nonSharedDicomDataSets, pixelCache);
-        FrameLoadingPostprocess(head, imgInfo, dsfns[index]);
+        Welsario.Imaging.Image head = imgActivator.CreateImage(imgInfo, fileNames[index].PixelData, new Dictionary<Guid, BinaryBox>(), nonSharedDicomDataSets, pixelCache);
+        FrameLoadingPostprocess(head, imgInfo, fileNames[index]);
 
         // Если серия не создана,то назначаем созданный кадр в качестве первого
         if (imgSeries == null)

@@ -33,7 +33,7 @@ namespace Welsario.MultiVox.Base.DicomExport
     /// </summary>
     private static int seriesIDCount;
     public static DicomExportWriteCDPostProcessing WriteCDPostProcessing;
-    private readonly OverridePatientExamInfo opei;
+    private readonly OverridePatientExamInfo overrideInfo;
     private readonly IProgress progress;
     public bool UseAnonymization { get; set; }
 
@@ -61,13 +61,13 @@ namespace Welsario.MultiVox.Base.DicomExport
     /// <param name="progress">
     /// задаёт прогресс выполнения
     /// </param>
-    /// <param name="opei">
+    /// <param name="overrideInfo">
     /// Задаёт информацию об исследовании и пациенте, которая должна быть использована при записи
     /// </param>
-    public DicomExportContext(IProgress progress, OverridePatientExamInfo opei)
+    public DicomExportContext(IProgress progress, OverridePatientExamInfo overrideInfo)
     {
       this.progress = progress;
-      this.opei = opei;
+      this.overrideInfo = overrideInfo;
     }
 
 
@@ -257,16 +257,16 @@ namespace Welsario.MultiVox.Base.DicomExport
 
             // Explicit override info wins over both the record and the card. PatientName must be
             // non-null here.
-            if (opei != null)
+            if (overrideInfo != null)
             {
-              if (opei.BirthDate.HasValue)
+              if (overrideInfo.BirthDate.HasValue)
               {
-                pm.BirthDate = opei.BirthDate;
+                pm.BirthDate = overrideInfo.BirthDate;
               }
 
-              pm.Name = opei.PatientName.Replace(' ', '^').ToEng();
+              pm.Name = overrideInfo.PatientName.Replace(' ', '^').ToEng();
 
-              pm.ID = opei.PatientID;
+              pm.ID = overrideInfo.PatientID;
             }
 
             if (string.IsNullOrEmpty(pm.ID))
@@ -283,16 +283,16 @@ namespace Welsario.MultiVox.Base.DicomExport
           }
 
           dicomModule.SetFromDataSet(GetDicomDataSet(image, false));
-          if (opei != null)
+          if (overrideInfo != null)
           {
-            if (opei.BirthDate.HasValue)
+            if (overrideInfo.BirthDate.HasValue)
             {
-              pm.BirthDate = opei.BirthDate;
+              pm.BirthDate = overrideInfo.BirthDate;
             }
 
-            pm.Name = opei.PatientName.Replace(' ', '^').ToEng();
+            pm.Name = overrideInfo.PatientName.Replace(' ', '^').ToEng();
 
-            pm.ID = opei.PatientID;
+            pm.ID = overrideInfo.PatientID;
           }
 
           if (string.IsNullOrEmpty(pm.ID))
@@ -378,16 +378,16 @@ namespace Welsario.MultiVox.Base.DicomExport
       }
 
       studyModule.StudyInstanceUID = studyInstanceUid;
-      if (opei != null)
+      if (overrideInfo != null)
       {
-        studyModule.AccessionNumber = opei.AccesionNumber;
-        studyModule.StudyID = opei.StudyID;
-        if (opei.StudyDate.HasValue)
+        studyModule.AccessionNumber = overrideInfo.AccesionNumber;
+        studyModule.StudyID = overrideInfo.StudyID;
+        if (overrideInfo.StudyDate.HasValue)
         {
-          studyModule.StudyDate = opei.StudyDate;
+          studyModule.StudyDate = overrideInfo.StudyDate;
         }
 
-        studyModule.StudyDescription = opei.Description;
+        studyModule.StudyDescription = overrideInfo.Description;
       }
 
       if (string.IsNullOrEmpty(studyModule.StudyID))
@@ -473,12 +473,12 @@ namespace Welsario.MultiVox.Base.DicomExport
 
       // Series date and time are set from the override only for images without a source data set.
       // The time is the current time of day, not the study time.
-      if (image.DataSet == null && this.opei != null)
+      if (image.DataSet == null && this.overrideInfo != null)
       {
-        if (this.opei.StudyDate.HasValue)
+        if (this.overrideInfo.StudyDate.HasValue)
         {
           seriesModule.SeriesTime = DateTime.Now - DateTime.Now.Date;
-          seriesModule.SeriesDate = this.opei.StudyDate.Value;
+          seriesModule.SeriesDate = this.overrideInfo.StudyDate.Value;
         }
       }
 

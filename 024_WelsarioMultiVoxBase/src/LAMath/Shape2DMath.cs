@@ -157,7 +157,7 @@ namespace Welsario.MultiVox.Base.LAMath
         public static Vector2[][] TimeReshape(this Vector2[][] shapes, int newFramesNum)
         {   
             var replaced = shapes.ReplaceArrays();
-            int hseb = replaced.Length;
+            int pointCount = replaced.Length;
 
             // The parameter is (frameIndex, 0). Interpolation therefore runs along each point's
             // trajectory, and the output values are frame indices, not positions.
@@ -167,7 +167,7 @@ namespace Welsario.MultiVox.Base.LAMath
                 normParam[i] = new Vector2(i, 0);
             }
 
-            for (int i = 0; i < hseb; ++i)
+            for (int i = 0; i < pointCount; ++i)
             {
                 replaced[i] = normParam.ReshapeParameter2D(replaced[i], newFramesNum);
             }

@@ -719,17 +719,17 @@ namespace Welsario.MultiVox.Base.LAMath
             int count = array.Length;
             int len = array[0].Length;
 
-            Vector3[][] array2 = new Vector3[len][];
+            Vector3[][] transposed = new Vector3[len][];
             for (int j = 0; j < len; ++j)
             {
-                array2[j] = new Vector3[count];
+                transposed[j] = new Vector3[count];
                 for (int i = 0; i < count; ++i)
                 {
-                    array2[j][i] = array[i][j];
+                    transposed[j][i] = array[i][j];
                 }
             }
 
-            return array2;
+            return transposed;
         }
 
         /// <summary>

@@ -176,8 +176,8 @@ namespace Welsario.MultiVox.Base.Methods {
 				double oldd = 0;
 				finished = true;
 				for(int i = currentIndex + 1; i < n; i++) {
-					var champ = (shape[i] - currentPoint).LengthSquare;
-					if(champ >= d2) {
+					var distanceSquared = (shape[i] - currentPoint).LengthSquare;
+					if(distanceSquared >= d2) {
 						if(i == (currentIndex + 1)) {
 							currentCoef += step / dlen[i];
 							var parcur = new double[pdim];
@@ -196,7 +196,7 @@ namespace Welsario.MultiVox.Base.Methods {
 							finished = false;
 						}
 						break;
-					} else oldd = champ;
+					} else oldd = distanceSquared;
 				}
 			}
 			return rv.ToArray();

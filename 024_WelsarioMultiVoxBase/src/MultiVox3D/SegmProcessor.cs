@@ -763,11 +763,11 @@ namespace Welsario.MultiVox.Base.MultiVox3D
 				// Missing optional attributes keep their field defaults.
 				if (!String.IsNullOrEmpty(e.GetAttribute("Cleared")))
 					m_Cleared = bool.Parse(e.GetAttribute("Cleared"));
-				bool result0;
+				bool renderAsSolid;
 				// A missing or unreadable RenderAsSolid loads as false, not as the field's default
 				// of true.
-				bool.TryParse(e.GetAttribute("RenderAsSolid"), out result0);
-				m_RenderAsSolid = result0;
+				bool.TryParse(e.GetAttribute("RenderAsSolid"), out renderAsSolid);
+				m_RenderAsSolid = renderAsSolid;
 				string renderMode = e.GetAttribute("RenderMode");
 				string colorize = e.GetAttribute("Colorize");
 				string transparency = e.GetAttribute("Transparency");

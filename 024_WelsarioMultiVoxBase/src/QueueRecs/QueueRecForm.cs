@@ -74,10 +74,10 @@ namespace Welsario.MultiVox.Base.QueueRecs
 		void _LoadModalityItems()
 		{
 			// Runs on a pool thread. Controls are touched only inside the posted callback.
-			Modality[] mdlts;
+			Modality[] modalities;
 			try
 			{
-				mdlts = RisInstance.Ris.Modalities;
+				modalities = RisInstance.Ris.Modalities;
 			}
 			catch(Exception ex)
 			{
@@ -96,7 +96,7 @@ namespace Welsario.MultiVox.Base.QueueRecs
 					
 					Enabled = true;
 			
-					foreach(Modality c in mdlts)
+					foreach(Modality c in modalities)
 					{
 						comboBox_Modality.Items.Add(c.CodeName);
 						

@@ -36,11 +36,11 @@ namespace Welsario.MultiVox.Base.ImageSeriesListHost.Processing
                 var uids = image.UID.Substring(4).Split(new char[] {'|'}, StringSplitOptions.RemoveEmptyEntries);
                 for(int fi = 0; fi < uids.Length; ++fi)
                 {
-                    var foss = uids[fi];
+                    var pair = uids[fi];
                     {
-                        var oo = foss.Split('/');
-                        var serGuid = new Guid(oo[0]);
-                        var imageGuid = new Guid(oo[1]);
+                        var parts = pair.Split('/');
+                        var serGuid = new Guid(parts[0]);
+                        var imageGuid = new Guid(parts[1]);
                         // First throws when the series or image is not open any more, so every
                         // listed guid must still be in the list.
                         yield return seriesList.First(q => q.Guid == serGuid).First(q => q.Guid == imageGuid);
