@@ -277,17 +277,17 @@ namespace Welsario.MultiVox.Base
     /// </summary>
     private static string GetPatchKey(DicomDataSet dicomDataSet)
     {
-      string modelName = (string)dicomDataSet.GetData((Tag)524400);
-      string institution = (string)dicomDataSet.GetData((Tag)528528);
-      string seriesDescription = (string)dicomDataSet.GetData((Tag)524416);
+      string manufacturer = (string)dicomDataSet.GetData((Tag)524400);
+      string modelName = (string)dicomDataSet.GetData((Tag)528528);
+      string institution = (string)dicomDataSet.GetData((Tag)524416);
       string modality = (string)dicomDataSet.GetData((Tag)524384);
-      if (new[] { modelName, institution, seriesDescription, modality }.All(w => w == null))
+      if (new[] { manufacturer, modelName, institution, modality }.All(w => w == null))
       {
         return null;
       }
       else
       {
-        return string.Format("{0}-{1} [{2}] '{3}'", modality ?? "Unknown", modelName ?? "Unknown", institution ?? "Unknown", seriesDescription ?? "Unknown");
+        return string.Format("{0}-{1} [{2}] '{3}'", modality ?? "Unknown", manufacturer ?? "Unknown", modelName ?? "Unknown", institution ?? "Unknown");
       }
     }
 
