@@ -152,7 +152,7 @@ namespace Welsario.MultiVox.Base
               // two values (row, then column spacing) become height and width.
               if (PixelMeasureSequence != null && PixelMeasureSequence.Length == 1)
               {
-                var pMs = (double[])PixelMeasureSequence[0].GetData((Tag)2621488);
+                var pMs = (double[])PixelMeasureSequence[0].GetData((Tag)DicomLib.PixelSpacing);
                 if (pMs != null)
                 {
                   image.Scale = new SizeF((float)pMs[1], (float)pMs[0]);
