@@ -38,7 +38,7 @@ namespace Welsario.MultiVox.Base.Views
             {
                 // The Tag is null only when the collection holds a null item; such entries are
                 // skipped, as in UpdateList.
-                if (listDataItem.Tag != null && ((object)listDataItem.Tag).Equals(collectionWithCurrentItem.ItemObject))
+                if (listDataItem.Tag != null && listDataItem.Tag.Equals(collectionWithCurrentItem.ItemObject))
                 {
                     dropDownList.SelectedItem = listDataItem;
                 }

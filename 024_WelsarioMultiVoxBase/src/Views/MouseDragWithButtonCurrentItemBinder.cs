@@ -78,7 +78,7 @@ namespace Welsario.MultiVox.Base.Views
             if (horizontal_state != null)
             {
                 var h = ((float)(e.Location.X - lastPoint.Value.X)) / ((float)window.Width);
-                var new_v = horizontal_state.Item + ((float)h) * ratio_h;
+                var new_v = horizontal_state.Item + h * ratio_h;
                 if (new_v != horizontal_state.Item)
                 {
                     // A null minimum or maximum leaves that side unbounded. Assignment is skipped
@@ -89,7 +89,7 @@ namespace Welsario.MultiVox.Base.Views
             if (vertical_state != null)
             {
                 var h = ((float)(e.Location.Y - lastPoint.Value.Y)) / ((float)window.Height);
-                var new_v = vertical_state.Item + ((float)h) * ratio_v;
+                var new_v = vertical_state.Item + h * ratio_v;
                 if (new_v != vertical_state.Item)
                 {
                     vertical_state.Item = Math.Max(min_v ?? float.NegativeInfinity, Math.Min(max_v ?? float.PositiveInfinity, new_v));

@@ -79,7 +79,7 @@ namespace Welsario.MultiVox.Base.Views
                 // view update does not write back to the collection.
                 item.ToggleStateChanged -= item_ToggleStateChanged;
                 // Every Tag comes from collection.Items. A null entry there is never checked.
-                item.IsChecked = item.Tag != null && ((object)item.Tag).Equals(collection.ItemObject);
+                item.IsChecked = item.Tag != null && item.Tag.Equals(collection.ItemObject);
                 item.ToggleStateChanged += item_ToggleStateChanged;
             }
         }
