@@ -14,8 +14,7 @@ namespace Welsario.MultiVox.Base.Utils
         {
             // Only the Control entry is moved to the front; the order of the other entries is
             // kept.
-            var result = keys.ToString().Split(new[] { ", " }, StringSplitOptions.RemoveEmptyEntries).OrderByDescending(w => w == Keys.Control.ToString()).Aggregate((a, b) => a + " + " + b);
-            return result;
+            return keys.ToString().Split(new[] { ", " }, StringSplitOptions.RemoveEmptyEntries).OrderByDescending(w => w == Keys.Control.ToString()).Aggregate((a, b) => a + " + " + b);
         }
     }
 }
