@@ -331,9 +331,9 @@ namespace Welsario.MultiVox.BaseControllers
             if (mLut == null)
                 return;
 
-            decimal top = (decimal)(mLut.Right - mLut.Left);
-            decimal bottom = (decimal)mLut.Left;
-            decimal right = (decimal)mLut.Right;
+            decimal top = mLut.Right - mLut.Left;
+            decimal bottom = mLut.Left;
+            decimal right = mLut.Right;
 
             if (mLut.Params != null)
             {
@@ -551,7 +551,7 @@ namespace Welsario.MultiVox.BaseControllers
             if (mLut != null && mLut.Params == null)
             {
                 mLut.InitLut();
-                mLut.Params = LutParams.FromLeftRight((float)mLut.Left, (float)mLut.Right);
+                mLut.Params = LutParams.FromLeftRight(mLut.Left, mLut.Right);
             }
         }
 
@@ -561,7 +561,7 @@ namespace Welsario.MultiVox.BaseControllers
             if (mLut != null && mLut.Params == null)
             {
                 mLut.InitLut();
-                mLut.Params = LutParams.FromLeftRight((float)mLut.Left, (float)mLut.Right);
+                mLut.Params = LutParams.FromLeftRight(mLut.Left, mLut.Right);
             }
         }
 
@@ -694,7 +694,7 @@ namespace Welsario.MultiVox.BaseControllers
                 if (mLut.Params == null)
                 {
                     mLut.InitLut();
-                    mLut.Params = LutParams.FromLeftRight((float)mLut.Left, (float)mLut.Right);
+                    mLut.Params = LutParams.FromLeftRight(mLut.Left, mLut.Right);
                 }
 
                 mLut.Params.Shape = shape;
@@ -838,7 +838,7 @@ namespace Welsario.MultiVox.BaseControllers
                 if (mLut.Params == null)
                 {
                     mLut.InitLut();
-                    mLut.Params = LutParams.FromLeftRight((float)mLut.Left, (float)mLut.Right);
+                    mLut.Params = LutParams.FromLeftRight(mLut.Left, mLut.Right);
                 }
                 mLut.Params.Power = power;
                 this.UpdateSeriesLut(mLut);

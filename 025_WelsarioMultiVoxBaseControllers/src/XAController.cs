@@ -751,7 +751,7 @@ namespace Welsario.MultiVox.BaseControllers
                     BackProgressProcess bpr = new BackProgressProcess(progressForm);
                     bpr.Process((r) =>
                     {
-                        bpr.SynchronizedProgress.Maximum = ((float)index);
+                        bpr.SynchronizedProgress.Maximum = index;
                         bpr.SynchronizedProgress.Value = 0;
                         for (int i = 0; i < index; i++)
                         {
@@ -840,7 +840,7 @@ namespace Welsario.MultiVox.BaseControllers
                 BackProgressProcess bpr = new BackProgressProcess(progressForm);
                 bpr.Process((r) =>
                 {
-                    bpr.SynchronizedProgress.Maximum = ((float)luts.Length);
+                    bpr.SynchronizedProgress.Maximum = luts.Length;
                     bpr.SynchronizedProgress.Value = 0;
                     for (int i = 0; i < luts.Length; i++)
                     {
@@ -1576,7 +1576,7 @@ namespace Welsario.MultiVox.BaseControllers
                     BackProgressProcess bpr = new BackProgressProcess(progressForm);
                     bpr.Process((r) =>
                     {
-                        bpr.SynchronizedProgress.Maximum = ((float)snapshotSeries.Count);
+                        bpr.SynchronizedProgress.Maximum = snapshotSeries.Count;
                         bpr.SynchronizedProgress.Value = 0;
                         foreach (Image snapshotFrame in snapshotSeries)
                         {

@@ -134,7 +134,7 @@ namespace Welsario.MultiVox.BaseControllers.ArithmImages
             }
             else
             {
-                s1_sum.Lut.Params = LutParams.FromLeftRight((float)s1_sum.Min, (float)s1_sum.Max);
+                s1_sum.Lut.Params = LutParams.FromLeftRight(s1_sum.Min, s1_sum.Max);
             }
 
             // Passed settings override the computed window, though Min and Max were already read,

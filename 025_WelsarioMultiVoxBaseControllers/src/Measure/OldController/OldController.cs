@@ -334,7 +334,7 @@ namespace Welsario.MultiVox.BaseControllers.Measure.OldController
                                                        Complete = true
                                                    };
                 result.Vertices.AddRange(
-                    ccMeasurement.Points.Select(w => (System.Drawing.PointF)w.ToPointF())
+                    ccMeasurement.Points.Select(w => w.ToPointF())
                     );
                 return result;
             }

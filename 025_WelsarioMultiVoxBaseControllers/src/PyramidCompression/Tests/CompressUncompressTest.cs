@@ -78,7 +78,7 @@ namespace Welsario.MultiVox.BaseControllers.PyramidCompression.Tests
             var r21 = new DCT().InverseDCT(a11).Select(w => (int)System.Math.Round(w, 0)).ToArray();
             Assert.IsTrue(c1.SequenceEqual(r21));
 
-            var c3 = Enumerable.Repeat((int)2, 8).ToArray();
+            var c3 = Enumerable.Repeat(2, 8).ToArray();
             var c4 = new DCT().CompressDCT(c3.Select(w => (double)w).ToArray()).ToArray();
             var r24 = new DCT().InverseDCT(c4).Select(w => (int)System.Math.Round(w, 0)).ToArray();
             Assert.IsTrue(c3.SequenceEqual(r24));

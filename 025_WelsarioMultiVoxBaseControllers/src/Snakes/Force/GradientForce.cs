@@ -68,7 +68,7 @@ namespace Welsario.MultiVox.BaseControllers.Snakes.Force
                     int rightValue = rightThreshold.HasValue ? rightThreshold.Value : int.MaxValue;
 
                     ArithMethods.ThresholdInplace(grayBufferFiltered.ToNative(),
-                        (double)leftValue, (double)rightValue);
+                        leftValue, rightValue);
                 }
 
                 // Both branches leave the final image in grayBuffer, which is what the gradients

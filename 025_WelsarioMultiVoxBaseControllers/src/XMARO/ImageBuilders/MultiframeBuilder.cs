@@ -60,7 +60,7 @@ namespace Welsario.MultiVox.BaseControllers.XMARO.ImageBuilders
             }
             else
             {
-                res.CenterFrame.Lut.Params = LutParams.FromLeftRight((float)res.CenterFrame.Min, (float)res.CenterFrame.Max);
+                res.CenterFrame.Lut.Params = LutParams.FromLeftRight(res.CenterFrame.Min, res.CenterFrame.Max);
             }
             _images.ForEach(v => v.Lut.Params = res.CenterFrame.Lut.Params);
             MultiVoxAttached<ImageSeries, XmaruInfo>.Default[res] = new XmaruInfo { CineRate = header.nFramePerSec };

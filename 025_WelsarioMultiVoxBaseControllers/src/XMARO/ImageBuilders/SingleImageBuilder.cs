@@ -24,7 +24,7 @@ namespace Welsario.MultiVox.BaseControllers.XMARO.ImageBuilders
                 img.Lut.Params = LutParams.FromLeftRight(0, 1000);
                 return imageSeries;
             }
-            img.Lut.Params = LutParams.FromLeftRight((float)img.Min, (float)img.Max);
+            img.Lut.Params = LutParams.FromLeftRight(img.Min, img.Max);
             return imageSeries;
         }
     }
