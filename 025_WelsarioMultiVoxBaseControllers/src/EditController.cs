@@ -40,10 +40,10 @@ namespace Welsario.MultiVox.BaseControllers
         {
             // The marker tag makes this handler add the thin-series submenu only once per
             // collection, even when the builder runs again for the same menu.
-            if (collection.OfType<ToolStripMenuItem>().Where(w => w.Tag is ECTSMITAG).Count() == 0)
+            if (collection.OfType<ToolStripMenuItem>().Where(w => w.Tag is ThinSeriesMenuItemTag).Count() == 0)
             {
                 var mi_CrNew = new ToolStripMenuItem(Properties.Resources.String_ThinSeries, null);
-                mi_CrNew.Tag = new ECTSMITAG();
+                mi_CrNew.Tag = new ThinSeriesMenuItemTag();
 
                 var sps = collection.OfType<ToolStripItem>().Select((w, ind) => new { Item = w, Index = ind }).
                     Where(w => w.Item is ToolStripSeparator).ToArray();
@@ -69,7 +69,7 @@ namespace Welsario.MultiVox.BaseControllers
                     var mi_Ct = new ToolStripMenuItem(String.Format(Properties.Resources.String_ThinSeries_Frames, item));
                     // The tag captures the series of the image the menu was built for, so the
                     // click works on that series even if the active image has changed since.
-                    mi_Ct.Tag = new ECTSMITAG() { Series = image.Series, FramesThinCount = item };
+                    mi_Ct.Tag = new ThinSeriesMenuItemTag() { Series = image.Series, FramesThinCount = item };
                     mi_Ct.Click += new EventHandler(mi_Click);
 
                     mi_CrNew.DropDownItems.Add(mi_Ct);
@@ -80,7 +80,7 @@ namespace Welsario.MultiVox.BaseControllers
         void mi_Click(object sender, EventArgs e)
         {
             var mi = (ToolStripMenuItem)sender;
-            var tag = (ECTSMITAG)mi.Tag;
+            var tag = (ThinSeriesMenuItemTag)mi.Tag;
 
             // The thinned result is a new series built from a clone, so the source series keeps
             // all its frames.
@@ -327,7 +327,7 @@ namespace Welsario.MultiVox.BaseControllers
             m_Control.ToolStripMenuItem_RemoveSeriesRange_Click(null, null);
         }
 
-        private class ECTSMITAG
+        private class ThinSeriesMenuItemTag
         {
             public ImageSeries Series;
             public int FramesThinCount;

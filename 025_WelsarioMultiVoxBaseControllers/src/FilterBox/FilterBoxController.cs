@@ -37,9 +37,9 @@ namespace Welsario.MultiVox.BaseControllers.FilterBox
         #region Private Methods
         private void FilterContextMenu(ToolStripItemCollection collection, Image image)
         {
-            // Only one filtration submenu is added per menu; the FBTSMITAG tag on an existing item
+            // Only one filtration submenu is added per menu; the FilterMenuItemTag tag on an existing item
             // marks it as already present.
-            if (collection.OfType<ToolStripMenuItem>().Where(w => w.Tag is FBTSMITAG).Count() == 0)
+            if (collection.OfType<ToolStripMenuItem>().Where(w => w.Tag is FilterMenuItemTag).Count() == 0)
             {
                 FiltersTSMI fsmi = new FiltersTSMI(Resources.String_Filtration, image);
                 var items = collection.OfType<ToolStripItem>()
@@ -92,7 +92,7 @@ namespace Welsario.MultiVox.BaseControllers.FilterBox
         #endregion
 
         #region Helpers
-        private class FBTSMITAG
+        private class FilterMenuItemTag
         {
             public ImageSeries Series;
             public Type FilterType;
@@ -107,7 +107,7 @@ namespace Welsario.MultiVox.BaseControllers.FilterBox
                 : base(header)
             {
                 this.image = image;
-                Tag = new FBTSMITAG() { Series = image.Series };
+                Tag = new FilterMenuItemTag() { Series = image.Series };
                 UpdateItems();
                 // PresetsChanged is static, so this subscription keeps the item alive until
                 // Dispose removes it.
@@ -140,7 +140,7 @@ namespace Welsario.MultiVox.BaseControllers.FilterBox
                             ((IFilterBase)(Activator.CreateInstance(type))).Name
                         );
                     tsmi.Click += new EventHandler(toolStrip_Click);
-                    tsmi.Tag = new FBTSMITAG() { Series = image.Series, FilterType = type };
+                    tsmi.Tag = new FilterMenuItemTag() { Series = image.Series, FilterType = type };
                     DropDownItems.Add(tsmi);
                 }
 
@@ -154,7 +154,7 @@ namespace Welsario.MultiVox.BaseControllers.FilterBox
                         {
                             ToolStripMenuItem tsmi = new ToolStripMenuItem(preset.Name);
                             tsmi.Click += new EventHandler(toolStrip_Click);
-                            tsmi.Tag = new FBTSMITAG() { Series = image.Series, FilterType = type, PresetName = preset.Name };
+                            tsmi.Tag = new FilterMenuItemTag() { Series = image.Series, FilterType = type, PresetName = preset.Name };
                             DropDownItems.Add(tsmi);
                         }
                     }
@@ -173,7 +173,7 @@ namespace Welsario.MultiVox.BaseControllers.FilterBox
 
             private void toolStrip_Click(object sender, EventArgs e)
             {
-                FBTSMITAG info = (FBTSMITAG)((ToolStripMenuItem)sender).Tag;
+                FilterMenuItemTag info = (FilterMenuItemTag)((ToolStripMenuItem)sender).Tag;
                 byte[] data = null;
 
                 if (info.PresetName != null)
