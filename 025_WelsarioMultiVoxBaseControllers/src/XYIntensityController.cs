@@ -100,8 +100,8 @@ namespace Welsario.MultiVox.BaseControllers
                     return window.Frame.Data.GetValue(tco[0].X, tco[0].Y);
                 else
                 {
-                    var yyy = window.Frame.Data.GetValue(tco[0].X, tco[0].Y);
-                    return window.Frame.Lut.ModalityLut[yyy];
+                    var storedValue = window.Frame.Data.GetValue(tco[0].X, tco[0].Y);
+                    return window.Frame.Lut.ModalityLut[storedValue];
                 }
             }
             catch

@@ -192,11 +192,11 @@ namespace Welsario.MultiVox.BaseControllers.Cell
         /// </summary>
         private void MeasureCellMotion(VLinesShape vLinesShape, Welsario.Imaging.Image image)
         {
-            CellMotionData nw_z = new CellMotionData();
+            CellMotionData motionData = new CellMotionData();
 
-            nw_z.image=image;
-            nw_z.vLinesShape=vLinesShape;
-            nw_z.clc_list= new List<KeyValuePair<float, float>>();
+            motionData.image=image;
+            motionData.vLinesShape=vLinesShape;
+            motionData.clc_list= new List<KeyValuePair<float, float>>();
             using (var progressForm = new ProgressForm())
             {                
                 progressForm.CanCancel = false;
@@ -204,16 +204,16 @@ namespace Welsario.MultiVox.BaseControllers.Cell
                 bpp.Process(delegate(object a)
                 {
                     bpp.SynchronizedProgress.Value = 0;
-                    bpp.SynchronizedProgress.Maximum = nw_z.image.Series.Count;
-                    PointF start = nw_z.vLinesShape.BasePoint;
+                    bpp.SynchronizedProgress.Maximum = motionData.image.Series.Count;
+                    PointF start = motionData.vLinesShape.BasePoint;
                     PointF end =
-                        new PointF(nw_z.vLinesShape.BasePoint.X + nw_z.vLinesShape.BaseVector.X * nw_z.vLinesShape.Length,
-                                   nw_z.vLinesShape.BasePoint.Y + nw_z.vLinesShape.BaseVector.Y * nw_z.vLinesShape.Length);
+                        new PointF(motionData.vLinesShape.BasePoint.X + motionData.vLinesShape.BaseVector.X * motionData.vLinesShape.Length,
+                                   motionData.vLinesShape.BasePoint.Y + motionData.vLinesShape.BaseVector.Y * motionData.vLinesShape.Length);
 
                     // Maps the marked line's end points from display units to pixel columns by
                     // dividing by the image scale.
                     Matrix2D m2d = new Matrix2D();
-                    m2d.Scale(1.0f / nw_z.image.Scale.Width, 1.0f / nw_z.image.Scale.Height);
+                    m2d.Scale(1.0f / motionData.image.Scale.Width, 1.0f / motionData.image.Scale.Height);
 
                     var points = new[] {start, end};
                     m2d.TransformPoints(points);
@@ -221,39 +221,39 @@ namespace Welsario.MultiVox.BaseControllers.Cell
                     var x_image_offsets =points.Select((w)=>(int)w.X).ToArray();
 
                     int h_measurement = (int)points[0].Y;
-                    int band_height = System.Math.Min(80, nw_z.image.Height);
-                    int band_top = System.Math.Max(0, System.Math.Min(h_measurement - 40, nw_z.image.Height - band_height));
+                    int band_height = System.Math.Min(80, motionData.image.Height);
+                    int band_top = System.Math.Max(0, System.Math.Min(h_measurement - 40, motionData.image.Height - band_height));
     
                     // Clamps both edge columns into 0..Width-1 so the search windows and the
                     // sub-curve stay inside the image.
                     for (int k = 0; k < x_image_offsets.Length; k++)
                     {
                         if (x_image_offsets[k] < 0) x_image_offsets[k] = 0;
-                        if (x_image_offsets[k] >= nw_z.image.Width) x_image_offsets[k] = nw_z.image.Width - 1;
+                        if (x_image_offsets[k] >= motionData.image.Width) x_image_offsets[k] = motionData.image.Width - 1;
                     }
-                    var res = new float[nw_z.image.Width];
+                    var res = new float[motionData.image.Width];
 
                     // X values 0,1,2,... so each entry of res sits at its own column index.
-                    var shifts = new int[nw_z.image.Width].Select((w, index) => (float)index).ToArray();
+                    var shifts = new int[motionData.image.Width].Select((w, index) => (float)index).ToArray();
 
 
-                    using (var bm = new ImageBuffer(nw_z.image.Width, nw_z.image.Height, PixelFormat.Y))
+                    using (var bm = new ImageBuffer(motionData.image.Width, motionData.image.Height, PixelFormat.Y))
                     {
                         int crv1_c = x_image_offsets[0];
                         int crv2_c = x_image_offsets[1];
-                        for (int i = 0; i < nw_z.image.Series.Count; i++)
+                        for (int i = 0; i < motionData.image.Series.Count; i++)
                         {
                             // The shared buffer bm receives converted frames. Frames already in Y
                             // format are read directly with no copy.
                             IImageBuffer d = bm;
 
-                            if (nw_z.image.Series[i].Format == PixelFormat.Y)
+                            if (motionData.image.Series[i].Format == PixelFormat.Y)
                             {
-                                d = nw_z.image.Series[i].Data;
+                                d = motionData.image.Series[i].Data;
                             }
                             else
                             {
-                                using (var scope = DirectImageBufferProxy.GetBufferScope(nw_z.image.Series[i].Data))
+                                using (var scope = DirectImageBufferProxy.GetBufferScope(motionData.image.Series[i].Data))
                                 {
                                     ImageConverters.Convert(scope.Buffer, bm);
                                 }
@@ -261,7 +261,7 @@ namespace Welsario.MultiVox.BaseControllers.Cell
                             // Takes an 80-row band centred on the marked line's row (40 above, 40
                             // below), shifted or shortened to stay inside the image, so the column
                             // means average out noise along the edges.
-                            using (var imageBufferPart = ImageBuffer.GetSubImageBuffer(d, new Rectangle(0, band_top, nw_z.image.Width, band_height)))
+                            using (var imageBufferPart = ImageBuffer.GetSubImageBuffer(d, new Rectangle(0, band_top, motionData.image.Width, band_height)))
                             {
                                 // Collapses the band to one mean intensity per image column, so
                                 // res holds one value for each x from 0 to Width-1.
@@ -271,7 +271,7 @@ namespace Welsario.MultiVox.BaseControllers.Cell
                             Curve c1 = new Curve(shifts, res);
 
                             int crv_left = System.Math.Max(0, crv1_c - 60);
-                            int crv_right = System.Math.Min(crv2_c + 60, nw_z.image.Width - 1);
+                            int crv_right = System.Math.Min(crv2_c + 60, motionData.image.Width - 1);
 
                             Curve crv = SubCurve(c1, crv_left, crv_right - crv_left);
                             crv = SmoothCurves.SmoothCurveWithKernel(crv, 27);
@@ -317,7 +317,7 @@ namespace Welsario.MultiVox.BaseControllers.Cell
 
                             // Converts columns back to display units by multiplying by the pixel
                             // scale, the inverse of the scaling applied to the marked points.
-                            nw_z.clc_list.Add(new KeyValuePair<float, float>(l * nw_z.image.Scale.Width, r * nw_z.image.Scale.Width));
+                            motionData.clc_list.Add(new KeyValuePair<float, float>(l * motionData.image.Scale.Width, r * motionData.image.Scale.Width));
                             bpp.SynchronizedProgress.Increment(1);
                         }
                     }
@@ -325,18 +325,18 @@ namespace Welsario.MultiVox.BaseControllers.Cell
 
                 // Runs after Process returns, and expects clc_list to hold exactly one entry per
                 // frame, in series order.
-                for (int i = 0; i < nw_z.image.Series.Count; i++)
+                for (int i = 0; i < motionData.image.Series.Count; i++)
                 {
                     var line = new Line();
-                    line.Begin = new PointF(nw_z.clc_list[i].Key, nw_z.vLinesShape.BasePoint.Y);
-                    line.End = new PointF(nw_z.clc_list[i].Value, nw_z.vLinesShape.BasePoint.Y);
+                    line.Begin = new PointF(motionData.clc_list[i].Key, motionData.vLinesShape.BasePoint.Y);
+                    line.End = new PointF(motionData.clc_list[i].Value, motionData.vLinesShape.BasePoint.Y);
                     line.Complete = true;
-                    nw_z.image.Series[i].Measurements.Add(line);
+                    motionData.image.Series[i].Measurements.Add(line);
                 }
 
                 // Width per frame is right minus left in display units, plotted against frame
                 // index starting at 0.
-                Curve widthCurve = ToCurve(nw_z.clc_list.Select(w => w.Value - w.Key).ToArray(), 0);
+                Curve widthCurve = ToCurve(motionData.clc_list.Select(w => w.Value - w.Key).ToArray(), 0);
 
                 var graphForm = GraphController.GraphForm;
                 if (graphForm.CurrentContainer == null)
@@ -348,7 +348,7 @@ namespace Welsario.MultiVox.BaseControllers.Cell
                     graphForm.CurrentContainer.AddCurve(widthCurve, widthCurve.LineProperties);
                 }
                 // Links the graph to the image series so the plot follows the frames.
-                graphForm.CurrentContainer.SynchronizedSeries = nw_z.image.Series;
+                graphForm.CurrentContainer.SynchronizedSeries = motionData.image.Series;
                 GraphController.ShowGraphForm();
             }
         }

@@ -83,9 +83,9 @@ namespace Welsario.MultiVox.BaseControllers.Snakes
 			forceProvider.GetForce(snake.SnakePath, proc_x, proc_y);
 			var m = snake.SnakePath.Length;
 
-			using (var xxx = new Matrix(1, m))
+			using (var x_result = new Matrix(1, m))
 			{
-				using (var yyy = new Matrix(1, m))
+				using (var y_result = new Matrix(1, m))
 				{
 					for (var i = 0; i < nPoints; i++)
 					{
@@ -97,11 +97,11 @@ namespace Welsario.MultiVox.BaseControllers.Snakes
 					x_matrix.Load(proc_x);
 					y_matrix.Load(proc_y);
 
-					Matrix.Multiply(PMatrix, x_matrix, xxx);
-					Matrix.Multiply(PMatrix, y_matrix, yyy);
+					Matrix.Multiply(PMatrix, x_matrix, x_result);
+					Matrix.Multiply(PMatrix, y_matrix, y_result);
 
-					xxx.Store(proc_x);
-					yyy.Store(proc_y);
+					x_result.Store(proc_x);
+					y_result.Store(proc_y);
 
 					for (var i = 0; i < nPoints; i++)
 					{
