@@ -130,8 +130,7 @@ namespace Welsario.MultiVox.BaseControllers.InDbManager.ViewModel
 			
 			Task.Factory.StartNew(() =>
 						          {
-							          var first = presets.LoadFromDb().ToArray();
-							          return first;
+							          return presets.LoadFromDb().ToArray();
 						          }).ContinueWith(lt =>
 							          {
                                           // On a failed load the list stays empty, yet selection,
