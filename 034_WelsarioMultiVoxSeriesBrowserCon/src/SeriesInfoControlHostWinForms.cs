@@ -104,11 +104,11 @@ namespace Welsario.MultiVox.SeriesBrowserControl
 
         private void UpdateStoreToPatient()
         {
-            var unsetdic = (!String.IsNullOrEmpty(WorkplaceParameters.DepartmentCode) && !String.IsNullOrEmpty(WorkplaceParameters.UserCode));
-            unsetdic = unsetdic || SerializableSettings<AppSettings>.Instance.UnauthorizedDirectToQueueStore;
+            var storeAllowed = (!String.IsNullOrEmpty(WorkplaceParameters.DepartmentCode) && !String.IsNullOrEmpty(WorkplaceParameters.UserCode));
+            storeAllowed = storeAllowed || SerializableSettings<AppSettings>.Instance.UnauthorizedDirectToQueueStore;
             // Shown only with a CD export stream, a non-empty series, a connected RIS with
             // ExtendedRis, and either department and user codes set or direct queue store allowed.
-            if (DicomExportInstance.CDExportStream != null && unsetdic && tab.Series.Length >0 && RisServiceState.RisServiceConnected && (RisInstance.ExtendedRis != null))
+            if (DicomExportInstance.CDExportStream != null && storeAllowed && tab.Series.Length >0 && RisServiceState.RisServiceConnected && (RisInstance.ExtendedRis != null))
             {
                 button_ToPatientExam.Visible = true;
             }

@@ -297,8 +297,8 @@ namespace Welsario.MultiVox.UI.Extended
                 {
                     // Reached only when no ancestor is an IControllerWindow. The match is on the
                     // Name string, so renaming that panel changes the result.
-                    var ldbw = Parents(focusedControl).ToArray();
-                    if (ldbw.Where(w => w.Name == "ControllersPanel").FirstOrDefault() != null)
+                    var ancestors = Parents(focusedControl).ToArray();
+                    if (ancestors.Where(w => w.Name == "ControllersPanel").FirstOrDefault() != null)
                     {
                         return false;
                     }
