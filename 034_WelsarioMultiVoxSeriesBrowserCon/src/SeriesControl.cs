@@ -143,7 +143,7 @@ namespace Welsario.MultiVox.SeriesBrowserControl
             {
                 Information info = (Information)frame.Series.InfoEx;            
 
-                if (!String.IsNullOrEmpty((String)info.Modality) && SerializableSettings<Welsario.MultiVox.Configuration.LocalSettings>.Instance.ModalityThumbnailTags.ContainsKey(info.Modality))
+                if (!String.IsNullOrEmpty(info.Modality) && SerializableSettings<Welsario.MultiVox.Configuration.LocalSettings>.Instance.ModalityThumbnailTags.ContainsKey(info.Modality))
                 {
                     uint[] tags = SerializableSettings<Welsario.MultiVox.Configuration.LocalSettings>.Instance.ModalityThumbnailTags[info.Modality];
 

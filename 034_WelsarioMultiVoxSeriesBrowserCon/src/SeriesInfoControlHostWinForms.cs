@@ -191,8 +191,7 @@ namespace Welsario.MultiVox.SeriesBrowserControl
             if (inform.Exam != null)
                 flowPanel.Controls.Add(MakeCommonLabel(String.Format("{0}: {1:d}", Properties.Resources.String_ExamDate, inform.Exam.Time)));
 
-            // The cast requires the Information to be a SeriesInfoBase and throws otherwise.
-            flowPanel.Controls.Add(MakeCommonLabel(String.Format("{0}: {1}", Properties.Resources.String_Modality, ((SeriesInfoBase)inform).Modality)));
+            flowPanel.Controls.Add(MakeCommonLabel(String.Format("{0}: {1}", Properties.Resources.String_Modality, inform.Modality)));
             flowPanel.Controls.Add(MakeCommonLabel(String.Format("{0}:",Properties.Resources.String_History)));
             
 

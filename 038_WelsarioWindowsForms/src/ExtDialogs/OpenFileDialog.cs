@@ -247,7 +247,7 @@ namespace Welsario.Windows.Forms.ExtDialogs
                             pointer = new IntPtr(pointer.ToInt64() + (fileName.Length * 2) + 2);
                         }
                     }
-                    this.mFileNames = (string[])myList.ToArray();
+                    this.mFileNames = myList.ToArray();
                 }
                 // The filter index is copied back whether the user confirms or cancels.
                 this.mFilterIndex = _ofn.nFilterIndex;
