@@ -39,8 +39,7 @@ namespace Welsario.MultiVox.Configuration
 
 		public object Clone()
 		{
-			var obj = MemberwiseClone();
-			return obj;
+			return MemberwiseClone();
 		}
 
 		#endregion

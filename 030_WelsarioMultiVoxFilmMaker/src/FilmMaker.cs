@@ -290,8 +290,7 @@ namespace Welsario.MultiVox.FilmMaker
             int y1 = (int)System.Math.Round(intersectRect.Y, 5);
             int x2 = (int)System.Math.Round(intersectRect.X + intersectRect.Width, 5);
             int y2 = (int)System.Math.Round(intersectRect.Y + intersectRect.Height, 5);
-            Rectangle rt = new Rectangle(x1, y1, x2 - x1, y2 - y1);
-            return rt;
+            return new Rectangle(x1, y1, x2 - x1, y2 - y1);
         
         }
 

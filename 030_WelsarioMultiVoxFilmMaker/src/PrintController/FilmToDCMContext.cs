@@ -50,8 +50,7 @@ namespace Welsario.MultiVox.FilmMaker.PrintController
         /// </summary>
         public DicomDataSet GetDicomDataSet(Image image)
         {
-            DicomDataSet dss = new DicomDataSet();
-            return dss;
+            return new DicomDataSet();
         }
 
         public IProgress IProgress
