@@ -11,7 +11,7 @@ namespace Welsario.MultiVox.Base.Tests
 	[TestFixture, Apartment(ApartmentState.STA)]
 	public class ModeSwitchTest
 	{
-		// A controller with a panel and one menu entry in each of the categories issue #12 names.
+		// A controller with a panel and one menu entry in each of the categories Series, ViewOptions and WindowToolboxTabBar.
 		public abstract class PanelController : IController
 		{
 			private readonly UserControl panel = new UserControl();

@@ -170,7 +170,7 @@ namespace Welsario.MultiVox.Tests
 			}
 		}
 
-		// ---- Issue #35, film sheet windows (SheetView) ----
+		// ---- Film sheet windows (SheetView) ----
 
 		[Test]
 		public void SheetWindows_SplitOrUnitedInARegularGrid_KeepNoRowOrColumnOfThatGrid()

@@ -40,7 +40,7 @@ namespace Welsario.MultiVox.Tests
 		public void XAMode_ShowsTheMaskSubtractionAndAccumulationOfAnXASeries_AndSnapshotsThePane()
 		{
 			// The form is not disposed: closing the panes runs into the slice slider's position
-			// for an empty pane (ImageSeriesPositionSlider), which is another issue's.
+			// for an empty pane (ImageSeriesPositionSlider), which this test does not check.
 			var form = new Form();
 			using (new MVoxTestContextHelper(false, false, form))
 			{

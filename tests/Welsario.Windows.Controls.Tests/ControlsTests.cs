@@ -101,7 +101,7 @@ namespace Welsario.Windows.Controls.Tests
             Assert.Catch(() => new CryptoTool("key two").Decrypt(secret));
         }
 
-        // Tests for #35 (helper E)
+        // Validator, NumericUpDownStateView and SimpleControlArrange
 
         [Test]
         public void ValidatorHidesIconWhenErrorIsCleared()
