@@ -32,18 +32,18 @@ namespace Welsario.Framework.Configuration
                 {
                     if (node.HasChildNodes)
                     {
-                        foreach (XmlNode node1 in node.ChildNodes)
+                        foreach (XmlNode groupNode in node.ChildNodes)
                         {
-                            if (node1.HasChildNodes)
+                            if (groupNode.HasChildNodes)
                             {
-                                foreach (XmlNode node11 in node1.ChildNodes)
+                                foreach (XmlNode settingNode in groupNode.ChildNodes)
                                 {
-                                    if (node11 != null && node11.Attributes != null && node11.Attributes.Count > 0)
+                                    if (settingNode != null && settingNode.Attributes != null && settingNode.Attributes.Count > 0)
                                     {
                                         // Keys are not checked for duplicates; the same name in
                                         // both sections or groups goes straight to Add, which
                                         // handles the collision.
-                                        settings.Add(node11.Attributes[0].Value, node11.InnerText);
+                                        settings.Add(settingNode.Attributes[0].Value, settingNode.InnerText);
                                     }
                                 }
                             }
