@@ -47,10 +47,7 @@ namespace Welsario.Framework.Configuration.XmlSections
 		/// <see cref="XmlSection{T}.DeserializeSection"/>
 		protected override void DeserializeSection(XmlReader reader)
 		{
-			// This local shadows the property, so the next line needs "this." to assign the
-			// property.
-			T ConfigurationItem =  GetSerializer(SectionInformation.Name).ReadObject(reader);
-			this.ConfigurationItem = (T)ConfigurationItem;
+			ConfigurationItem = GetSerializer(SectionInformation.Name).ReadObject(reader);
 		}
 		/// <see cref="XmlSection{T}.SerializeSection"/>
 		protected override string SerializeSection(ConfigurationElement parentElement, string name, ConfigurationSaveMode saveMode)

@@ -62,10 +62,7 @@ namespace Welsario.Framework.Configuration.XmlSections
 		/// </summary>
 		protected override void DeserializeSection(XmlReader reader)
 		{
-			// Deserialize returns object, and this local shadows the property, hence the cast and
-			// "this." below.
-			var ConfigurationItem = GetSerializer(SectionInformation.Name).Deserialize(reader);
-			this.ConfigurationItem = (T)ConfigurationItem;
+			ConfigurationItem = (T)GetSerializer(SectionInformation.Name).Deserialize(reader);
 		}
 		protected override string SerializeSection(ConfigurationElement parentElement, string name, ConfigurationSaveMode saveMode)
 		{
