@@ -31,8 +31,7 @@ namespace Welsario.Framework {
             serialized = doc.OuterXml;
             using (XmlReader reader = XmlReader.Create(new StringReader(serialized)))
             using (XmlDictionaryReader dict = XmlDictionaryReader.CreateDictionaryReader(reader)) {
-                var ser = new DataContractSerializer(type);
-                return ser.ReadObject(dict);
+                return new DataContractSerializer(type).ReadObject(dict);
             }
         }
     }

@@ -93,8 +93,7 @@ namespace Welsario.Framework.Notifications
       // earlier names have already been raised.
       foreach (var propertyExpression in propertyExpressions)
       {
-        var s = ToPropertyName(propertyExpression);
-        _this.RaisePropertyChanged(s);
+        _this.RaisePropertyChanged(ToPropertyName(propertyExpression));
       }
       return _this;
     }
@@ -103,8 +102,7 @@ namespace Welsario.Framework.Notifications
     {
       foreach (var propertyExpression in propertyExpressions)
       {
-        var s = ToPropertyName(propertyExpression);
-        _this.RaisePropertyChanged(s);
+        _this.RaisePropertyChanged(ToPropertyName(propertyExpression));
       }
       return _this;
     }

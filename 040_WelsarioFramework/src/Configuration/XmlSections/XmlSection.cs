@@ -27,8 +27,7 @@ namespace Welsario.Framework.Configuration.XmlSections
 				// onto T whatever root name T declares.
 				Serializer = new Net4.Lazy<XmlSerializer>(() =>
 				{
-					var attributes = new XmlRootAttribute(RootName);
-					return new XmlSerializer(typeof(T1), attributes);
+					return new XmlSerializer(typeof(T1), new XmlRootAttribute(RootName));
 				});
 			}
 		}
