@@ -45,17 +45,17 @@ namespace Welsario.MultiVox.BaseControllers.DICOMSend
         {
             private readonly string callingAETitle;
             private readonly DICOMDestination destination;
-            private readonly OverridePatientExamInfo opi;
+            private readonly OverridePatientExamInfo overrideInfo;
             private readonly ImageSeries series;
             private string failDescription;
             private SendState sendState;
 
-            public DICOMSendItem(ImageSeries series, OverridePatientExamInfo opi, DICOMDestination destination,
+            public DICOMSendItem(ImageSeries series, OverridePatientExamInfo overrideInfo, DICOMDestination destination,
                 string callingAETitle)
             {
                 this.callingAETitle = callingAETitle;
                 this.series = series;
-                this.opi = opi;
+                this.overrideInfo = overrideInfo;
                 this.destination = destination;
             }
 
@@ -76,17 +76,17 @@ namespace Welsario.MultiVox.BaseControllers.DICOMSend
 
             public string PatientName
             {
-                get { return opi.PatientName; }
+                get { return overrideInfo.PatientName; }
             }
 
             public string StudyID
             {
-                get { return opi.StudyID; }
+                get { return overrideInfo.StudyID; }
             }
 
             public DateTime? StudyDate
             {
-                get { return opi.StudyDate; }
+                get { return overrideInfo.StudyDate; }
             }
 
             public string FailDescription
@@ -117,7 +117,7 @@ namespace Welsario.MultiVox.BaseControllers.DICOMSend
                 {
                     DicomImageWriter.SendImageSeries(new ImageSeries[] {series},
                         destination.ToStoreConfig(callingAETitle),
-                        new DicomExportContext(new EmptyIProgress(), opi));
+                        new DicomExportContext(new EmptyIProgress(), overrideInfo));
 
                     failDescription = "";
                     SendState = SendState.Finished;
