@@ -657,9 +657,9 @@ partial class BlockFilters
     /// <param name="K">Константа управления резкостью</param>
     public unsafe static void DiffusionIteration(float* source, float* dest, int width, int height, float dt, float K)
         {
-            // Despite their names, h walks width and t walks height, and i advances by one per t.
-            // The buffer is therefore walked with t as the fast index, and the i+-1 and i+-width
-            // neighbours are taken in that layout.
+            // The buffer is row-major: h walks the rows (height), t walks along a row (width) and
+            // i advances by one per t, so i+-1 are the horizontal and i+-width the vertical
+            // neighbours.
             int i, h, t;
             Single res = 0;
             float dx, dy;
@@ -668,24 +668,23 @@ partial class BlockFilters
             double dres;
             double dres2;
             i = 0;            
-            if (0 < width)
+            if (0 < height)
             {
                 h = 0;
                 do
                 {
                     t = 0;
-                    if (0 < height)
+                    if (0 < width)
                     {
-                        // On the first pass these pointers lie before the buffer. They are
+                        // On the first and last rows these pointers lie outside the buffer. They are
                         // dereferenced only for interior pixels.
                         ptr_source1 = &((float*)source)[i - width];
                         ptr_source2 = &((float*)source)[width + i];
                         do
                         {
                             // Interior pixels get the diffusion flux. Border pixels are copied
-                            // with res added, and res is still 0 only until the first interior
-                            // pixel; after that, border pixels take the last interior res.
-                            if (h != 0 && t != 0 && h != width - 1 && t != height - 1)
+                            // unchanged.
+                            if (h != 0 && t != 0 && h != height - 1 && t != width - 1)
                             {
                                 dx = ((float*)source)[i + 1] - ((float*)source)[i];
                                 dy = (float)((ptr_source2[0] - ptr_source1[0]) * 0.5);
@@ -710,16 +709,16 @@ partial class BlockFilters
                             }
                             else
                             {
-                                ((float*)dest)[i] = (Single)(((float*)source)[i] + res);
+                                ((float*)dest)[i] = (Single)(((float*)source)[i]);
                             }
                             i++;
                             ptr_source1=ptr_source1+1;
                             ptr_source2 += 1;
                             t=t+1;
-                        } while (t < height);
+                        } while (t < width);
                     }
                     h=h+1;
-                } while (h < width);
+                } while (h < height);
             }   
         }
 }
