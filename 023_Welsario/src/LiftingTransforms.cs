@@ -318,8 +318,8 @@ partial class LiftingTransforms
     /// <param name="K">Константа управления резкостью</param>
     public unsafe static void DiffusionIteration(float* source, float* dest, int width, int height, float dt, float K)
     {
-        // The neighbour at +-width is treated as vertical and +-1 as horizontal, while h counts up
-        // to width as the outer loop.
+        // The buffer is row-major: h walks the rows (height) and t walks along a row (width), so
+        // the neighbour at +-width is vertical and +-1 horizontal.
         int i, h, t;
         Single res = 0;
         float dx, dy;
@@ -328,21 +328,20 @@ partial class LiftingTransforms
         double dres;
         double dres2;
         i = 0;
-        if (0 < width)
+        if (0 < height)
         {
             h = 0;
             do
             {
                 t = 0;
-                if (0 < height)
+                if (0 < width)
                 {
                     ptr_source1 = &((float*)source)[i - width];
                     ptr_source2 = &((float*)source)[width + i];
                     do
                     {
-                        // Edge pixels are not diffused; they are copied with the most recent
-                        // interior flux added, or 0 before the first interior pixel.
-                        if (h != 0 && t != 0 && h != width - 1 && t != height - 1)
+                        // Edge pixels are not diffused; they are copied unchanged.
+                        if (h != 0 && t != 0 && h != height - 1 && t != width - 1)
                         {
                             dx = ((float*)source)[i + 1] - ((float*)source)[i];
                             dy = (float)((ptr_source2[0] - ptr_source1[0]) * 0.5);
@@ -366,16 +365,16 @@ partial class LiftingTransforms
                         }
                         else
                         {
-                            ((float*)dest)[i] = (Single)(((float*)source)[i] + res);
+                            ((float*)dest)[i] = (Single)(((float*)source)[i]);
                         }
                         i++;
                         ptr_source1 = ptr_source1 + 1;
                         ptr_source2 += 1;
                         t = t + 1;
-                    } while (t < height);
+                    } while (t < width);
                 }
                 h = h + 1;
-            } while (h < width);
+            } while (h < height);
         }
     }
 }
