@@ -87,6 +87,29 @@ namespace Welsario.Imaging.Native.Tests
 		}
 
 		[Test]
+		public unsafe void DiffusionSpreadsSpotWithinRowsOfNonSquarePlanesAndKeepsBorders()
+		{
+			// K = 0 weights every neighbour difference by 1, so one step (dt 0.2) adds a fifth of the
+			// 4-neighbour Laplacian: the 100 spot keeps 20 and gives 20 to its interior neighbours.
+			foreach (var format in new[] { PixelFormat.Y, PixelFormat.Y2, PixelFormat.sY2 })
+				foreach (var size in new[] { new Size(3, 5), new Size(5, 3) })
+					using (var image = new ImageBuffer(size.Width, size.Height, format))
+					using (var segm = new ImageBuffer(size.Width, size.Height, PixelFormat.Y))
+					{
+						image.Initialize(0);
+						((byte*)image.Pointer.ToPointer() + size.Height / 2 * image.Pitch)[size.Width / 2 * format.BytesPerPixel] = 100;
+						using (var morphology = new MorphologyClass(new IImageBuffer[] { image }, new IImageBuffer[] { segm }, 1))
+							morphology.AnisotropicDiffusion(0, 1, 0);
+						for (int y = 0; y < size.Height; y++)
+							for (int x = 0; x < size.Width; x++)
+							{
+								bool interior = x > 0 && y > 0 && x < size.Width - 1 && y < size.Height - 1;
+								Assert.AreEqual(interior ? 20 : 0, image.GetValue(x, y), format + " " + size + " at " + x + "," + y);
+							}
+					}
+		}
+
+		[Test]
 		public unsafe void SpectrumRemovesReferencePattern()
 		{
 			System.Func<int, int, float> stripes = (x, y) => 50f * (float)System.Math.Cos(2 * System.Math.PI * (4 * x + 4 * y) / 16.0);

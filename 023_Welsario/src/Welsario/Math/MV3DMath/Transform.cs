@@ -600,22 +600,22 @@ public static unsafe void DiffusionIteration(float* source, float* dest, int wid
     {
         index = 0;
         zero = 0;
-        if (0 < width)
+        if (0 < height)
         {
             do
             {
                 i = 0;
-                if (0 < height)
+                if (0 < width)
                 {
                     uSptr = ((float*)source + (index - width));
                     uNptr = ((float*)source + (index + width));
                     do
                     {
-                        // Pixels on the first or last index of either loop are not diffused. They
-                        // copy source plus the flux value left over from the previous pixel.
-                        if ((zero == 0) || (i == 0) || (zero == (width - 1)) || (i == (height - 1)))
+                        // Pixels in the first or last row or column are not diffused; they copy
+                        // source unchanged.
+                        if ((zero == 0) || (i == 0) || (zero == (height - 1)) || (i == (width - 1)))
                         {
-                            *((float*)dest + index) = ((float)*((float*)source + index)) + flux;
+                            *((float*)dest + index) = ((float)*((float*)source + index));
                         }
                         else
                         {
@@ -636,11 +636,11 @@ public static unsafe void DiffusionIteration(float* source, float* dest, int wid
                         uNptr = ((float*)uNptr + 1);
                         uSptr = ((float*)uSptr + 1);
 
-                    } while ((++i) < height);
+                    } while ((++i) < width);
                 }
                 zero++;
 
-            } while ((zero) < width);
+            } while ((zero) < height);
         }
         return;
     }
