@@ -180,6 +180,12 @@ namespace Welsario.Math.MV3DMath
 
         protected virtual void Dispose([MarshalAs(UnmanagedType.U1)] bool disposing)
         {
+            if (disposing)
+            {
+                if (this.source != null)
+                    this.source.Dispose();
+                this.segm.Dispose();
+            }
             this.Free();
         }
 
