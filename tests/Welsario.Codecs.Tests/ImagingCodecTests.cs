@@ -100,6 +100,26 @@ namespace Welsario.Codecs.Tests
 		}
 
 		[Test]
+		public void RefusingAMismatchedBufferFreesTheDecodedImage()
+		{
+			// Each decode holds 4 bytes per sample of a 1024 x 1024 image in native memory, 4 MB
+			// in all; refusing the buffer 40 times must not keep 160 MB of it.
+			var stream = new MemoryStream();
+			new Jpeg2000Encoder(new Jpeg2000Encoder.ParametersData { StreamType = Jpeg2000Encoder.StreamTypeEnum.J2K }).Encode(JpegCodecsTest.Image(1024, 1024, PixelFormat.Y, i => (byte)(i % 7)), stream);
+			byte[] data = stream.ToArray();
+			var decoder = new Jpeg2000Decoder(Jpeg2000Decoder.StreamTypeEnum.J2K);
+			var wrong = new ImageBuffer(1024, 1023, PixelFormat.Y);
+			var process = System.Diagnostics.Process.GetCurrentProcess();
+			Assert.Throws<ArgumentException>(() => decoder.Decode(data, wrong));
+			process.Refresh();
+			long before = process.WorkingSet64;
+			for (int i = 0; i < 40; i++)
+				Assert.Throws<ArgumentException>(() => decoder.Decode(data, wrong));
+			process.Refresh();
+			Assert.Less(process.WorkingSet64 - before, 80L << 20);
+		}
+
+		[Test]
 		public void AStreamOpenJpegCannotReadIsRefused()
 		{
 			var decoder = new Jpeg2000Decoder(Jpeg2000Decoder.StreamTypeEnum.J2K);

@@ -206,8 +206,8 @@ namespace Welsario.Codecs.Imaging {
         }
 
         /// <summary>
-        /// The decoded image is freed in the finally block only once checks pass. An exception from
-        /// GetImageBaseInfo or from the buffer checks leaves the opj_image undestroyed.
+        /// The decoded image is destroyed before each format or buffer check throws, and otherwise
+        /// in the finally block once its data is written.
         /// </summary>
         protected unsafe override Welsario.Imaging.ImageBuffer Decode(byte* buffer, int bufferLen, Welsario.Imaging.ImageBuffer ibuffer) {
             opj_image * image;
@@ -219,6 +219,7 @@ namespace Welsario.Codecs.Imaging {
 
             Welsario.Imaging.ImageBaseInfo base_info = this.GetImageBaseInfo(image);
             if (base_info == null) {
+                opj_image_destroy(image);
                 throw new System.IO.InvalidDataException("Unsupported image format. ");
             }
 
@@ -227,13 +228,19 @@ namespace Welsario.Codecs.Imaging {
                 // only the total byte length must match, so a buffer with a different layout but
                 // the same size is accepted.
                 if (_checkSuppliedBufferFormat) { 
-                    if (base_info.Format != ibuffer.Format)
+                    if (base_info.Format != ibuffer.Format) {
+                        opj_image_destroy(image);
                         throw new ArgumentException("Supplied ImageBuffer in incorrect format. ");
-                    if (!((base_info.Width == ibuffer.Width) && (base_info.Height == ibuffer.Height) && (base_info.Pitch == ibuffer.Pitch)))
+                    }
+                    if (!((base_info.Width == ibuffer.Width) && (base_info.Height == ibuffer.Height) && (base_info.Pitch == ibuffer.Pitch))) {
+                        opj_image_destroy(image);
                         throw new ArgumentException("Supplied ImageBuffer has incorrect width, height or pitch. ");
+                    }
                 } else {
-                    if (base_info.DataLength != ibuffer.Length)
+                    if (base_info.DataLength != ibuffer.Length) {
+                        opj_image_destroy(image);
                         throw new ArgumentException("Supplied ImageBuffer has different memory buffer size [CheckSuppliedBufferFormat == false]. ");
+                    }
                 }    
             }
             else
