@@ -917,7 +917,7 @@ namespace Welsario.Dicom.Lib
                 // is the sort key.
                 if (this._elements.Keys[index] == value.Tag)
                 {
-                    this._elements.Values[index] = value;
+                    this._elements[value.Tag] = value;
                 }
                 else
                 {
