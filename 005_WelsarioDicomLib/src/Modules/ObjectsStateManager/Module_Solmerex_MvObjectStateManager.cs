@@ -29,10 +29,9 @@ namespace Welsario.Dicom.Lib.Modules.ObjectsStateManager
 	public class MvObjectsStateModule : DicomModule
 	{
 		/// <summary>
-		/// This constructor does not call SetDefaults, so PrivateCreatorID and ModuleName stay null
-		/// until SetDefaults runs. With ModuleName null, TryValidate returns an exception.
+		/// Defaults are set at construction so that TryValidate passes on a fresh instance.
 		/// </summary>
-		public MvObjectsStateModule() : base( 202 ) { }
+		public MvObjectsStateModule() : base( 202 ) { this.SetDefaults( null ); }
 
 		[DicomElement( DicomTag.PrivateCreatorID, DicomLib.VR.LO, DicomLib.ReqType.Type1, IsPrivate = false )]
 		public string PrivateCreatorID;
