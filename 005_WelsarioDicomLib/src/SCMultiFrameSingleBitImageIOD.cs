@@ -3,8 +3,7 @@ using System;
 namespace Welsario.Dicom.Lib
 {
     /// <summary>
-    /// Multi-frame single-bit secondary capture image; unlike its siblings its constructor does not
-    /// set a SOP Class UID.
+    /// Multi-frame single-bit secondary capture image.
     /// </summary>
     [DicomIOD
     ("SCMultiFrameSingleBitImage",
@@ -22,6 +21,8 @@ namespace Welsario.Dicom.Lib
         /// <param name="requiredOnly">Flag specifies whether set requred modules or not.</param>
         public SCMultiFrameSingleBitImageIOD(bool requaredOnly) : base(requaredOnly)
         {
+            // Replaces the base UID so written files carry this IOD's SOP Class.
+            this.SOPCommon.SOPClassUID = "1.2.840.10008.5.1.4.1.1.7.1";
         }
         /// <summary>
         /// Constructs IOD and initialize properties from the dataset
