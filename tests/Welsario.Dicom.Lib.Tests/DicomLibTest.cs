@@ -1,6 +1,8 @@
 using System;
 using System.Linq;
 using NUnit.Framework;
+using Welsario.Dicom.Lib.Modules;
+using Welsario.Dicom.Lib.Modules.ObjectsStateManager;
 using Welsario.Dicom.Lib.Serializers.Xml;
 
 namespace Welsario.Dicom.Lib.Tests
@@ -113,6 +115,39 @@ namespace Welsario.Dicom.Lib.Tests
 			Assert.AreEqual(2, read.Count);
 			Assert.IsNull(read.GetData(0x00180050));
 			Assert.AreEqual(0.5, read.GetData(0x00181050));
+		}
+
+		[Test]
+		public void ElementOfTheSameTagReplacesTheOneAtItsIndex()
+		{
+			var ds = new DicomDataSet();
+			ds.Add(new DicomElement(0x00100010, DicomLib.VR.PN, "Old^Name"));
+			ds.Add(new DicomElement(0x00100020, DicomLib.VR.LO, "ID1"));
+			var replacement = new DicomElement(0x00100010, DicomLib.VR.PN, "New^Name");
+
+			ds[0] = replacement;
+
+			Assert.AreEqual(2, ds.Count);
+			Assert.AreSame(replacement, ds[0]);
+		}
+
+		[TestCase(typeof(SCMultiFrameSingleBitImageIOD), "1.2.840.10008.5.1.4.1.1.7.1")]
+		[TestCase(typeof(SCMultiFrameGrayscaleByteImageIOD), "1.2.840.10008.5.1.4.1.1.7.2")]
+		public void NewMultiFrameSecondaryCaptureIsWrittenWithItsSOPClass(Type iodType, string sopClassUID)
+		{
+			var iod = (DicomIOD)Activator.CreateInstance(iodType);
+
+			Assert.AreEqual(sopClassUID, iod.ToDataSet(false).GetData(0x00080016));
+		}
+
+		[Test]
+		public void NewObjectsStateModuleIsValidAndWritesItsName()
+		{
+			var module = new MvObjectsStateModule { BinarySegmObjects = new MvBinarySegmObjectData[0], ObjectInfos = new MvObjectInfo[0] };
+
+			Assert.IsNull(module.TryValidate());
+			var name = module.ToDataSet(false, false).GetData(DicomTag.ModuleName);
+			Assert.AreEqual("MvObjectsStateModule", name is string[] ? ((string[])name)[0] : name);
 		}
 	}
 }
