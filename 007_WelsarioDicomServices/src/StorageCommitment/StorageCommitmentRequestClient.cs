@@ -137,7 +137,7 @@ namespace Welsario.Dicom.Services.StorageCommitment
 
 		internal DicomServRspParams OnExecuteSession(IDimseConnector connector)
 		{
-			var ctx = connector.AcceptedContexts.FirstOrDefault();
+			var ctx = connector.AcceptedContexts.Where(c => c.AbstractSyntaxName == SopClassUID).FirstOrDefault();
 			if (ctx == null)
 				throw new DimseSessionRequredServiceAbsentException(SopClassUID);
 
