@@ -103,11 +103,10 @@ namespace Welsario.Dicom.Services.StorageCommitment
             }
             catch (Exception err)
             {
-                // A failure is logged and the session stays open. No response is sent from this
-                // path.
+                // A failure is logged and the session stays open; the peer is answered with a
+                // processing failure status.
                 Log.WriteCritical(err);
                 responseStatus = new ProcessingFailureStatus(){ErrorComment = err.ToString()};
-                return true;
             }
 
             #endregion
@@ -115,13 +114,12 @@ namespace Welsario.Dicom.Services.StorageCommitment
             // Если обработка файлов прошла удачно, необходимо отправить адресату ответ
             if (responseStatus == null)
                 responseStatus = new SuccessStatus();
-            // This is reached only when the handler succeeded, so the status is always success
-            // here.
+            // The status is success when the handler returned, and a processing failure otherwise.
             SendResponse(dimseConnector, req, responseStatus, context);
             return true;
         }
 
-        /// <summary> Отправляет успешный ответ агенту </summary>
+        /// <summary> Отправляет ответ агенту </summary>
         /// <param name="dimseConnector"> Интерфейс для общения с отправителем запроса </param>
         /// <param name="rq"> Параметры DICOM запроса </param>
         /// <param name="status"> Статус, возвращаемый клиенту </param>
