@@ -7,8 +7,10 @@ using System.Net.Sockets;
 using System.Threading;
 using NUnit.Framework;
 using Welsario.Dicom.Lib;
+using Welsario.Dicom.Services.DimseResponseStatuses;
 using Welsario.Dicom.Services.NullServers;
 using Welsario.Dicom.Services.Storage;
+using Welsario.Dicom.Services.StorageCommitment;
 
 namespace Welsario.Dicom.Services.Tests
 {
@@ -23,6 +25,8 @@ namespace Welsario.Dicom.Services.Tests
         string saveTo;
         int port;
         DicomServerEngine engine;
+        ResponseStatus reportAnswer;
+        readonly ManualResetEvent reportAnswered = new ManualResetEvent(false);
 
         static int FreePort()
         {
@@ -49,7 +53,10 @@ namespace Welsario.Dicom.Services.Tests
                 BuildersList = new IDicomMessageProcessorBuilder[]
                 {
                     new DicomNullStoreServiceBuilder(new DicomNullStoreServiceSettings().SetSaveTo(saveTo)),
-                    new DicomNullQueryServerBuilder()
+                    new DicomNullQueryServerBuilder(),
+                    new DicomCommitmentRequestServerBuilder(null,
+                        (rq, ctx) => StorageCommitmentReport.MakeReport(rq, rq.ReferencedSOPSequence, null),
+                        (ctx, status) => { reportAnswer = status; reportAnswered.Set(); })
                 }
             };
             engine = new DicomServerEngine(config);
@@ -143,6 +150,46 @@ namespace Welsario.Dicom.Services.Tests
             var client = new QueryClient((DicomClientBase.IConfig)Config(new DicomClientBase.Config()));
             client.Query(new StudyLevelStudyRootQuery(), results.Add);
             Assert.AreEqual(0, results.Count);
+        }
+
+        StorageCommitmentRequestClient CommitmentClient()
+        {
+            reportAnswer = null;
+            reportAnswered.Reset();
+            return new StorageCommitmentRequestClient(new DicomClientBaseConfigBuilder
+            {
+                EndPoint = new IPEndPoint(IPAddress.Loopback, port),
+                CalledAETitle = "TESTSCP",
+                CallingAETitle = "TESTSCU",
+                MaxPDataLen = 16384
+            }.Build());
+        }
+
+        static StorageCommitmentRequest CommitmentRequest()
+        {
+            return new StorageCommitmentRequest("1.2.826.0.1.3680043.2.1125.2." + DateTime.Now.Ticks,
+                new[] { new StorageCommitmentReferencedStoredSOPSequence(CTImageStorage, "1.2.826.0.1.3680043.2.1125.3", null, null, null) },
+                null, null);
+        }
+
+        [Test]
+        public void StorageCommitment_ReportReachesTheHandlerAndIsAnsweredWithSuccess()
+        {
+            StorageCommitmentReport received = null;
+            CommitmentClient().ExecuteSession(CommitmentRequest, r => received = r, 5);
+
+            Assert.IsInstanceOf<StorageCommitmentSuccessReport>(received);
+            Assert.IsTrue(reportAnswered.WaitOne(5000));
+            Assert.AreEqual(0, reportAnswer.Status);
+        }
+
+        [Test]
+        public void StorageCommitment_ReportWhoseHandlerThrowsIsAnsweredWithProcessingFailure()
+        {
+            CommitmentClient().ExecuteSession(CommitmentRequest, r => { throw new InvalidOperationException(); }, 5);
+
+            Assert.IsTrue(reportAnswered.WaitOne(5000));
+            Assert.AreEqual(0x110, reportAnswer.Status);
         }
 
         [Test]
