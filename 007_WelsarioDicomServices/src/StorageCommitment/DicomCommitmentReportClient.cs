@@ -46,9 +46,9 @@ namespace Welsario.Dicom.Services.StorageCommitment
 
         internal DicomServRspParams OnExecuteSession(IDimseConnector connector)
         {
-            // The first accepted context is used for sending. With none accepted, the session
+            // The accepted storage commitment context is used for sending. Without it, the session
             // fails.
-            var activePresentationContext = connector.AcceptedContexts.FirstOrDefault();
+            var activePresentationContext = connector.AcceptedContexts.Where(c => c.AbstractSyntaxName == SopClassUID).FirstOrDefault();
             if (activePresentationContext == null)
                 throw new DimseSessionRequredServiceAbsentException(SopClassUID);
 
