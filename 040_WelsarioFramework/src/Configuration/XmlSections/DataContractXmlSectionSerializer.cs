@@ -60,8 +60,8 @@ namespace Welsario.Framework.Configuration.XmlSections
         internal string Serialize(T obj, bool wellFormed)
         {
             string text;
-            // The non-well-formed path drops the XML declaration and wraps text containing "<" in
-            // CDATA.
+            // The non-well-formed path drops the XML declaration and wraps text containing "<"
+            // (but not "]]>") in CDATA.
             if (!wellFormed)
             {
                 using (DataContractXmlSectionWriter writer = new DataContractXmlSectionWriter(new StringWriter()))
@@ -149,13 +149,10 @@ namespace Welsario.Framework.Configuration.XmlSections
 
         public override void WriteString(string text)
         {
-            // CDATA keeps markup-like text readable. Text containing "]]>" would break the
-            // section.
-            if (text.Contains(@"<"))
+            // CDATA keeps markup-like text readable. Text containing "]]>" cannot sit in CDATA,
+            // so it is written escaped.
+            if (text.Contains(@"<") && !text.Contains("]]>"))
             {
-                // Newlines are added around the text inside CDATA, so the text read back gains
-                // them at both ends.
-                text = stringWriter.NewLine + text + stringWriter.NewLine;
                 WriteCData(text);
                 return;
             }
