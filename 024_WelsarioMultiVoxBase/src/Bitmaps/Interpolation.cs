@@ -84,9 +84,8 @@ namespace Welsario.MultiVox.Base.Bitmaps
                 (Math.Sin(v00) * (1 - dX) + Math.Sin(v10) * dX) * (1 - dY) +
                 (Math.Sin(v01) * (1 - dX) + Math.Sin(v11) * dX) * dY;
 
-            // The result is in units of nyquist within -1..1, not scaled back to the field's
-            // units.
-            return (float)(Math.Atan2(sin, cos) / Math.PI);
+            // The angle is scaled back to the field's units, within -nyquist..nyquist.
+            return (float)(Math.Atan2(sin, cos) / Math.PI * nyquist);
         }
     }
 }
