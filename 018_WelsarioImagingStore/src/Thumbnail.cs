@@ -68,7 +68,9 @@ namespace Welsario.Imaging.Store
 		   imageToImage = new Matrix2D();
 		   imageToImage.Scale(image.Scale.Width, image.Scale.Height, Order.Append);
 		   imageToImage.Multiply(image.Transform, Order.Append);
-		   imageToImage.Scale(transform_scale, transform_scale, Order.Append);
+		   // zoomIn magnifies about the centre while the size stays, so 2 shows the middle half.
+		   imageToImage.Scale(transform_scale * zoomIn, transform_scale * zoomIn, Order.Append);
+		   imageToImage.Translate((1 - zoomIn) * transform_scale * image.MetricCenter.X, (1 - zoomIn) * transform_scale * image.MetricCenter.Y, Order.Append);
 
 		   Size resultSize = SmallImageSize(image, destSize);
 		   if (resultSize.Width == 0)
