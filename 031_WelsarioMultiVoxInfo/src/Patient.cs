@@ -179,6 +179,10 @@ namespace Welsario.MultiVox.Info
 				birthDate = null;
 			age = birthDate != null ? (int?)(int)(DateTime.Now.Subtract(birthDate.Value).TotalDays / 365) : null;
 			patientID = e.GetAttribute("PatientID");
+			// A file saved without Sex leaves it unchanged (0 on a new patient).
+			string sexString = e.GetAttribute("Sex");
+			if (sexString.Length > 0)
+				sex = int.Parse(sexString, CultureInfo.InvariantCulture);
 		}
 
 		public XmlElement Save(XmlDocument document, StoreCollection collection)
@@ -191,6 +195,7 @@ namespace Welsario.MultiVox.Info
 			if (birthDate != null)
 				node.SetAttribute("BirthDate", birthDate.Value.ToString(CultureInfo.InvariantCulture));
 			node.SetAttribute("PatientID", patientID);
+			node.SetAttribute("Sex", sex.ToString(CultureInfo.InvariantCulture));
 			return node;
 		}
 

@@ -24,6 +24,7 @@ namespace Welsario.MultiVox.Measurements.Tests
             Assert.AreEqual(p, q);
             Assert.AreEqual("Ivanov Petr Sergeevich", q.FullName);
             Assert.AreEqual("P1", q.PatientID);
+            Assert.AreEqual(1, q.Sex);
             Assert.AreEqual(p.BirthDate.Value.ToString(), q.BirthDate.Value.ToString());
         }
 
