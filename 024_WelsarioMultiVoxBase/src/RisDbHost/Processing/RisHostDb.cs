@@ -224,10 +224,10 @@ namespace Welsario.MultiVox.Base.RisDbHost.Processing
                     image.FramesCount = items1.Length;
                     image.ShortDicomDataSets = items1.Select(q => q.dataSet).ToArray();
 
-                    // A group holding every inner image stands for the whole RIS image and reuses
-                    // its GUID as UID. A count below the full set can also happen when some data
-                    // sets failed to read.
-                    if (items1.Length == innerImages.Count())
+                    // A group holding every file stands for the whole RIS image (all inner images,
+                    // also those sharing a file) and reuses its GUID as UID. A count below the full
+                    // set can also happen when some data sets failed to read.
+                    if (items1.Length == fileSources.Count)
                         {
                         image.UID = regularImage.Guid.ToString();
                         yield return image;
