@@ -247,6 +247,12 @@ namespace Welsario.MultiVox.BaseControllers
 
         public bool LoadDBSeriesOnStart;
 
+        /// <summary>
+        /// User name and password the RIS login uses.
+        /// </summary>
+        public string RisUserName = "baa";
+        public string RisPassword = "123";
+
         public string GraphExportFileName;
 
         public string WPacsFolder;

@@ -37,7 +37,7 @@ namespace Welsario.MultiVox.BaseControllers {
 			lock (typeof(RisInstance)) {
 				try {
 					if (RisInstance.Ris.Ping()) {
-						RisInstance.Login("baa", "123");
+						RisInstance.Login(SerializableSettings<ControllersSettings>.Instance.RisUserName, SerializableSettings<ControllersSettings>.Instance.RisPassword);
 						RisServiceState.RisServiceConnected = true;
 						LastSeriesLoad();
 					}
@@ -140,7 +140,7 @@ namespace Welsario.MultiVox.BaseControllers {
 
 		private static void MultiVoxConnect()
 		{
-			RisInstance.Login("baa", "123");
+			RisInstance.Login(SerializableSettings<ControllersSettings>.Instance.RisUserName, SerializableSettings<ControllersSettings>.Instance.RisPassword);
 			RisServiceState.RisServiceConnected = true;
 			LastSeriesLoad();
 		}
