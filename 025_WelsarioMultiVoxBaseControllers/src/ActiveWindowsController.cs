@@ -130,6 +130,11 @@ namespace Welsario.MultiVox.BaseControllers
 					}
 					return ;
 				}
+
+				// Plain right click on an active window keeps the selection for the context menu.
+				if (window.Active && Control.ModifierKeys == Keys.None &&
+					args.Button == MouseButtons.Right)
+					return ;
 			
 				List<ISheetView> sheetViews = new List<ISheetView>();
 				foreach (IActiveBorderContainer win in Windows)
