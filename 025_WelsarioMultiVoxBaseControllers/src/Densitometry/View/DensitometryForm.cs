@@ -34,16 +34,20 @@ namespace Welsario.MultiVox.BaseControllers.Densitometry.View
 
       disposables.Add(new Welsario.MultiVox.Base.Views.RadButtonCommandBinder(radButton_ToClipboard, computation.CopyResultToClipboard));
 
-      // Disposing the binders on close releases their hold on the view-model commands.
-      FormClosed += delegate
-      {
-        disposables.Dispose();
-      };
-
-      result.Records.ItemChanged += delegate
+      System.EventHandler recordsChanged = delegate
       {
         UpdateTable();
       };
+
+      // Disposing the binders and detaching from the results on close releases the form's hold
+      // on the view-model commands and the results' hold on the form.
+      FormClosed += delegate
+      {
+        disposables.Dispose();
+        result.Records.ItemChanged -= recordsChanged;
+      };
+
+      result.Records.ItemChanged += recordsChanged;
 
       // Fills the table once for the current state; later updates come through ItemChanged.
       UpdateTable();
