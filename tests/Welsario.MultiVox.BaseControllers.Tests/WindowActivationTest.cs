@@ -6,8 +6,8 @@ using Welsario.Imaging.Windows;
 
 namespace Welsario.MultiVox.BaseControllers.Tests
 {
-	[TestFixture, RequiresSTA]
-	public class ActiveWindowsControllerTest
+	[TestFixture]
+	public class WindowActivationTest
 	{
 		class Window : Control, IActiveBorderContainer
 		{
