@@ -109,7 +109,7 @@ namespace Welsario.MultiVox.FilmMaker.SettingsTab
 			{
 				this.comboBox_Magnification.Items.Add(s);
 				// Selecting the stored value raises comboBox_Magnification_SelectedIndexChanged,
-				// which saves the settings during construction.
+				// which writes the same value back.
 				if (s == Framework.SerializableSettings<DirectDICOMPrinters>.Instance.Magnification.ToString())
 				{
 					this.comboBox_Magnification.SelectedItem = s;
@@ -264,8 +264,7 @@ namespace Welsario.MultiVox.FilmMaker.SettingsTab
 #region Rollback provider
 		public void RollbackChanges()
 		{
-            // Reloading discards unsaved edits. The magnification is saved as soon as it changes,
-            // so it is kept.
+            // Reloading discards unsaved edits, the magnification included.
             Framework.SerializableSettings<DirectDICOMPrinters>.Load();
 		}
 #endregion
@@ -274,7 +273,6 @@ namespace Welsario.MultiVox.FilmMaker.SettingsTab
 		{
 			// The items are enum names, so Enum.Parse always matches one.
 			Framework.SerializableSettings<DirectDICOMPrinters>.Instance.Magnification = (MagnificationTypeEnum)Enum.Parse(typeof(MagnificationTypeEnum), (string)this.comboBox_Magnification.SelectedItem);
-			Framework.SerializableSettings<DirectDICOMPrinters>.Instance.Save();
 		}
 
 		private void textBox_MVOXAETitle_TextChanged(object sender, EventArgs e)
