@@ -28,7 +28,7 @@ namespace Welsario.MultiVox.Tests
 			Assert.IsNotEmpty(settings.Printers[0].Modes[0].FilmSizeID);
 		}
 
-		[Test, RequiresSTA]
+		[Test]
 		public void SettingsTabRollback_AfterMagnificationChange_DiscardsAllEdits()
 		{
 			string path = SerializableSettings<DirectDICOMPrinters>.FilePath;
