@@ -16,7 +16,7 @@ namespace Welsario.MultiVox.BaseControllers.Tests
 		/// <summary>
 		/// A window whose export is a frame of one colour.
 		/// </summary>
-		class ColourWindow : Control, IExportContainer, IActiveBorderContainer
+		internal class ColourWindow : Control, IExportContainer, IActiveBorderContainer
 		{
 			readonly Size size;
 			readonly int argb;

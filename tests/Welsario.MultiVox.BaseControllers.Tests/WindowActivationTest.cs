@@ -1,34 +1,22 @@
-using System;
+using System.Drawing;
 using System.Windows.Forms;
 using NUnit.Framework;
-using Welsario.Imaging.Base;
-using Welsario.Imaging.Windows;
 
 namespace Welsario.MultiVox.BaseControllers.Tests
 {
 	[TestFixture]
 	public class WindowActivationTest
 	{
-		class Window : Control, IActiveBorderContainer
-		{
-			public bool Active { get; set; }
-			public event EventHandler ActiveChanged { add { } remove { } }
-			public int Index { get { return 0; } }
-			public ControllerList ControllerList { get; } = new ControllerList();
-			public event EventHandler LockFlagsChanged { add { } remove { } }
-			public void OnLockFlagsChanged() { }
-		}
-
 		/// <summary>
 		/// Right-clicks, with no key held, the first of the given windows, which are active or not
 		/// as given.
 		/// </summary>
-		static Window[] RightClickFirst(params bool[] active)
+		static ExportControllerTest.ColourWindow[] RightClickFirst(params bool[] active)
 		{
 			var controller = new ActiveWindowsController();
-			var windows = new Window[active.Length];
+			var windows = new ExportControllerTest.ColourWindow[active.Length];
 			for (int i = 0; i < active.Length; i++)
-				controller.Add(windows[i] = new Window { Active = active[i] });
+				controller.Add(windows[i] = new ExportControllerTest.ColourWindow(new Size(8, 8), Color.Black, active[i]));
 			ControllersOnWindowTest.Mouse(windows[0], "Down", MouseButtons.Right, 5, 5);
 			return windows;
 		}
