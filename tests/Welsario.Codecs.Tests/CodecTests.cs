@@ -41,6 +41,18 @@ namespace Welsario.Codecs.Tests
 			codec.ReverseSegments = true;
 			Assert.AreEqual(new byte[] { 0x0A, 1, 0x0B, 2 }, codec.Decode(frame));
 		}
+
+		[Test]
+		public void DataThatDoesNotDecompressIsRefused()
+		{
+			var codec = new RleCodec();
+			byte[] packed = codec.Encode(Enumerable.Range(0, 100).Select(i => (byte)i).ToArray());
+			// Cut inside the 64-byte header.
+			Assert.Throws<InvalidDataException>(() => codec.Decode(packed.Take(40).ToArray()));
+			// A header that names no segment.
+			packed[0] = 0;
+			Assert.Throws<InvalidDataException>(() => codec.Decode(packed));
+		}
 	}
 
 	[TestFixture]

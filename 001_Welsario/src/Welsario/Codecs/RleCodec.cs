@@ -42,9 +42,13 @@ namespace Welsario.Codecs {
                 decompressor->LosslessMode = 1;
                 decompressor->ReverseSegments = _reverseSegments ? (byte)1 : (byte)0;
 
-                // The return code is not checked, so a failed decompression still hands back
+                // A failed decompression frees the buffer and throws rather than handing back
                 // whatever the buffer holds.
                 int res = decompressor->Decompress();
+                if (res != 0) {
+                    fclose_s(buffer);
+                    throw new System.IO.InvalidDataException("RleCodec: can't decode.");
+                }
                 result = buffer;
 
             } finally {
