@@ -100,6 +100,19 @@ namespace Welsario.Codecs.Tests
 		}
 
 		[Test]
+		public void BaseInfoOfAFileIsReadAsAFile()
+		{
+			var stream = new MemoryStream();
+			new Jpeg2000Encoder(new Jpeg2000Encoder.ParametersData { StreamType = Jpeg2000Encoder.StreamTypeEnum.JP2 }).Encode(JpegCodecsTest.Image(24, 20, PixelFormat.Y, i => (byte)i), stream);
+
+			var info = new Jpeg2000Decoder(Jpeg2000Decoder.StreamTypeEnum.JP2).GetImageBaseInfo(stream.ToArray());
+
+			Assert.IsNotNull(info);
+			Assert.AreEqual(24, info.Width);
+			Assert.AreEqual(20, info.Height);
+		}
+
+		[Test]
 		public void RefusingAMismatchedBufferFreesTheDecodedImage()
 		{
 			// Each decode holds 4 bytes per sample of a 1024 x 1024 image in native memory, 4 MB

@@ -259,12 +259,12 @@ namespace Welsario.Codecs.Imaging {
         }
 
         /// <summary>
-        /// This always parses as a raw J2K code stream whatever StreamType is set, and passes a
-        /// null image straight on when decoding fails.
+        /// This parses the stream as the format its first bytes show (JP2 file or raw J2K code
+        /// stream), and passes a null image straight on when decoding fails.
         /// </summary>
         protected unsafe override Welsario.Imaging.ImageBaseInfo GetImageBaseInfo(byte* buffer, int bufferLen) {
             opj_image * image;
-            image = decode(buffer, bufferLen, CODEC_FORMAT.OPJ_CODEC_J2K, false);
+            image = decode(buffer, bufferLen, DetectFormat(buffer, bufferLen), false);
             try {
                 return GetImageBaseInfo(image);
             } finally {
