@@ -64,5 +64,26 @@ namespace Welsario.EntLib.Tests
             Assert.AreEqual(AppOptionsScopeMap.Host, AppOptionsScopeMapAttribute.GetAttribute(typeof(HostOptions)).Scope);
             Assert.IsNull(AppOptionsScopeMapAttribute.GetAttribute(typeof(SettingsTests)));
         }
+
+        class MemoryValues : Welsario.Configuration.Base.IReadWriteValue
+        {
+            readonly System.Collections.Generic.Dictionary<string, string> values = new System.Collections.Generic.Dictionary<string, string>();
+            public string GetValue(string path) { string v; return values.TryGetValue(path, out v) ? v : null; }
+            public void SetValue(string path, string value) { values[path] = value; }
+        }
+
+        [Test]
+        public void ConfigurationDateTimeReadsBackWithItsMillisecondsAndKind()
+        {
+            var adapter = new Welsario.Configuration.Base.RootStringConfigurationAdapter(new MemoryValues(), "Root");
+            var written = new DateTime(2024, 3, 5, 10, 30, 15, 250, DateTimeKind.Utc);
+            adapter.Write("When", written);
+            adapter.Write("Times", new[] { written, written.AddDays(1) });
+
+            var read = adapter.ReadDateTime("When");
+            Assert.AreEqual(written, read);
+            Assert.AreEqual(DateTimeKind.Utc, read.Kind);
+            CollectionAssert.AreEqual(new[] { written, written.AddDays(1) }, adapter.ReadDateTimeArray("Times"));
+        }
     }
 }

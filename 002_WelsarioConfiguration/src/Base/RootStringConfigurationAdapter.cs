@@ -91,9 +91,9 @@ namespace Welsario.Configuration.Base
         /// <param name="value"></param>
         public void Write(string key, DateTime value)
         {
-            // The invariant culture keeps the text the same on every machine so it can be parsed
-            // back by ReadDateTime.
-            readWriteValue.SetValue(GetKey(key), value.ToString(CultureInfo.InvariantCulture));
+            // The round-trip form keeps the text the same on every machine, with its fractions of
+            // a second and its kind, so ReadDateTime parses back the same value.
+            readWriteValue.SetValue(GetKey(key), value.ToString("o", CultureInfo.InvariantCulture));
         }
 
         /// <summary>
@@ -103,7 +103,7 @@ namespace Welsario.Configuration.Base
         /// <param name="value"></param>
         public void Write(string key, DateTime[] value)
         {
-            readWriteValue.SetValue(GetKey(key), ArrayToString(value, w => w.ToString(CultureInfo.InvariantCulture)));
+            readWriteValue.SetValue(GetKey(key), ArrayToString(value, w => w.ToString("o", CultureInfo.InvariantCulture)));
         }
 
         /// <summary>
@@ -297,7 +297,7 @@ namespace Welsario.Configuration.Base
                 throw new InvalidCastException("Value is null. Can't convert to ValueType");
             }
 
-            return DateTime.Parse(value, CultureInfo.InvariantCulture);
+            return DateTime.Parse(value, CultureInfo.InvariantCulture, DateTimeStyles.RoundtripKind);
         }
 
         /// <summary>
@@ -312,7 +312,7 @@ namespace Welsario.Configuration.Base
                 return defaultValue;
             }
 
-            return DateTime.Parse(value, CultureInfo.InvariantCulture);
+            return DateTime.Parse(value, CultureInfo.InvariantCulture, DateTimeStyles.RoundtripKind);
         }
 
         /// <summary>
@@ -326,7 +326,7 @@ namespace Welsario.Configuration.Base
                 return null;
             }
 
-            return ParseArrayOf(value, w => DateTime.Parse(w, CultureInfo.InvariantCulture));
+            return ParseArrayOf(value, w => DateTime.Parse(w, CultureInfo.InvariantCulture, DateTimeStyles.RoundtripKind));
         }
 
         /// <summary>
