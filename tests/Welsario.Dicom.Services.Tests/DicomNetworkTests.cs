@@ -59,15 +59,21 @@ namespace Welsario.Dicom.Services.Tests
                         (ctx, status) => { reportAnswer = status; reportAnswered.Set(); })
                 }
             };
-            engine = new DicomServerEngine(config);
-            engine.Start();
+            engine = Started(config);
+        }
+
+        static DicomServerEngine Started(DicomServerEngineConfig2 config)
+        {
+            var started = new DicomServerEngine(config);
+            started.Start();
             // The listener binds on its own thread: wait until it answers.
             for (int i = 0; i < 100; i++)
             {
-                try { using (new TcpClient("127.0.0.1", port)) return; }
+                try { using (new TcpClient("127.0.0.1", config.EndPoint.Port)) return started; }
                 catch (SocketException) { Thread.Sleep(50); }
             }
             Assert.Fail("server did not start");
+            return null;
         }
 
         [OneTimeTearDown]
@@ -190,6 +196,35 @@ namespace Welsario.Dicom.Services.Tests
 
             Assert.IsTrue(reportAnswered.WaitOne(5000));
             Assert.AreEqual(0x110, reportAnswer.Status);
+        }
+
+        [Test]
+        public void StorageCommitment_ReportToAServerBuiltWithoutHandlerIsAnsweredWithSuccess()
+        {
+            int reportPort = FreePort();
+            using (Started(new DicomServerEngineConfig2
+            {
+                EndPoint = new IPEndPoint(IPAddress.Loopback, reportPort),
+                AETitle = "TESTSCU",
+                CheckCalledAETitle = true,
+                MaxPDataLen = 16384,
+                AlternateAETitles = new string[0],
+                Clients = new IDicomServerClientConfig[0],
+                BuildersList = new IDicomMessageProcessorBuilder[] { new DicomCommitmentReportServerBuilder() }
+            }))
+            {
+                var client = new StorageCommitmentReportClient(new DicomClientBaseConfigBuilder
+                {
+                    EndPoint = new IPEndPoint(IPAddress.Loopback, reportPort),
+                    CalledAETitle = "TESTSCU",
+                    CallingAETitle = "TESTSCP",
+                    MaxPDataLen = 16384
+                }.Build());
+                var request = CommitmentRequest();
+                client.ExecuteSession(() => StorageCommitmentReport.MakeReport(request, request.ReferencedSOPSequence, null));
+
+                Assert.AreEqual(0, client.Status.Status);
+            }
         }
 
         [Test]

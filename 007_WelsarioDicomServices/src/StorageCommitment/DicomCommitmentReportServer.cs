@@ -97,9 +97,10 @@ namespace Welsario.Dicom.Services.StorageCommitment
                     throw new Exception(string.Format("Неожиданное значение параметра DicomNEventReportRqParams.EventTypeID == {0}. Ожидалось 1 (успех) или 2 (не все объекты удачно).", req.EventTypeID))
                         .SetEventUID("95a480da-8712-466e-86a0-29ea20d405e4");
 
-                // The handler runs before the response goes out, so the peer receives success only
-                // after the handler has returned without throwing.
-                _reportProcessor.Invoke(report);
+                // The handler, when one is set, runs before the response goes out, so the peer
+                // receives success only after it has returned without throwing.
+                if (_reportProcessor != null)
+                    _reportProcessor.Invoke(report);
             }
             catch (Exception err)
             {
