@@ -1,10 +1,13 @@
 using System;
+using System.Linq;
 using System.Reflection;
 using System.Runtime.Serialization;
 using System.Windows.Forms;
 using NUnit.Framework;
 using Welsario.Framework.ActionCommands;
 using Welsario.Framework.States;
+using Welsario.Imaging.Windows;
+using Welsario.MultiVox.BaseControllers.Densitometry.Base;
 
 namespace Welsario.MultiVox.BaseControllers.Tests
 {
@@ -45,6 +48,31 @@ namespace Welsario.MultiVox.BaseControllers.Tests
 			records.GetType().GetProperty("Item").SetValue(records, Array.CreateInstance(Densitometry("Base.DensitometryResult"), 1));
 
 			Assert.AreSame(shown, grid.DataSource);
+		}
+
+		static Delegate[] FrameHandlers(ImageWnd window)
+		{
+			var handlers = (Delegate)typeof(LayoutWnd).GetField("frameChanged", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(window);
+			return handlers == null ? new Delegate[0] : handlers.GetInvocationList();
+		}
+
+		[Test]
+		public void ComputationFollowsTheCurrentWindowAndLeavesItWhenDisposed()
+		{
+			using (var first = new ImageWnd())
+			using (var second = new ImageWnd())
+			{
+				var windowState = new CurrentItemState<ImageWnd> { Item = first };
+				var model = (IDisposable)Activator.CreateInstance(Densitometry("ViewModel.ComputationViewModel"),
+					windowState, new MarkersState(), new ContoursState(), Activator.CreateInstance(Densitometry("Base.ResultState")));
+
+				windowState.Item = second;
+				Assert.IsTrue(FrameHandlers(second).Any(h => h.Target == model));
+				Assert.IsFalse(FrameHandlers(first).Any(h => h.Target == model));
+
+				model.Dispose();
+				Assert.IsFalse(FrameHandlers(second).Any(h => h.Target == model));
+			}
 		}
 	}
 }

@@ -42,6 +42,7 @@ namespace Welsario.MultiVox.BaseControllers.Densitometry.ViewModel
                                         };
 
             windowState.Item.FrameChanged += Item_FrameChanged;
+            windowState.ItemChangedEx += WindowState_ItemChangedEx;
             contoursState.Contours.CollectionChanged += Contours_CollectionChanged;
             markersState.MarkersCollection.CollectionChanged += MarkersCollection_CollectionChanged;
             resultState.Records.ItemChanged += Records_ItemChanged;
@@ -62,6 +63,15 @@ namespace Welsario.MultiVox.BaseControllers.Densitometry.ViewModel
         private void Contours_CollectionChanged(object sender, NotifyCollectionChangedEventArgs e)
         {
             Compute();
+        }
+
+        private void WindowState_ItemChangedEx(object sender, ImageWnd oldItem, ImageWnd newItem)
+        {
+            // The frame handler follows the current window, so the one disposed is the one attached.
+            if (oldItem != null)
+                oldItem.FrameChanged -= Item_FrameChanged;
+            if (newItem != null)
+                newItem.FrameChanged += Item_FrameChanged;
         }
 
         private void Item_FrameChanged(object sender, EventArgs e)
@@ -214,7 +224,9 @@ namespace Welsario.MultiVox.BaseControllers.Densitometry.ViewModel
 
         public void Dispose()
         {
-            windowState.Item.FrameChanged-=Item_FrameChanged;
+            windowState.ItemChangedEx-=WindowState_ItemChangedEx;
+            if (windowState.Item != null)
+                windowState.Item.FrameChanged-=Item_FrameChanged;
             contoursState.Contours.CollectionChanged-=Contours_CollectionChanged;
             markersState.MarkersCollection.CollectionChanged-=MarkersCollection_CollectionChanged;
             resultState.Records.ItemChanged-=Records_ItemChanged;
