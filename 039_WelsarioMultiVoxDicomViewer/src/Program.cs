@@ -88,7 +88,6 @@ namespace Welsario.MultiVox.DicomViewer
             // The event is manual-reset and shared by name with later launches; the listener
             // clears it after each read.
             waitParametersEvent = NamedEvents.OpenOrCreate("DicomViewWaitParametersEvent", false, EventResetMode.ManualReset);
-            new Thread(WaitParametersThread) { IsBackground = true }.Start();
 
             
 
@@ -141,6 +140,9 @@ namespace Welsario.MultiVox.DicomViewer
             ConfigureContainer(DependencyInjection.MainKernel);
             var formM = new MainForm();
             MultiVoxInstance.MainForm = formM;
+            // The listener starts once the UI context and main form exist; a signal from a launch
+            // before this stays set on the manual-reset event and is read at once.
+            new Thread(WaitParametersThread) { IsBackground = true }.Start();
 
             form.Dispose();
             Log.Write("Viewer started");
