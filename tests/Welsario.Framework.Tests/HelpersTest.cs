@@ -27,6 +27,13 @@ namespace Welsario.Framework.Tests
 		}
 
 		[Test]
+		public void DicomDateTimeWithAZoneOffsetIsReadAsUtc()
+		{
+			Assert.AreEqual(new DateTime(2024, 3, 5, 7, 30, 15), StringHelper.ParseDicomDateTimeString("20240305103015+0300"));
+			Assert.AreEqual(new DateTime(2024, 3, 5, 15, 30, 15), StringHelper.ParseDicomDateTimeString("20240305103015-0500"));
+		}
+
+		[Test]
 		public void AgeStringsUseYearsThenMonthsThenDays()
 		{
 			var birth = new DateTime(2000, 6, 15);

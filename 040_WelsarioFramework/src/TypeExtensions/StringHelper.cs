@@ -278,10 +278,10 @@ namespace Welsario.Framework.TypeExtensions
 				res += ParseDicomTimeString(str);
 			}
 
-			// The offset is added to the local value, not subtracted; "+0300" moves the result
-			// three hours forward.
+			// The offset is taken off the local value, so the result is UTC; "+0300" moves it
+			// three hours back.
 			if (tz != TimeSpan.Zero)
-				res += plus ? tz : tz.Negate();
+				res -= plus ? tz : tz.Negate();
 
 			return res;
 		}
