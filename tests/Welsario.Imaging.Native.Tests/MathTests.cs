@@ -127,6 +127,23 @@ namespace Welsario.Imaging.Native.Tests
 		}
 
 		[Test]
+		public void MorphologyDisposeReleasesTheSeriesTables()
+		{
+			using (var image = new ImageBuffer(4, 3, PixelFormat.Y2))
+			using (var segm = new ImageBuffer(4, 3, PixelFormat.Y))
+			{
+				var morphology = new MorphologyClass(new IImageBuffer[] { image }, new IImageBuffer[] { segm }, 1);
+				var instance = System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic;
+				var source = typeof(MorphologyClass).GetField("source", instance).GetValue(morphology);
+				var segmCache = typeof(MorphologyClass).GetField("segm", instance).GetValue(morphology);
+				morphology.Dispose();
+				var disposed = typeof(NativeBuffersCache).GetField("disposed", instance);
+				Assert.IsTrue((bool)disposed.GetValue(source));
+				Assert.IsTrue((bool)disposed.GetValue(segmCache));
+			}
+		}
+
+		[Test]
 		public unsafe void SpectrumRemovesReferencePattern()
 		{
 			System.Func<int, int, float> stripes = (x, y) => 50f * (float)System.Math.Cos(2 * System.Math.PI * (4 * x + 4 * y) / 16.0);

@@ -143,7 +143,12 @@ namespace Welsario.Math.MV3DMath
         protected virtual void Dispose([MarshalAs(UnmanagedType.U1)] bool disposing)
         {
             if (disposing)
+            {
+                if (source != null)
+                    source.Dispose();
+                segm.Dispose();
                 FreeBuffers();
+            }
         }
 
         public void Dispose()
