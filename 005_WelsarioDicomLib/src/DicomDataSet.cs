@@ -674,9 +674,8 @@ namespace Welsario.Dicom.Lib
                     for (uint j = 0; j < opcount; j++)
                     {
                         // Integer ramp that excludes y1: for y0=0, y1=1000 and count 4, it gives
-                        // 0, 250, 500, 750. The subtraction wraps when y1<y0, because the values
-                        // are unsigned.
-                        vu = y0 + (y1 - y0) * j / opcount;
+                        // 0, 250, 500, 750. The step is signed, so a ramp with y1<y0 falls.
+                        vu = (uint)(y0 + ((long)y1 - y0) * j / opcount);
                         if (i >= 0 && i < pixels.Length)
                         {
                             pixels[i] = (byte)(vu / 256);

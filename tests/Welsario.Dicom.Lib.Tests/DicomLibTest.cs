@@ -149,5 +149,18 @@ namespace Welsario.Dicom.Lib.Tests
 			var name = module.ToDataSet(false, false).GetData(DicomTag.ModuleName);
 			Assert.AreEqual("MvObjectsStateModule", name is string[] ? ((string[])name)[0] : name);
 		}
+
+		[Test]
+		public void SegmentedLookupTableRampFallsTowardALowerValue()
+		{
+			var ds = new DicomDataSet();
+			ds.Add(new DicomElement(0x00281101, DicomLib.VR.US, new[] { 4, 0, 16 }));
+			// One discrete value 0xC000, then a linear segment of 3 entries down to 0.
+			ds.Add(new DicomElement(0x00281221, DicomLib.VR.OW, new byte[] { 0, 0, 1, 0, 0x00, 0xC0, 1, 0, 3, 0, 0, 0 }));
+
+			byte[] table = ds.GetSegmentedColorLookupTableData(0, 0);
+
+			CollectionAssert.AreEqual(new byte[] { 192, 192, 128, 64 }, table.Take(4).ToArray());
+		}
 	}
 }
