@@ -168,8 +168,6 @@ namespace Welsario.Framework.ServiceProcess
         {
             get
             {
-                // These offsets follow the QUERY_SERVICE_CONFIGW layout with 4-byte pointers.
-                // lpDisplayName comes after eight 4-byte fields: 8 × 4 = 32.
                 string result = new string((char*)_config->lpDisplayName);
                 return result;
             }
@@ -214,7 +212,6 @@ namespace Welsario.Framework.ServiceProcess
         {
             get
             {
-                // lpBinaryPathName comes after three 4-byte fields: 3 × 4 = 12.
                 string result = new string((char*)_config->lpBinaryPathName);
                 return result;
             }
