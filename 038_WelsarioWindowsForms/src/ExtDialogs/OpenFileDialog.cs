@@ -14,10 +14,15 @@ namespace Welsario.Windows.Forms.ExtDialogs
     public class OpenFileDialog : IDisposable
     {
         /// <summary>
-        /// This is a count of characters. The native buffers hold UTF-16, so each is sized at 260 *
-        /// 2 = 520 bytes.
+        /// This is a count of characters. The native file title buffer holds UTF-16, so it is sized
+        /// at 260 * 2 = 520 bytes.
         /// </summary>
         private const int _MAX_PATH = 260;
+        /// <summary>
+        /// Characters in the file name buffer: with multiselect it holds the folder and every
+        /// chosen name, more than one path's length.
+        /// </summary>
+        private const int _MAX_FILE_BUFFER = 32768;
         /// <summary>
         /// The dialog's own panel, looked up in the Explorer window with GetDlgItem. When it is
         /// absent the panel is not resized, but the user control is still moved.
@@ -57,7 +62,7 @@ namespace Welsario.Windows.Forms.ExtDialogs
         public OpenFileDialog()
         {
             //Alloc the NULL buffers for the call
-            this._fileNameBuffer = Marshal.AllocCoTaskMem(_MAX_PATH * 2);
+            this._fileNameBuffer = Marshal.AllocCoTaskMem(_MAX_FILE_BUFFER * 2);
             this._fileTitleBuffer = Marshal.AllocCoTaskMem(_MAX_PATH * 2);
             byte[] b = new byte[_MAX_PATH * 2 + 2];
             for (int i = 0; i < _MAX_PATH * 2 + 2; i++)
@@ -193,7 +198,7 @@ namespace Welsario.Windows.Forms.ExtDialogs
             this._ofn.nFilterIndex = this.mFilterIndex - 1;
             this._ofn.lStructSize = Marshal.SizeOf(this._ofn);
             this._ofn.lpstrFile = this._fileNameBuffer;
-            this._ofn.nMaxFile = _MAX_PATH;
+            this._ofn.nMaxFile = _MAX_FILE_BUFFER;
             // This assignment replaces the one above, so the dialog receives FilterIndex as given;
             // the dialog counts filters from 1.
             this._ofn.nFilterIndex = this.mFilterIndex;
