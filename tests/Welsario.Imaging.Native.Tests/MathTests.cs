@@ -109,37 +109,25 @@ namespace Welsario.Imaging.Native.Tests
 					}
 		}
 
-		[Test]
-		public void BreakObjectDisposeReleasesTheSeriesTables()
+		static void AssertDisposeReleasesTheSeriesTables(System.IDisposable owner)
 		{
-			using (var image = new ImageBuffer(4, 3, PixelFormat.Y2))
-			using (var segm = new ImageBuffer(4, 3, PixelFormat.Y))
-			{
-				var breaker = new BreakObjectClass(new IImageBuffer[] { image }, new IImageBuffer[] { segm });
-				var instance = System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic;
-				var source = typeof(BreakObjectClass).GetField("source", instance).GetValue(breaker);
-				var segmCache = typeof(BreakObjectClass).GetField("segm", instance).GetValue(breaker);
-				breaker.Dispose();
-				var disposed = typeof(NativeBuffersCache).GetField("disposed", instance);
-				Assert.IsTrue((bool)disposed.GetValue(source));
-				Assert.IsTrue((bool)disposed.GetValue(segmCache));
-			}
+			var instance = System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic;
+			var source = owner.GetType().GetField("source", instance).GetValue(owner);
+			var segmCache = owner.GetType().GetField("segm", instance).GetValue(owner);
+			owner.Dispose();
+			var disposed = typeof(NativeBuffersCache).GetField("disposed", instance);
+			Assert.IsTrue((bool)disposed.GetValue(source));
+			Assert.IsTrue((bool)disposed.GetValue(segmCache));
 		}
 
 		[Test]
-		public void MorphologyDisposeReleasesTheSeriesTables()
+		public void DisposeReleasesTheSeriesTables()
 		{
 			using (var image = new ImageBuffer(4, 3, PixelFormat.Y2))
 			using (var segm = new ImageBuffer(4, 3, PixelFormat.Y))
 			{
-				var morphology = new MorphologyClass(new IImageBuffer[] { image }, new IImageBuffer[] { segm }, 1);
-				var instance = System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic;
-				var source = typeof(MorphologyClass).GetField("source", instance).GetValue(morphology);
-				var segmCache = typeof(MorphologyClass).GetField("segm", instance).GetValue(morphology);
-				morphology.Dispose();
-				var disposed = typeof(NativeBuffersCache).GetField("disposed", instance);
-				Assert.IsTrue((bool)disposed.GetValue(source));
-				Assert.IsTrue((bool)disposed.GetValue(segmCache));
+				AssertDisposeReleasesTheSeriesTables(new BreakObjectClass(new IImageBuffer[] { image }, new IImageBuffer[] { segm }));
+				AssertDisposeReleasesTheSeriesTables(new MorphologyClass(new IImageBuffer[] { image }, new IImageBuffer[] { segm }, 1));
 			}
 		}
 
